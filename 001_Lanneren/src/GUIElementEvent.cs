@@ -1,0 +1,17 @@
+/// <summary>
+/// Event raised by a GUI element, identified by object type and event type.
+/// </summary>
+[System.Serializable]
+public class GUIElementEvent : GameEvent
+{
+	public EventListener.Types objectType;
+	public EventListener.Events eventType;
+	
+	public GUIElementEvent()
+	{
+	}	
+	
+	public GUIElementEvent(EventListener.Types anObjectType, EventListener.Events anEventType)
+	{
+	}
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Компонент панели информации о моба в помощи
+/// </summary>
+public class HelpMobInfo : MonoBehaviour
+{
+	#region FIELDS
+
+	/// <summary>
+	/// Text fields only; Init fills them for one mob type.
+	/// </summary>
+	public UILabel labelLifePoints;
+	public UILabel labelMovingSpeed;
+	public UILabel labelArmorType;
+	public UILabel labelArmorValue;
+	public UILabel labelLoot;
+	public UILabel labelAbility;
+
+	#endregion FIELDS
+
+	#region METHODS
+
+	/// <summary>
+	/// Инициализация панели
+	/// </summary>
+	/// <param name="aMobType">тип моба</param>
+	public void Init(MobTypes aMobType)
+	{
+	}
+
+	#endregion METHODS
+}

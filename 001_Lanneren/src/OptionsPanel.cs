@@ -1,0 +1,68 @@
+using UnityEngine;
+
+/// <summary>
+/// Pause menu: resume, restart, quit, sound, music and help buttons wired to NGUI listeners.
+/// </summary>
+public class OptionsPanel : MonoBehaviour
+{
+    public UIButton buttonResume;
+    public UIButton buttonRestart;
+    public UIButton buttonQuit;
+    public ImageCheckbox checkboxSound;
+    public ImageCheckbox checkboxMusic;
+    public UIImageButton buttonHelp;
+    public HudPanel hudPanel;
+    public HelpScreenPanel helpPanel;
+
+    #region Private methods
+
+    void OnResume(GameObject aGameObject)
+    {
+        hudPanel.Pause(false);
+
+        TimeController.Instance.Pause(false);
+    }
+
+    private void OnRestart(GameObject aGameObject)
+    {
+        Application.LoadLevel("GameScene");
+    }
+
+    private void OnQuit(GameObject aGameObject)
+    {
+        Application.LoadLevel("LevelScene");
+    }
+
+    private void OnSound(GameObject aGameObject)
+    {
+        // Sound is set from whether the checkbox object is active, not from its checked state.
+        SoundManager.Instance.IsSoundOff = checkboxSound.gameObject.active;
+    }
+
+    private void OnMusic(GameObject aGameObject)
+    {
+        SoundManager.Instance.IsMusicOff = checkboxMusic.gameObject.active;
+    }
+
+    private void OnHelp(GameObject aGameObject)
+    {
+        helpPanel.gameObject.active = true;
+    }
+
+    #endregion
+
+    #region Unity methods
+
+    void Awake()
+    {
+        // Handlers are added in Awake and never removed, so running Awake again adds duplicates.
+        UIEventListener.Get(buttonResume.gameObject).onClick += OnResume;
+        UIEventListener.Get(buttonRestart.gameObject).onClick += OnRestart;
+        UIEventListener.Get(buttonQuit.gameObject).onClick += OnQuit;
+        UIEventListener.Get(checkboxSound.gameObject).onClick += OnSound;
+        UIEventListener.Get(checkboxMusic.gameObject).onClick += OnMusic;
+        UIEventListener.Get(buttonHelp.gameObject).onClick += OnHelp;
+    }
+
+    #endregion
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+/// <summary>
+/// Rotates only while the particle system renderer is visible.
+/// </summary>
+public class RotatePSVisible : MonoBehaviour
+{
+	public Space space;
+	public float xSpeed;
+	public float ySpeed;
+	public float zSpeed;
+	public Renderer pSRenderer;
+	
+	private Transform cachedTransform;
+	
+	private void Update()
+	{
+	}
+}

@@ -1,0 +1,85 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Menu button that seals a Sealing object, showing its price or FREE.
+/// </summary>
+public class SealButton : BuildingMenuButton
+{
+    private Sealing sealing;
+
+    #region Public methods
+
+    public SealButton()
+    {
+    }
+    
+    #endregion
+
+    #region Overrided methods
+    
+    public override void UpdateText()
+    {
+        // Zero price shows FREE; otherwise the price is shown in brackets with K, e.g. 3 shows
+        // [3K].
+        labelCost.text = (sealing.pricePerADivisor == 0) ? "FREE" : String.Format("[{0}K]", sealing.pricePerADivisor);
+    }
+
+    public void Init(Sealing aSealing)
+    {
+        sealing = aSealing;
+
+        labelCost.text = (sealing.pricePerADivisor == 0) ? "FREE" : String.Format("[{0}K]", sealing.pricePerADivisor);
+    }
+
+    protected override void OnTouchHover(bool isOver)
+    {
+        // Ending a hover clears sealing, so a release after leaving does nothing.
+        if (!isOver)
+        {
+            sealing = null;
+        }
+        else if (sealing != null)
+        {
+            BuildingMenuPanel _buildingMenu = BuildingMenuPanel.Instance;
+            // Always true in this branch, so the else part never runs.
+            if (isOver)
+            {
+                _buildingMenu.ShowInfo(DescriptionDictionaryManager.Instance.GetDescription(
+                    DescriptionDictonaryTypes.Tower, "Seal"));
+            }
+            else
+            {
+                _buildingMenu.HideInfo();
+            }
+        }
+    }
+
+    protected override void OnTouchRelease()
+    {
+        if (sealing != null)
+        {
+            Seal();
+
+            HideCursor();
+
+            BuildingMenuPanel _buildingMenu = BuildingMenuPanel.Instance;
+            if (!isHovered)
+            {
+                _buildingMenu.HideInfo();
+                _buildingMenu.HideExtendedRadius();
+            }
+        }
+    }
+    
+    #endregion
+
+    #region Private methods
+
+    private void Seal()
+    {
+        SealingManager.Instance.Seal(sealing);
+    }
+
+    #endregion
+}

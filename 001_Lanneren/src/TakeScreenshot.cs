@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Saves a screenshot when the key is pressed or from the context menu.
+/// </summary>
+public class TakeScreenshot : MonoBehaviour
+{
+	/// <summary>
+	/// Counter kept in the file name so shots do not overwrite each other.
+	/// </summary>
+	private int screenshotCount = 0;
+	public KeyCode screenKey = KeyCode.F10;
+	
+	private void Update()
+	{
+	}
+	
+	[ContextMenu("Take Screenshot")]
+	private void Take()
+	{
+	}
+}

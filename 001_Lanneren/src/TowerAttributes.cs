@@ -1,0 +1,187 @@
+using System;
+using UnityEngine;
+using System.Collections.Generic;
+using System.Xml;
+
+/// <summary>
+/// Stats of one tower type, read from its Tower XML node, plus the abilities attached to it.
+/// </summary>
+public class TowerAttributes
+{
+    #region Public vars
+
+    public int unlockLevel;
+
+    public int goldCost;
+
+    public float rateOfFire;
+    public float attackRange;
+
+    public DamageTypes damageType;
+    public float damageValue;
+
+    public float reduceArmorOnHit;
+    
+    #endregion
+    
+    #region Private vars
+
+    /// <summary>
+    /// Nullable, so a squared range can be computed later when first needed.
+    /// </summary>
+    private float? sqrAttackRange;
+
+    /// <summary>
+    /// This is never created in the shown code, so AddAbility and RemoveAbility need it to be set
+    /// first.
+    /// </summary>
+    private Dictionary<TowerAbilityTypes, TowerAbility> abilitiesDictionary;
+
+    #endregion
+
+    #region Public methods
+
+    public TowerAttributes()
+    {
+    }
+
+    /// <summary>
+    /// Считывает характеристики из XML.
+    /// </summary>
+    public void ReadFromXML(XmlNode aTowerNode)
+    {
+        // Получаем узел, содержащий основные параметры башни
+        XmlNode attributesNode = aTowerNode.SelectSingleNode("Attributes");
+        // Both child nodes are passed on without a null check.
+        ReadAttributesFromXML(attributesNode);
+
+        // Получаем узел, содержащий набор дополнительных способностей башен
+        XmlNode abilitiesNode = aTowerNode.SelectSingleNode("Abilities");
+        ReadAbilitiesFromXML(abilitiesNode);
+    }
+
+    /// <summary>
+    /// Записывает характеристики в XML.
+    /// </summary>
+    public void WriteToXml(XmlNode aTowerNode)
+    {
+    }
+
+    /// <summary>
+    /// Добавляет к атрибутам башни новую способность
+    /// </summary>
+    /// <param name="aTowerAbilityType">Тип добавляемой способности</param>
+    /// <param name="aTowerAbility">Добавляемая способность</param>
+    public void AddAbility(TowerAbilityTypes aTowerAbilityType, TowerAbility aTowerAbility)
+    {
+        // The indexer overwrites an ability of the same type instead of throwing.
+        abilitiesDictionary[aTowerAbilityType] = aTowerAbility;
+    }
+
+    /// <summary>
+    /// Удаляет из атрибутов башни способность
+    /// </summary>
+    /// <param name="aTowerAbilityType">Тип удаляемой способности</param>
+    public void RemoveAbility(TowerAbilityTypes aTowerAbilityType)
+    {
+        abilitiesDictionary.Remove(aTowerAbilityType);
+    }
+
+    /// <summary>
+    /// Улучшает атрибуты.
+    /// </summary>
+    public void Upgrade(TowerUpgrade aTowerUpgrade)
+    {
+        // Апгрейдим атрибуты
+        UpgradeAttributes(aTowerUpgrade.TowerAttribute);
+    }
+    
+    #endregion
+    
+    #region Private methods
+
+    /// <summary>
+    /// Fields whose nodes are missing keep their current values, since ReadData works on them by
+    /// ref.
+    /// </summary>
+    private void ReadAttributesFromXML(XmlNode anAttributesNode)
+    {
+        Common.ReadData(anAttributesNode, "unlockLevel", ref unlockLevel);
+        Common.ReadData(anAttributesNode, "goldCost", ref goldCost);
+        Common.ReadData(anAttributesNode, "rateOfFire", ref rateOfFire);
+        Common.ReadData(anAttributesNode, "attackRange", ref attackRange);
+        int intDamageType = 0;
+        Common.ReadData(anAttributesNode, "damageType", ref intDamageType);
+        if (!Enum.IsDefined(typeof(DamageTypes), intDamageType))
+        {
+            // An undefined damage type falls back to Phisical.
+            damageType = DamageTypes.Phisical;
+        }
+        else
+        {
+            damageType = (DamageTypes)intDamageType;
+        }
+        Common.ReadData(anAttributesNode, "damage", ref damageValue);
+    }
+
+    private void ReadAbilitiesFromXML(XmlNode anAbilitiesNode)
+    {
+    }
+
+    /// <summary>
+    /// Writes the same node names that ReadAttributesFromXML reads, so the two must change
+    /// together.
+    /// </summary>
+    private void WriteAttributesToXml(XmlNode anAttributesNode)
+    {
+        anAttributesNode.WriteNode("unlockLevel", unlockLevel);
+        anAttributesNode.WriteNode("goldCost", goldCost);
+        anAttributesNode.WriteNode("rateOfFire", rateOfFire);
+        anAttributesNode.WriteNode("attackRange", attackRange);
+        anAttributesNode.WriteNode("damageType", (int)damageType);
+        anAttributesNode.WriteNode("damage", damageValue);
+    }
+
+    private void WriteAbilitiesToXml(XmlNode anAbilitiesNode)
+    {
+    }
+
+    /// <summary>
+    /// Улучшение атрибутов башен.
+    /// </summary>
+    private void UpgradeAttributes(TowerUpgradeAttribute aTowerUpgradeAttribute)
+    {
+        // The multiplier is added to the value, not multiplied by it.
+        float multiplier = aTowerUpgradeAttribute.Multiplier;
+
+        // Апгрейд урона и скорострельности (одновременно)
+        if (aTowerUpgradeAttribute.isDamageChanged)
+        {
+            // Each damage upgrade lowers rateOfFire by a fixed 0.01, e.g. 1.00 becomes 0.99; the
+            // shown code has no lower limit.
+            damageValue += multiplier;
+            rateOfFire -= 0.01f;
+        }
+
+        // Апгрейд радиуса
+        if (aTowerUpgradeAttribute.isRadiusChanged)
+        {
+            attackRange += multiplier;
+        }
+
+        // Апгрейд урона и скорострельности (одновременно)
+        if (aTowerUpgradeAttribute.AddingDamageValue > 0f)
+        {
+            damageValue += aTowerUpgradeAttribute.AddingDamageValue;
+            rateOfFire -= 0.01f;
+        }
+
+        // Апгрейд радиуса
+        if (aTowerUpgradeAttribute.AddingAttackRange > 0f)
+        {
+            attackRange += aTowerUpgradeAttribute.AddingAttackRange;
+        }
+    }
+
+    #endregion
+}

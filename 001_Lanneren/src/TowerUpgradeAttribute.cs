@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds a tower-specific attribute kind to the shared action and value pair.
+/// </summary>
+public class TowerUpgradeAttribute : UpgradeAttribute {
+    public TowerUpgradeAttributeTypes type;
+}

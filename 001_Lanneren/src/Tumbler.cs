@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Switch state at a waypoint.
+/// </summary>
+public class Tumbler
+{
+}

@@ -1,0 +1,23 @@
+/// <summary>
+/// Action that pauses, resumes or summons the next wave.
+/// </summary>
+[System.Serializable]
+public class WaveAction : GameAction
+{
+	public ActionTypes actionType;
+	
+	public enum ActionTypes
+	{
+		Pause,
+		Unpause,
+		SummonNextWave
+	}
+	
+	public WaveAction()
+	{
+	}
+	
+	protected override void Action()
+	{
+	}
+}

@@ -1,0 +1,76 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Movement : MonoBehaviour
+{
+	private CharacterController controller;
+
+	public Texture2D texture;
+
+	public void Start()
+	{
+		controller = (CharacterController)GetComponent(typeof(CharacterController));
+		Screen.lockCursor = true;
+	}
+
+	public void Update()
+	{
+		float axis = Input.GetAxis("Horizontal");
+		float axis2 = Input.GetAxis("Vertical");
+		float num = (0f - Input.GetAxis("Mouse X")) * 10f;
+		float num2 = Input.GetAxis("Mouse Y") * 10f;
+		if (axis == 0f)
+		{
+			Terrain activeTerrain = Terrain.activeTerrain;
+			TerrainData terrainData = activeTerrain.terrainData;
+			int alphamapWidth = terrainData.alphamapWidth;
+			int alphamapHeight = terrainData.alphamapHeight;
+			// Normalized position of the character on the terrain, 0 to 1 inside it; halfway
+			// across a 500-unit terrain gives 0.5.
+			float num3 = (transform.position.x - activeTerrain.transform.position.x) / terrainData.size.x;
+			float num4 = (transform.position.z - activeTerrain.transform.position.z) / terrainData.size.z;
+			// Scales the normalized position to an alphamap cell and reads one 1x1 sample; the
+			// index order is [y, x, layer], so layer 2 needs at least three terrain layers.
+			float[,,] alphamaps = terrainData.GetAlphamaps((int)(num3 * alphamapWidth), (int)(num4 * alphamapHeight), 1, 1);
+			Debug.Log("A = " + alphamaps[0, 0, 0]);
+			Debug.Log("B = " + alphamaps[0, 0, 1]);
+			Debug.Log("C = " + alphamaps[0, 0, 2]);
+			transform.position += new Vector3(1f + Mathf.Round(transform.position.x), 0f, 0f);
+		}
+		// The fixed -10 on y pulls the controller down every frame so isGrounded stays meaningful.
+		Vector3 forward = new Vector3(axis, -10f, axis2);
+		forward = transform.TransformDirection(forward);
+		if (controller.isGrounded)
+		{
+			// Only grounded movement gets the full speed factor; airborne input is damped by the
+			// current velocity instead.
+			forward *= 10f;
+		}
+		else if (forward.x < 0f)
+		{
+			forward.x += Mathf.Abs(controller.velocity.x);
+		}
+		else if (forward.x > 0f)
+		{
+			forward.x -= Mathf.Abs(controller.velocity.x);
+		}
+		if (forward.z < 0f && axis2 < 0f)
+		{
+			forward.z += Mathf.Abs(controller.velocity.z);
+		}
+		else if (forward.z > 0f && axis2 > 0f)
+		{
+			forward.z -= Mathf.Abs(controller.velocity.z);
+		}
+		controller.Move(forward * Time.deltaTime);
+		transform.Rotate(0f, num, 0f, Space.World);
+		// Mouse Y is clamped to -10..90 before pitching, so one frame tilts at most 90 degrees up.
+		num2 = Mathf.Clamp(num2, -10f, 90f);
+		transform.Rotate(-num2, 0f, 0f);
+	}
+
+	public void Main()
+	{
+	}
+}
