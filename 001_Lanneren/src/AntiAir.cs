@@ -12,6 +12,11 @@ public class AntiAir : TowerAbility
     {
     }
 
+    public override TowerAbilityTypes Type
+    {
+        get { return TowerAbilityTypes.AntiAir; }
+    }
+
     public override void ReadFromXml(System.Xml.XmlNode anAbilityNode)
     {
         

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using HighlightingSystem;
 
 /// <summary>
 /// Shared tower behaviour: finding targets in range, the recharge cycle and the optional damage
@@ -56,6 +55,11 @@ public class BaseTower : InteractiveObject
     #region Public methods
 
     public static readonly string TOWER_TAG = "Tower";
+
+    public override ConstructionTypes ConstructionType
+    {
+        get { return ConstructionTypes.Tower; }
+    }
 
     /* Getter/Setter */
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using HighlightingSystem;
 
 /// <summary>
 /// Radial menu button that builds one tower type and shows its cost and stats.

@@ -89,6 +89,22 @@ public abstract partial class BuildingMenuButton : Internationalized
         }
     }
 
+    /// <summary>
+    /// Shows or hides the highlight sprite.
+    /// </summary>
+    private void Highlight(bool isOn)
+    {
+        spriteHighlight.enabled = isOn;
+    }
+
+    /// <summary>
+    /// Clears the hover after a release, so the button looks untouched.
+    /// </summary>
+    protected void HideCursor()
+    {
+        IsHovered = false;
+    }
+
     #region Virtual methods
 
     protected virtual void OnTouchHover(bool isOver)

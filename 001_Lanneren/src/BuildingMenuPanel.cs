@@ -75,6 +75,8 @@ public class BuildingMenuPanel : MonoBehaviour
         set { lastBuiltTower = value; }
     }
 
+    public static BuildingMenuPanel Instance { get; private set; }
+
     public void Show(InteractiveObject anInteractiveObject)
     {
     }

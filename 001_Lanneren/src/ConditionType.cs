@@ -64,7 +64,13 @@ public enum ConstructionTypes {
 public enum DamageTypes {
     Pierce = 0,
     Stub = 1,
-    Magic = 2
+    Magic = 2,
+    Phisical = 3
+}
+
+public enum DescriptionDictonaryTypes {
+    Towers = 0,
+    Mobs = 1
 }
 
 /// <summary>
@@ -210,15 +216,14 @@ public enum ProjectileTypes {
     ShadowMissile = 7
 }
 
-/// <summary>
-/// Only private constants are shown, yet UpgradeManager reads Properties.UPGRADES_FILE_PATH.
-/// </summary>
 public static class Properties {
     // Constants
 
     private const string RESOURCES_FOLDER = "Resources";
     private const string PROPERTIES_FOLDER = "Properties";
     private const string XML_EXTENSION = ".xml";
+
+    public static readonly string UPGRADES_FILE_PATH = PROPERTIES_FOLDER + "/upgrades";
 }
 
 public enum RegionTypes {
@@ -264,6 +269,7 @@ public enum TowerAbilityTypes {
 /// Upgrade XML refers to these names.
 /// </summary>
 public enum TowerTypes {
+    None = -1,
     ArrowTower1 = 0,
     ArrowTower2 = 1,
     ArrowTower3 = 2,

@@ -57,8 +57,7 @@ public class EventListener : MonoBehaviour
         if (!isNotifying)
         {
             isNotifying = true;
-            GameEvent aGameEvent = new GameEvent(GameEvents.UIEventListener, this, anEventType, type);
-            GameEventHub.Instance.Dispatch(aGameEvent);
+            GameEventManager.Notify(new GUIElementEvent(type, anEventType));
             isNotifying = false;
         }
     }

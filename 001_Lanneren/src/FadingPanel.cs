@@ -25,9 +25,21 @@ public partial class FadingPanel : LocalizedPanel
     /// <param name="aDelay">Задержка перед началом</param>
     public void StartFading(bool isOut, float aDelay = 0f)
     {
-        // Fade is a coroutine not shown here; it is expected to set the fade flags and
-        // fadeStartTime.
         StartCoroutine(Fade(aDelay, isOut));
+    }
+
+    /// <summary>
+    /// Waits aDelay, then starts the fade by setting its flag and start time.
+    /// </summary>
+    private System.Collections.IEnumerator Fade(float aDelay, bool isOut)
+    {
+        if (aDelay > 0f)
+        {
+            yield return new WaitForSeconds(aDelay);
+        }
+        isFadingOut = isOut;
+        isFadingIn = !isOut;
+        fadeStartTime = Time.time;
     }
 
     protected override void Update()

@@ -13,5 +13,18 @@ public class GUIElementEvent : GameEvent
 	
 	public GUIElementEvent(EventListener.Types anObjectType, EventListener.Events anEventType)
 	{
+		objectType = anObjectType;
+		eventType = anEventType;
+	}
+	
+	public override GameEventTypes Type
+	{
+		get { return GameEventTypes.GUIElement; }
+	}
+	
+	protected override bool EqualsTo(GameEvent aGameEvent)
+	{
+		GUIElementEvent _event = (GUIElementEvent)aGameEvent;
+		return objectType == _event.objectType && eventType == _event.eventType;
 	}
 }

@@ -13,4 +13,18 @@ public abstract class GameEvent
 	/// data.
 	/// </summary>
 	protected abstract bool EqualsTo(GameEvent aGameEvent);
+	
+	/// <summary>
+	/// Events of the same type are equal when EqualsTo finds the same content.
+	/// </summary>
+	public override bool Equals(object anObject)
+	{
+		GameEvent _event = anObject as GameEvent;
+		return _event != null && _event.Type == Type && EqualsTo(_event);
+	}
+	
+	public override int GetHashCode()
+	{
+		return (int)Type;
+	}
 }

@@ -12,6 +12,18 @@ public class GameStateEvent : GameEvent
 		
 	public GameStateEvent(StateTypes aStateType)
 	{
+		stateType = aStateType;
+	}
+	
+	public override GameEventTypes Type
+	{
+		get { return GameEventTypes.GameState; }
+	}
+	
+	protected override bool EqualsTo(GameEvent aGameEvent)
+	{
+		GameStateEvent _event = (GameStateEvent)aGameEvent;
+		return stateType == _event.stateType;
 	}
 		
 	public enum StateTypes

@@ -17,7 +17,7 @@ public class LevelScreen : MonoBehaviour
     public static void ShowWinPanel(int aLifePoints, int aStartNumber)
     {
         LevelScreen.instance.winPanel.gameObject.active = true;
-        LevelScreen.instance.winPanel.Init(aLifePoints, aStartNumber);
+        LevelScreen.instance.winPanel.Show(aLifePoints, aStartNumber);
     }
 
 #region Public vars

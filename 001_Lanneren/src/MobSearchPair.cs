@@ -15,4 +15,9 @@ public struct MobSearchPair : IComparable
         sqrDistToFinish = aSqrDistToFinish;
         mob = aMob;
     }
+
+    public int CompareTo(object anObject)
+    {
+        return sqrDistToFinish.CompareTo(((MobSearchPair)anObject).sqrDistToFinish);
+    }
 }

@@ -12,6 +12,18 @@ public class PlayerEvent : GameEvent
 		
 	public PlayerEvent(ActionTypes anActionType)
 	{
+		actionType = anActionType;
+	}
+	
+	public override GameEventTypes Type
+	{
+		get { return GameEventTypes.Player; }
+	}
+	
+	protected override bool EqualsTo(GameEvent aGameEvent)
+	{
+		PlayerEvent _event = (PlayerEvent)aGameEvent;
+		return actionType == _event.actionType;
 	}
 		
 	public enum ActionTypes

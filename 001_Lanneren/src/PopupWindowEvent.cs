@@ -13,6 +13,19 @@ public class PopupWindowEvent : GameEvent
 		
 	public PopupWindowEvent(WindowTypes aWindowType, bool isOpen)
 	{
+		windowType = aWindowType;
+		this.isOpen = isOpen;
+	}
+	
+	public override GameEventTypes Type
+	{
+		get { return GameEventTypes.PopupWindow; }
+	}
+	
+	protected override bool EqualsTo(GameEvent aGameEvent)
+	{
+		PopupWindowEvent _event = (PopupWindowEvent)aGameEvent;
+		return windowType == _event.windowType && isOpen == _event.isOpen;
 	}
 	
 	public enum WindowTypes

@@ -46,7 +46,7 @@ public class SealButton : BuildingMenuButton
             if (isOver)
             {
                 _buildingMenu.ShowInfo(DescriptionDictionaryManager.Instance.GetDescription(
-                    DescriptionDictonaryTypes.Tower, "Seal"));
+                    DescriptionDictonaryTypes.Towers, "Seal"));
             }
             else
             {

@@ -1,5 +1,3 @@
-using CSObjectSerialization;
-
 /// <summary>
 /// Player settings object written to the settings file.
 /// </summary>

@@ -13,6 +13,19 @@ public class SkillEvent : GameEvent
 		
 	public SkillEvent(ActionTypes anActionType, SkillTypes aSkillType)
 	{
+		actionType = anActionType;
+		skillType = aSkillType;
+	}
+	
+	public override GameEventTypes Type
+	{
+		get { return GameEventTypes.Skill; }
+	}
+	
+	protected override bool EqualsTo(GameEvent aGameEvent)
+	{
+		SkillEvent _event = (SkillEvent)aGameEvent;
+		return skillType == _event.skillType && actionType == _event.actionType;
 	}
 	
 	public enum ActionTypes

@@ -29,4 +29,9 @@ public class SkillRange : GameHelper
 	public override void Reset()
 	{
 	}
+	
+	public override GameHelperTypes Type
+	{
+		get { return GameHelperTypes.SkillRange; }
+	}
 }

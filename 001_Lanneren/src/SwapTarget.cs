@@ -42,4 +42,9 @@ public class SwapTarget : GameHelper
 	private void Start()
 	{
 	}
+	
+	public override GameHelperTypes Type
+	{
+		get { return GameHelperTypes.SwapTarget; }
+	}
 }

@@ -31,11 +31,7 @@ public class TowerAttributes
     /// </summary>
     private float? sqrAttackRange;
 
-    /// <summary>
-    /// This is never created in the shown code, so AddAbility and RemoveAbility need it to be set
-    /// first.
-    /// </summary>
-    private Dictionary<TowerAbilityTypes, TowerAbility> abilitiesDictionary;
+    private Dictionary<TowerAbilityTypes, TowerAbility> abilitiesDictionary = new Dictionary<TowerAbilityTypes, TowerAbility>();
 
     #endregion
 
@@ -43,6 +39,48 @@ public class TowerAttributes
 
     public TowerAttributes()
     {
+    }
+
+    public Dictionary<TowerAbilityTypes, TowerAbility> Abilities
+    {
+        get { return abilitiesDictionary; }
+    }
+
+    public float SqrAttackRange
+    {
+        get
+        {
+            if (!sqrAttackRange.HasValue)
+            {
+                sqrAttackRange = attackRange * attackRange;
+            }
+            return sqrAttackRange.Value;
+        }
+    }
+
+    public bool AirTower
+    {
+        get { return abilitiesDictionary.ContainsKey(TowerAbilityTypes.AntiAir); }
+    }
+
+    public bool HasDamagePulse
+    {
+        get { return abilitiesDictionary.ContainsKey(TowerAbilityTypes.DamagePulse); }
+    }
+
+    public float DamagePulseTime
+    {
+        get { return ((DamagePulse)abilitiesDictionary[TowerAbilityTypes.DamagePulse]).time; }
+    }
+
+    public float DamagePulseRange
+    {
+        get { return ((DamagePulse)abilitiesDictionary[TowerAbilityTypes.DamagePulse]).range; }
+    }
+
+    public float DamagePulseValue
+    {
+        get { return ((DamagePulse)abilitiesDictionary[TowerAbilityTypes.DamagePulse]).value; }
     }
 
     /// <summary>
@@ -65,6 +103,8 @@ public class TowerAttributes
     /// </summary>
     public void WriteToXml(XmlNode aTowerNode)
     {
+        WriteAttributesToXml(Common.ForceCreateNode(aTowerNode, "Attributes"));
+        WriteAbilitiesToXml(Common.ForceCreateNode(aTowerNode, "Abilities"));
     }
 
     /// <summary>
@@ -124,8 +164,35 @@ public class TowerAttributes
         Common.ReadData(anAttributesNode, "damage", ref damageValue);
     }
 
+    /// <summary>
+    /// Each Ability node names its TowerAbilityTypes in "type"; types with no ability class are skipped.
+    /// </summary>
     private void ReadAbilitiesFromXML(XmlNode anAbilitiesNode)
     {
+        if (anAbilitiesNode == null)
+        {
+            return;
+        }
+        foreach (XmlNode abilityNode in anAbilitiesNode.SelectNodes("Ability"))
+        {
+            int intAbilityType = -1;
+            Common.ReadData(abilityNode, "type", ref intAbilityType);
+            TowerAbility ability = null;
+            switch ((TowerAbilityTypes)intAbilityType)
+            {
+                case TowerAbilityTypes.AntiAir:
+                    ability = new AntiAir();
+                    break;
+                case TowerAbilityTypes.DamagePulse:
+                    ability = new DamagePulse();
+                    break;
+            }
+            if (ability != null)
+            {
+                ability.ReadFromXml(abilityNode);
+                AddAbility(ability.Type, ability);
+            }
+        }
     }
 
     /// <summary>
@@ -144,6 +211,12 @@ public class TowerAttributes
 
     private void WriteAbilitiesToXml(XmlNode anAbilitiesNode)
     {
+        foreach (TowerAbility ability in abilitiesDictionary.Values)
+        {
+            XmlNode abilityNode = Common.CreateNode(anAbilitiesNode, "Ability");
+            abilityNode.WriteNode("type", (int)ability.Type);
+            ability.WriteToXml(abilityNode);
+        }
     }
 
     /// <summary>

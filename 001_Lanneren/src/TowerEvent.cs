@@ -13,6 +13,19 @@ public class TowerEvent : GameEvent
 		
 	public TowerEvent(ActionTypes anActionType, TowerTypes aTowerType)
 	{
+		actionType = anActionType;
+		towerType = aTowerType;
+	}
+	
+	public override GameEventTypes Type
+	{
+		get { return GameEventTypes.Tower; }
+	}
+	
+	protected override bool EqualsTo(GameEvent aGameEvent)
+	{
+		TowerEvent _event = (TowerEvent)aGameEvent;
+		return actionType == _event.actionType && towerType == _event.towerType;
 	}
 	
 	public enum ActionTypes

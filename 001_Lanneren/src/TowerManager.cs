@@ -45,6 +45,14 @@ public static class TowerManager
     }
     
     /// <summary>
+    /// Атрибуты башни заданного типа.
+    /// </summary>
+    public static TowerAttributes GetAttributes(TowerTypes aTowerType)
+    {
+        return towersDictionary[aTowerType];
+    }
+
+    /// <summary>
     /// Считывает параметры башни из файла XML.
     /// </summary>
     /// <param name="aTowerNode">Узел с параметрами башни</param>

@@ -17,4 +17,9 @@ public class TowerMarker : GameHelper
 	private void Start()
 	{
 	}
+	
+	public override GameHelperTypes Type
+	{
+		get { return GameHelperTypes.TowerMarker; }
+	}
 }

@@ -24,4 +24,9 @@ public class TowerPointer : GameHelper
 	private void Start()
 	{
 	}
+	
+	public override GameHelperTypes Type
+	{
+		get { return GameHelperTypes.TowerPointer; }
+	}
 }

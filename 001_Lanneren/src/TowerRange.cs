@@ -50,4 +50,9 @@ public class TowerRange : GameHelper
 	private void Start()
 	{
 	}
+	
+	public override GameHelperTypes Type
+	{
+		get { return GameHelperTypes.TowerRange; }
+	}
 }

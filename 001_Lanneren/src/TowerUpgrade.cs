@@ -12,4 +12,28 @@ public class TowerUpgrade {
     /// </summary>
     public List<TowerTypes> towers;
     public List<TowerUpgradeAttribute> attributes;
+
+    /// <summary>
+    /// All attributes of the upgrade as one: damage and range added up, so each is applied once.
+    /// </summary>
+    public TowerUpgradeAttribute TowerAttribute
+    {
+        get
+        {
+            TowerUpgradeAttribute sum = new TowerUpgradeAttribute();
+            sum.action = UpgradeActionTypes.Set;
+            foreach (TowerUpgradeAttribute attribute in attributes)
+            {
+                if (attribute.type == TowerUpgradeAttributeTypes.Damage)
+                {
+                    sum.AddingDamageValue += attribute.Multiplier;
+                }
+                else if (attribute.type == TowerUpgradeAttributeTypes.Range)
+                {
+                    sum.AddingAttackRange += attribute.Multiplier;
+                }
+            }
+            return sum;
+        }
+    }
 }

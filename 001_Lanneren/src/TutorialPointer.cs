@@ -10,6 +10,11 @@ public class TutorialPointer : UIHelper
 	public Transform arrow;
 	public float tweenDuration;
 
+	public override UIHelperTypes Type
+	{
+		get { return UIHelperTypes.TutorialPointer; }
+	}
+
 	#endregion FIELDS
 
 	#region METHODS

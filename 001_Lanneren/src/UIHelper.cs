@@ -27,20 +27,10 @@ public abstract class UIHelper : MonoBehaviour
 
     private void OnNotify(GameEvent aGameEvent)
     {
-        // Пополняем очередь scin'ов на закрытие
-        if (closeEvent == null && aGameEvent.Info.ShowUIHelperAction.UIHelperType == Type)
+        // The helper is shown by ShowUIHelperAction and hides itself on the close event it was given
+        if (closeEvent != null && closeEvent.Equals(aGameEvent))
         {
-            ShowUIHelperAction _showUIHelperAction = aGameEvent.Info.ShowUIHelperAction;
-
-            if (_showUIHelperAction.Action == UIHelperActions.Hide)
-            {
-                closeEvent = aGameEvent;
-            }
-            else if (_showUIHelperAction.Action == UIHelperActions.Show)
-            {
-                UIHubSingleton.Instance.ShowWaindowGameEvent = aGameEvent;
-                Init(_showUIHelperAction);
-            }
+            Hide();
         }
     }
 
@@ -50,11 +40,11 @@ public abstract class UIHelper : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        GameEventHub.Instance.Subscribe(GameEvents.ShowUIHelper, this, OnNotify);
+        GameEventManager.onNotify += OnNotify;
     }
 
     private void OnDestroy()
     {
-        GameEventHub.Instance.Unsubscribe(this);
+        GameEventManager.onNotify -= OnNotify;
     }
 }

@@ -2,36 +2,10 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
+/// <summary>
+/// The same pause menu under the name its JSON-built scene uses.
+/// </summary>
 [Serializable]
-public class JSONPauseMenu : MonoBehaviour
+public class JSONPauseMenu : PauseMenu
 {
-		public bool paused;
-
-		public GUITexture pausedGUI;
-
-		public string gameName;
-
-		public List<Transform> myList;
-
-		public JSONPauseMenu()
-		{
-				// Starts empty so the list is never null before serialized data fills it.
-				myList = new List<Transform>();
-		}
-
-		public void Start()
-		{
-		}
-
-		public void Update()
-		{
-		}
-
-		public void OnGUI()
-		{
-		}
-
-		public void Main()
-		{
-		}
 }

@@ -21,10 +21,18 @@ public class PauseMenu : MonoBehaviour
 
 		public void Start()
 		{
+				pausedGUI.enabled = paused;
 		}
 
 		public void Update()
 		{
+				// Escape switches the pause: game time stops and the paused picture shows.
+				if (Input.GetKeyDown("escape"))
+				{
+						paused = !paused;
+						Time.timeScale = paused ? 0f : 1f;
+						pausedGUI.enabled = paused;
+				}
 		}
 
 		public void OnGUI()

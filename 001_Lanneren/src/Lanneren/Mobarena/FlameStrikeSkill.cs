@@ -1,7 +1,4 @@
 using UnityEngine;
-using Lanneren.Orthona.Core;
-using Lanneren.Orthona.Operator.Skill;
-using Lanneren.Utils;
 
 namespace Lanneren.Mobarena
 {

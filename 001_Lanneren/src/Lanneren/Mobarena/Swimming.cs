@@ -1,9 +1,4 @@
 using UnityEngine;
-using Lanneren.Utils;
-using Lanneren.Orthona.Operator;
-using Lanneren.Orthona.Operator.Movement;
-using Lanneren.Orthona.Core;
-using Lanneren.Orthona.Unity;
 
 namespace Lanneren.Mobarena
 {

@@ -1,10 +1,6 @@
 using UnityEngine;
 using Lanneren.Mobarena;
-using Lanneren.Effect;
-using Lanneren.ReferenceAction;
-using Lanneren.ReferenceAction.Movement;
 using Lanneren.ReferenceOperator.Skill;
-using Lanneren.Utils;
 
 namespace Lanneren.ReferenceOperator.Skill
 {

@@ -1,0 +1,10 @@
+/// <summary>
+/// Gold of the level being played.
+/// </summary>
+public class BankManager : MonoSingleton<BankManager>
+{
+    public int Gold
+    {
+        get { return GlobalManager.currentLevelController == null ? 0 : GlobalManager.currentLevelController.gold; }
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// Named by the editor tools; holds nothing the game uses.
+/// </summary>
+public class Field
+{
+}

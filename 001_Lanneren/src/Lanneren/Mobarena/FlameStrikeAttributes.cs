@@ -1,0 +1,9 @@
+namespace Lanneren.Mobarena
+{
+	/// <summary>
+	/// Figures of the flame strike.
+	/// </summary>
+	public class FlameStrikeAttributes
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Lanneren.Mobarena
+{
+	/// <summary>
+	/// A placed mine.
+	/// </summary>
+	public class Mine : BaseSkill
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace Lanneren.Mobarena
+{
+	/// <summary>
+	/// Figures of the mine.
+	/// </summary>
+	public class MineAttributes
+	{
+	}
+}

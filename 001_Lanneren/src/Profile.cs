@@ -1,0 +1,7 @@
+/// <summary>
+/// Progress of one save slot.
+/// </summary>
+[SerializeAll]
+public class Profile
+{
+}

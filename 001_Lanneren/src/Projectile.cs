@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Shot of a tower.
+/// </summary>
+public class Projectile : MonoBehaviour
+{
+}

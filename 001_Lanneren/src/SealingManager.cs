@@ -1,0 +1,9 @@
+/// <summary>
+/// Pays for and seals sealings.
+/// </summary>
+public class SealingManager : MonoSingleton<SealingManager>
+{
+    public void Seal(Sealing aSealing)
+    {
+    }
+}

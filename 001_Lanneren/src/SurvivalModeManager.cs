@@ -1,0 +1,10 @@
+/// <summary>
+/// Time left to survive in a level with the survival rule.
+/// </summary>
+public class SurvivalModeManager : MonoSingleton<SurvivalModeManager>
+{
+    public float TimeLeft
+    {
+        get { return 0f; }
+    }
+}

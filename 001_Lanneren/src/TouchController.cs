@@ -1,0 +1,6 @@
+/// <summary>
+/// Named by Location; holds nothing the game uses.
+/// </summary>
+public class TouchController
+{
+}

@@ -1,0 +1,52 @@
+// Part of the example host: prints what a player would see, as text: the active panels, labels and
+// sprites of the UI, with the paths that the commands name.
+using System;
+using UnityEngine;
+
+public static class Screen2Text
+{
+    public static void Print()
+    {
+        Console.WriteLine("--- screen (t=" + Time.time.ToString("F1") + ", timeScale=" + Time.timeScale + ")");
+        foreach (GameObject root in EngineHost.Roots)
+        {
+            if (root.GetComponent<UIRoot>() == null && root.activeInHierarchy)
+            {
+                Console.WriteLine(root.name + " at " + root.transform.position);
+            }
+            Print(root.transform);
+        }
+    }
+
+    private static void Print(Transform aTransform)
+    {
+        if (!aTransform.gameObject.activeInHierarchy)
+        {
+            return;
+        }
+        string path = EngineHost.Path(aTransform.gameObject);
+        UILabel label = aTransform.GetComponent<UILabel>();
+        UISprite sprite = aTransform.GetComponent<UISprite>();
+        if (aTransform.GetComponent<UIPanel>() != null)
+        {
+            Console.WriteLine("[" + path + "]");
+        }
+        if (label != null && label.enabled && label.text.Length > 0)
+        {
+            Console.WriteLine("  " + path + ": " + label.text.Replace("\n", " / "));
+        }
+        if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
+        {
+            Console.WriteLine("  " + path + " <" + sprite.spriteName + ">");
+        }
+        GUITexture texture = aTransform.GetComponent<GUITexture>();
+        if (texture != null && texture.enabled)
+        {
+            Console.WriteLine("  " + path + " (shown)");
+        }
+        foreach (Transform child in aTransform)
+        {
+            Print(child);
+        }
+    }
+}

@@ -1,0 +1,601 @@
+// Stand-in of the Unity engine (stubs/): Object, GameObject, Component, Behaviour, MonoBehaviour and Instantiate's copier.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        static int lastId;
+        int id = ++lastId;
+        string objectName = "";
+        internal bool destroyed;
+
+        public string name
+        {
+            get => NameCore;
+            set => NameCore = value;
+        }
+
+        internal virtual string NameCore
+        {
+            get => objectName;
+            set => objectName = value;
+        }
+
+        public int GetInstanceID() => id;
+        public override string ToString() => name;
+
+        // Unity's "fake null": a destroyed Object equals null.
+        public static bool operator ==(Object a, Object b)
+        {
+            bool aNull = (object)a == null || a.destroyed;
+            bool bNull = (object)b == null || b.destroyed;
+            if (aNull || bNull)
+            {
+                return aNull && bNull;
+            }
+            return ReferenceEquals(a, b);
+        }
+
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public static implicit operator bool(Object o) => (object)o != null && !o.destroyed;
+
+        internal Object CopyPlain()
+        {
+            var copy = (Object)MemberwiseClone();
+            copy.id = ++lastId;
+            return copy;
+        }
+
+        public static Object Instantiate(Object original) => Cloner.Clone(original, null, null);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Clone(original, position, rotation);
+        public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null, null);
+        public static void Destroy(Object obj) => EngineHost.DestroyLater(obj);
+        public static void DestroyImmediate(Object obj) => EngineHost.DestroyNow(obj);
+
+        public static void DontDestroyOnLoad(Object obj)
+        {
+            GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
+            if (go)
+            {
+                go.transform.root.gameObject.keepOnLoad = true;
+            }
+        }
+
+        public static T FindObjectOfType<T>() where T : Object
+        {
+            T[] all = FindObjectsOfType<T>();
+            return all.Length > 0 ? all[0] : null;
+        }
+
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            var found = new List<T>();
+            foreach (GameObject go in EngineHost.objects.ToArray())
+            {
+                if (!go.activeInHierarchy)
+                {
+                    continue;
+                }
+                if (go is T g)
+                {
+                    found.Add(g);
+                }
+                foreach (Component c in go.components)
+                {
+                    if (c is T t)
+                    {
+                        found.Add(t);
+                    }
+                }
+            }
+            return found.ToArray();
+        }
+    }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool selfActive = true, template, keepOnLoad;
+
+        public GameObject() : this("New Game Object")
+        {
+        }
+
+        public GameObject(string name) : this(name, null)
+        {
+        }
+
+        public GameObject(string name, params Type[] components)
+        {
+            this.name = name;
+            transform = new Transform { go = this };
+            this.components.Add(transform);
+            EngineHost.objects.Add(this);
+            foreach (Type t in components ?? Type.EmptyTypes)
+            {
+                AddComponent(t);
+            }
+        }
+
+        public Transform transform { get; }
+        public string tag { get; set; } = "Untagged";
+        public int layer { get; set; }
+        public bool activeSelf => selfActive;
+
+        // active through the parent chain, ignoring whether the root is a prefab template
+        internal bool ActiveChain
+        {
+            get
+            {
+                for (Transform t = transform; t != null; t = t.parentT)
+                {
+                    if (!t.go.selfActive)
+                    {
+                        return false;
+                    }
+                }
+                return true;
+            }
+        }
+
+        internal bool InScene => !destroyed && !transform.root.go.template;
+        public bool activeInHierarchy => InScene && ActiveChain;
+
+        public bool active
+        {
+            get => activeSelf;
+            set => SetActive(value);
+        }
+
+        public void SetActive(bool value)
+        {
+            if (selfActive != value)
+            {
+                EngineHost.ChangeActivation(this, () => selfActive = value);
+            }
+        }
+
+        public void SetActiveRecursively(bool value)
+        {
+            EngineHost.ChangeActivation(this, () =>
+            {
+                foreach (GameObject g in transform.Subtree())
+                {
+                    g.selfActive = value;
+                }
+            });
+        }
+
+        public T GetComponent<T>()
+        {
+            foreach (Component c in components)
+            {
+                if (c is T t)
+                {
+                    return t;
+                }
+            }
+            return default;
+        }
+
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in components)
+            {
+                if (type.IsInstanceOfType(c))
+                {
+                    return c;
+                }
+            }
+            return null;
+        }
+
+        public T[] GetComponents<T>()
+        {
+            var found = new List<T>();
+            foreach (Component c in components)
+            {
+                if (c is T t)
+                {
+                    found.Add(t);
+                }
+            }
+            return found.ToArray();
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            foreach (GameObject g in transform.Subtree())
+            {
+                if (g.ActiveChain)
+                {
+                    T t = g.GetComponent<T>();
+                    if (t != null)
+                    {
+                        return t;
+                    }
+                }
+            }
+            return default;
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        {
+            var found = new List<T>();
+            foreach (GameObject g in transform.Subtree())
+            {
+                if (includeInactive || g.ActiveChain)
+                {
+                    found.AddRange(g.GetComponents<T>());
+                }
+            }
+            return found.ToArray();
+        }
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+
+        public Component AddComponent(Type type)
+        {
+            if (type == null || !typeof(Component).IsAssignableFrom(type) || type.IsAbstract || type == typeof(Transform))
+            {
+                Debug.LogError("AddComponent: cannot add " + type + " to '" + name + "'");
+                return null;
+            }
+            foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
+            {
+                foreach (Type need in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                {
+                    if (need != null && !need.IsAbstract && GetComponent(need) == null)
+                    {
+                        AddComponent(need);
+                    }
+                }
+            }
+            Component c;
+            try
+            {
+                c = (Component)Activator.CreateInstance(type, true);
+            }
+            catch (Exception e)
+            {
+                EngineHost.Report(e);
+                return null;
+            }
+            c.go = this;
+            components.Add(c);
+            if (activeInHierarchy)
+            {
+                EngineHost.Activate(c);
+            }
+            return c;
+        }
+
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            if (!activeInHierarchy)
+            {
+                return;
+            }
+            foreach (Component c in components.ToArray())
+            {
+                if (c is MonoBehaviour mb && !mb.destroyed)
+                {
+                    EngineHost.SendTo(mb, methodName, value);
+                }
+            }
+        }
+
+        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            foreach (GameObject g in transform.Subtree())
+            {
+                g.SendMessage(methodName, value, options);
+            }
+        }
+
+        public static GameObject Find(string name)
+        {
+            GameObject go = EngineHost.Find(name, false);
+            return go != null && go.activeInHierarchy ? go : null;
+        }
+
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            var found = new List<GameObject>();
+            foreach (GameObject go in EngineHost.objects)
+            {
+                if (go.tag == tag && go.activeInHierarchy)
+                {
+                    found.Add(go);
+                }
+            }
+            return found.ToArray();
+        }
+
+        public static GameObject FindWithTag(string tag)
+        {
+            GameObject[] all = FindGameObjectsWithTag(tag);
+            return all.Length > 0 ? all[0] : null;
+        }
+
+        public bool CompareTag(string tag) => this.tag == tag;
+        public AudioSource audio => GetComponent<AudioSource>();
+        public Collider collider => GetComponent<Collider>();
+        public Renderer renderer => GetComponent<Renderer>();
+    }
+
+    public class Component : Object
+    {
+        internal GameObject go;
+        internal bool awoken, live, started, queued;
+
+        public GameObject gameObject => go;
+        public Transform transform => go?.transform;
+
+        public string tag
+        {
+            get => go.tag;
+            set => go.tag = value;
+        }
+
+        // the name of a component is the name of its object
+        internal override string NameCore
+        {
+            get => go != null ? go.name : base.NameCore;
+            set
+            {
+                if (go != null)
+                {
+                    go.name = value;
+                }
+                else
+                {
+                    base.NameCore = value;
+                }
+            }
+        }
+
+        // false when disabled (Behaviour)
+        internal virtual bool IsOn => true;
+
+        // life-cycle message by name; MonoBehaviour dispatches it to the script
+        internal virtual void Message(string method)
+        {
+        }
+
+        public T GetComponent<T>() => go.GetComponent<T>();
+        public Component GetComponent(Type type) => go.GetComponent(type);
+        public T[] GetComponents<T>() => go.GetComponents<T>();
+        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
+
+        public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
+            go.SendMessage(methodName, value, options);
+
+        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
+            go.BroadcastMessage(methodName, value, options);
+
+        public bool CompareTag(string tag) => go.tag == tag;
+        public AudioSource audio => go.audio;
+        public Collider collider => go.collider;
+        public Renderer renderer => go.renderer;
+    }
+
+    public class Behaviour : Component
+    {
+        internal bool enabledFlag = true;
+        internal override bool IsOn => enabledFlag;
+
+        public bool enabled
+        {
+            get => enabledFlag;
+            set
+            {
+                if (enabledFlag == value)
+                {
+                    return;
+                }
+                enabledFlag = value;
+                if (!awoken || destroyed || !go.activeInHierarchy)
+                {
+                    return;
+                }
+                if (value && !live)
+                {
+                    live = true;
+                    Message("OnEnable");
+                }
+                else if (!value && live)
+                {
+                    live = false;
+                    Message("OnDisable");
+                }
+            }
+        }
+    }
+
+    public class MonoBehaviour : Behaviour
+    {
+        internal override void Message(string method) => EngineHost.Call(this, method);
+
+        public Coroutine StartCoroutine(IEnumerator routine) => EngineHost.StartCoroutine(this, routine);
+        public void StopCoroutine(IEnumerator routine) => EngineHost.StopCoroutines(this, routine);
+        public void StopAllCoroutines() => EngineHost.StopCoroutines(this, null);
+        public void Invoke(string methodName, float time) => EngineHost.AddInvoke(this, methodName, time);
+        public void CancelInvoke() => EngineHost.CancelInvokes(this);
+        public static void print(object message) => Debug.Log(message);
+    }
+
+    // Instantiate: copies a hierarchy and the serialized fields, remapping references inside it.
+    internal static class Cloner
+    {
+        static readonly Dictionary<Type, List<FieldInfo>> fieldCache = new Dictionary<Type, List<FieldInfo>>();
+
+        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+        {
+            if (!original)
+            {
+                throw new ArgumentException("The Object you want to instantiate is null.");
+            }
+            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
+            if (source == null)
+            {
+                Object plain = original.CopyPlain();
+                plain.name = original.name + "(Clone)";
+                return plain;
+            }
+            var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
+            GameObject root = CopyTree(source, null, map);
+            Transform st = source.transform, rt = root.transform;
+            rt.localPos = position ?? st.position;
+            rt.localRot = rotation ?? st.rotation;
+            rt.localScl = st.localScl;
+            root.name = source.name + "(Clone)";
+            if (source.template)
+            {
+                root.selfActive = true;
+            }
+            foreach (KeyValuePair<Object, Object> pair in map)
+            {
+                if (pair.Key is Component from && !(from is Transform))
+                {
+                    CopyFields(from, pair.Value, from.GetType(), map, 0);
+                    if (from is Behaviour b)
+                    {
+                        ((Behaviour)pair.Value).enabledFlag = b.enabledFlag;
+                    }
+                }
+            }
+            EngineHost.ActivateTree(root);
+            return map[original];
+        }
+
+        static GameObject CopyTree(GameObject source, GameObject parent, Dictionary<Object, Object> map)
+        {
+            var copy = new GameObject(source.name) { tag = source.tag, layer = source.layer, selfActive = source.selfActive };
+            map[source] = copy;
+            Transform st = source.transform, ct = copy.transform;
+            map[st] = ct;
+            ct.localPos = st.localPos;
+            ct.localRot = st.localRot;
+            ct.localScl = st.localScl;
+            if (parent != null)
+            {
+                ct.parentT = parent.transform;
+                parent.transform.children.Add(ct);
+            }
+            foreach (Component c in source.components)
+            {
+                if (c is Transform)
+                {
+                    continue;
+                }
+                try
+                {
+                    var cc = (Component)Activator.CreateInstance(c.GetType(), true);
+                    cc.go = copy;
+                    copy.components.Add(cc);
+                    map[c] = cc;
+                }
+                catch (Exception e)
+                {
+                    EngineHost.Report(e);
+                }
+            }
+            foreach (Transform child in st.children)
+            {
+                CopyTree(child.go, copy, map);
+            }
+            return copy;
+        }
+
+        // Serialized fields: public or [SerializeField], not [NonSerialized]; every field of built-in components.
+        static List<FieldInfo> Fields(Type type)
+        {
+            if (fieldCache.TryGetValue(type, out List<FieldInfo> list))
+            {
+                return list;
+            }
+            list = new List<FieldInfo>();
+            for (Type t = type; t != null && t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour)
+                && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+            {
+                bool builtIn = t.Namespace == "UnityEngine";
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!f.IsInitOnly && !f.IsNotSerialized && (builtIn || f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
+                    {
+                        list.Add(f);
+                    }
+                }
+            }
+            fieldCache[type] = list;
+            return list;
+        }
+
+        static void CopyFields(object from, object to, Type type, Dictionary<Object, Object> map, int depth)
+        {
+            foreach (FieldInfo f in Fields(type))
+            {
+                f.SetValue(to, CopyValue(f.GetValue(from), map, depth));
+            }
+        }
+
+        static object CopyValue(object v, Dictionary<Object, Object> map, int depth)
+        {
+            if (v == null || v is string || v.GetType().IsPrimitive || v.GetType().IsEnum)
+            {
+                return v;
+            }
+            if (v is Object uo)
+            {
+                return map.TryGetValue(uo, out Object mapped) ? mapped : uo;
+            }
+            Type type = v.GetType();
+            if (v is Array arr)
+            {
+                if (arr.Rank != 1)
+                {
+                    return arr.Clone();
+                }
+                Array copy = Array.CreateInstance(type.GetElementType(), arr.Length);
+                for (int i = 0; i < arr.Length; i++)
+                {
+                    copy.SetValue(CopyValue(arr.GetValue(i), map, depth), i);
+                }
+                return copy;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+            {
+                var copy = (IList)Activator.CreateInstance(type);
+                foreach (object e in (IList)v)
+                {
+                    copy.Add(CopyValue(e, map, depth));
+                }
+                return copy;
+            }
+            // a [Serializable] class of the game is copied deeply, as Unity's serializer does (depth limit 7)
+            if (type.IsClass && depth < 7 && (type.Attributes & TypeAttributes.Serializable) != 0
+                && !(type.Namespace ?? "").StartsWith("System") && !typeof(Delegate).IsAssignableFrom(type))
+            {
+                object copy;
+                try
+                {
+                    copy = Activator.CreateInstance(type, true);
+                }
+                catch (MissingMethodException)
+                {
+                    copy = RuntimeHelpers.GetUninitializedObject(type);
+                }
+                CopyFields(v, copy, type, map, depth + 1);
+                return copy;
+            }
+            return v;
+        }
+    }
+}

@@ -1,0 +1,320 @@
+// Stand-in of the Unity engine (stubs/): colliders, Physics queries, CharacterController and a flat Terrain.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+
+        // distance from a world point to the collider (0 inside)
+        internal virtual float DistanceTo(Vector3 point) => Vector3.Distance(transform.position, point);
+
+        // distance along the ray to the first hit, or -1
+        internal virtual float RayHit(Ray ray) => -1f;
+
+        internal Vector3 WorldScale => transform.lossyScale;
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+
+        // the axis-aligned box of center/size scaled by the lossy scale
+        void Box(out Vector3 min, out Vector3 max)
+        {
+            Vector3 s = WorldScale, c = transform.TransformPoint(center);
+            Vector3 half = new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), Math.Abs(size.z * s.z)) * 0.5f;
+            min = c - half;
+            max = c + half;
+        }
+
+        internal override float DistanceTo(Vector3 p)
+        {
+            Box(out Vector3 min, out Vector3 max);
+            var closest = new Vector3(Mathf.Clamp(p.x, min.x, max.x), Mathf.Clamp(p.y, min.y, max.y), Mathf.Clamp(p.z, min.z, max.z));
+            return Vector3.Distance(p, closest);
+        }
+
+        internal override float RayHit(Ray ray)
+        {
+            Box(out Vector3 min, out Vector3 max);
+            float near = 0f, far = float.MaxValue;
+            float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
+            float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
+            for (int i = 0; i < 3; i++)
+            {
+                if (Math.Abs(d[i]) < 1e-8f)
+                {
+                    if (o[i] < lo[i] || o[i] > hi[i])
+                    {
+                        return -1f;
+                    }
+                    continue;
+                }
+                float t1 = (lo[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
+                near = Math.Max(near, Math.Min(t1, t2));
+                far = Math.Min(far, Math.Max(t1, t2));
+                if (near > far)
+                {
+                    return -1f;
+                }
+            }
+            return near;
+        }
+    }
+
+    public class SphereCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public float radius { get; set; } = 0.5f;
+
+        float WorldRadius
+        {
+            get
+            {
+                Vector3 s = WorldScale;
+                return radius * Mathf.Max(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z));
+            }
+        }
+
+        internal override float DistanceTo(Vector3 p) =>
+            Math.Max(0f, Vector3.Distance(transform.TransformPoint(center), p) - WorldRadius);
+
+        internal override float RayHit(Ray ray)
+        {
+            Vector3 oc = ray.origin - transform.TransformPoint(center);
+            float r = WorldRadius, b = Vector3.Dot(oc, ray.direction), c = oc.sqrMagnitude - r * r;
+            if (c <= 0f)
+            {
+                return 0f;
+            }
+            float disc = b * b - c;
+            if (disc < 0f || b > 0f)
+            {
+                return -1f;
+            }
+            return -b - (float)Math.Sqrt(disc);
+        }
+    }
+
+    public class CapsuleCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public float radius { get; set; } = 0.5f;
+        public float height { get; set; } = 2f;
+    }
+
+    public enum CollisionFlags
+    {
+        None = 0,
+        Sides = 1,
+        Above = 2,
+        Below = 4,
+    }
+
+    public class CharacterController : Collider
+    {
+        public float height { get; set; } = 2f;
+        public float radius { get; set; } = 0.5f;
+        public bool isGrounded { get; private set; }
+        public Vector3 velocity { get; private set; }
+
+        // moves, then keeps the object on the ground (the active terrain, else y = 0)
+        public CollisionFlags Move(Vector3 motion)
+        {
+            Vector3 from = transform.position, to = from + motion;
+            Terrain terrain = Terrain.activeTerrain;
+            float ground = terrain ? terrain.SampleHeight(to) + terrain.transform.position.y : 0f;
+            isGrounded = to.y <= ground;
+            if (isGrounded)
+            {
+                to.y = ground;
+            }
+            transform.position = to;
+            velocity = Time.deltaTime > 0f ? (to - from) / Time.deltaTime : Vector3.zero;
+            return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
+        }
+
+        public bool SimpleMove(Vector3 speed)
+        {
+            Move(new Vector3(speed.x, -9.81f, speed.z) * Time.deltaTime);
+            return isGrounded;
+        }
+    }
+
+    public struct Ray
+    {
+        public Vector3 origin, direction;
+
+        public Ray(Vector3 origin, Vector3 direction)
+        {
+            this.origin = origin;
+            this.direction = direction.normalized;
+        }
+
+        public Vector3 GetPoint(float distance) => origin + direction * distance;
+        public override string ToString() => "Origin: " + origin + ", Dir: " + direction;
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point;
+        public float distance;
+        public Collider collider;
+        public Transform transform => collider ? collider.transform : null;
+    }
+
+    public static class Physics
+    {
+        static IEnumerable<Collider> Colliders(int layerMask)
+        {
+            foreach (GameObject go in EngineHost.objects.ToArray())
+            {
+                if ((layerMask & (1 << go.layer)) == 0 || !go.activeInHierarchy)
+                {
+                    continue;
+                }
+                foreach (Component c in go.components.ToArray())
+                {
+                    if (c is Collider col && col.enabled)
+                    {
+                        yield return col;
+                    }
+                }
+            }
+        }
+
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1)
+        {
+            var hits = new List<Collider>();
+            foreach (Collider c in Colliders(layerMask))
+            {
+                if (c.DistanceTo(position) <= radius)
+                {
+                    hits.Add(c);
+                }
+            }
+            return hits.ToArray();
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = -1)
+        {
+            hitInfo = default;
+            float best = maxDistance;
+            foreach (Collider c in Colliders(layerMask))
+            {
+                float d = c.RayHit(ray);
+                if (d >= 0f && d <= best)
+                {
+                    best = d;
+                    hitInfo = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
+                }
+            }
+            return hitInfo.collider != null;
+        }
+    }
+
+    public class Terrain : Behaviour
+    {
+        static Terrain last;
+
+        // the last enabled terrain; null once it is destroyed
+        public static Terrain activeTerrain => last ? last : null;
+        public TerrainData terrainData { get; set; } = new TerrainData();
+
+        // the stand-in's terrain is flat
+        public float SampleHeight(Vector3 worldPosition) => 0f;
+
+        internal override void Message(string method)
+        {
+            if (method == "OnEnable")
+            {
+                last = this;
+            }
+        }
+    }
+
+    public class TerrainData : Object
+    {
+        float[,,] maps = new float[0, 0, 0];
+        int resolution;
+
+        public Vector3 size { get; set; } = new Vector3(1000, 600, 1000);
+        public int alphamapWidth => resolution;
+        public int alphamapHeight => resolution;
+        public int alphamapLayers { get; set; }
+
+        public int alphamapResolution
+        {
+            get => resolution;
+            set => resolution = value;
+        }
+
+        // the stored maps, resized to the current resolution and layer count
+        float[,,] Maps()
+        {
+            if (maps.GetLength(0) != resolution || maps.GetLength(2) != alphamapLayers)
+            {
+                var resized = new float[resolution, resolution, alphamapLayers];
+                for (int y = 0; y < Math.Min(resolution, maps.GetLength(0)); y++)
+                {
+                    for (int x = 0; x < Math.Min(resolution, maps.GetLength(1)); x++)
+                    {
+                        for (int l = 0; l < Math.Min(alphamapLayers, maps.GetLength(2)); l++)
+                        {
+                            resized[y, x, l] = maps[y, x, l];
+                        }
+                    }
+                }
+                maps = resized;
+            }
+            return maps;
+        }
+
+        public float[,,] GetAlphamaps(int x, int y, int width, int height)
+        {
+            float[,,] src = Maps();
+            var result = new float[height, width, alphamapLayers];
+            if (resolution == 0)
+            {
+                return result;
+            }
+            for (int j = 0; j < height; j++)
+            {
+                for (int i = 0; i < width; i++)
+                {
+                    int sy = Mathf.Clamp(y + j, 0, resolution - 1), sx = Mathf.Clamp(x + i, 0, resolution - 1);
+                    for (int l = 0; l < alphamapLayers; l++)
+                    {
+                        result[j, i, l] = src[sy, sx, l];
+                    }
+                }
+            }
+            return result;
+        }
+
+        public void SetAlphamaps(int x, int y, float[,,] map)
+        {
+            alphamapLayers = Math.Max(alphamapLayers, map.GetLength(2));
+            float[,,] dst = Maps();
+            for (int j = 0; j < map.GetLength(0); j++)
+            {
+                for (int i = 0; i < map.GetLength(1); i++)
+                {
+                    if (y + j < 0 || y + j >= resolution || x + i < 0 || x + i >= resolution)
+                    {
+                        continue;
+                    }
+                    for (int l = 0; l < map.GetLength(2); l++)
+                    {
+                        dst[y + j, x + i, l] = map[j, i, l];
+                    }
+                }
+            }
+        }
+    }
+}

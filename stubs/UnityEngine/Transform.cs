@@ -1,0 +1,225 @@
+// Stand-in of the Unity engine (stubs/): Transform (hierarchy, local and world placement).
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        internal Transform parentT;
+        internal readonly List<Transform> children = new List<Transform>();
+        internal Vector3 localPos;
+        internal Quaternion localRot = Quaternion.identity;
+        internal Vector3 localScl = Vector3.one;
+
+        internal Transform()
+        {
+        }
+
+        public Transform parent
+        {
+            get => parentT;
+            set => SetParent(value ? value : null);
+        }
+
+        // Unity 4: the world position, rotation and scale are kept on reparenting.
+        void SetParent(Transform p)
+        {
+            if (ReferenceEquals(p, parentT))
+            {
+                return;
+            }
+            for (Transform t = p; t != null; t = t.parentT)
+            {
+                if (t == this)
+                {
+                    Debug.LogError("Cannot make '" + name + "' a child of itself or of its own child.");
+                    return;
+                }
+            }
+            Vector3 pos = position, scale = lossyScale;
+            Quaternion rot = rotation;
+            EngineHost.ChangeActivation(go, () =>
+            {
+                parentT?.children.Remove(this);
+                parentT = p;
+                p?.children.Add(this);
+                position = pos;
+                rotation = rot;
+                localScl = p == null ? scale : Divide(scale, p.lossyScale);
+            });
+        }
+
+        static Vector3 Divide(Vector3 a, Vector3 b) =>
+            new Vector3(b.x != 0 ? a.x / b.x : 0, b.y != 0 ? a.y / b.y : 0, b.z != 0 ? a.z / b.z : 0);
+
+        public Vector3 localPosition
+        {
+            get => localPos;
+            set => localPos = value;
+        }
+
+        public Quaternion localRotation
+        {
+            get => localRot;
+            set => localRot = value;
+        }
+
+        public Vector3 localScale
+        {
+            get => localScl;
+            set => localScl = value;
+        }
+
+        public Vector3 position
+        {
+            get => parentT == null ? localPos : parentT.TransformPoint(localPos);
+            set => localPos = parentT == null ? value : parentT.InverseTransformPoint(value);
+        }
+
+        public Quaternion rotation
+        {
+            get => parentT == null ? localRot : parentT.rotation * localRot;
+            set => localRot = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
+        }
+
+        internal Vector3 lossyScale => parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl);
+
+        public Vector3 eulerAngles
+        {
+            get => rotation.eulerAngles;
+            set => rotation = Quaternion.Euler(value);
+        }
+
+        public Vector3 localEulerAngles
+        {
+            get => localRot.eulerAngles;
+            set => localRot = Quaternion.Euler(value);
+        }
+
+        public Vector3 forward
+        {
+            get => rotation * Vector3.forward;
+            set => rotation = Quaternion.LookRotation(value);
+        }
+
+        public Vector3 right => rotation * Vector3.right;
+        public Vector3 up => rotation * Vector3.up;
+
+        public Transform root
+        {
+            get
+            {
+                Transform t = this;
+                while (t.parentT != null)
+                {
+                    t = t.parentT;
+                }
+                return t;
+            }
+        }
+
+        public int childCount => children.Count;
+        public Transform GetChild(int index) => children[index];
+
+        public Transform Find(string name)
+        {
+            Transform t = this;
+            foreach (string part in name.Split('/'))
+            {
+                Transform next = null;
+                foreach (Transform c in t.children)
+                {
+                    if (c.go.name == part)
+                    {
+                        next = c;
+                        break;
+                    }
+                }
+                if (next == null)
+                {
+                    return null;
+                }
+                t = next;
+            }
+            return t;
+        }
+
+        public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
+
+        // pre-order list of this object and all of its descendants
+        internal List<GameObject> Subtree()
+        {
+            var list = new List<GameObject>();
+            Collect(list);
+            return list;
+        }
+
+        void Collect(List<GameObject> list)
+        {
+            list.Add(go);
+            foreach (Transform c in children)
+            {
+                c.Collect(list);
+            }
+        }
+
+        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
+        public void Rotate(float x, float y, float z, Space relativeTo) => Rotate(new Vector3(x, y, z), relativeTo);
+
+        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
+        {
+            Quaternion q = Quaternion.Euler(eulers);
+            if (relativeTo == Space.Self)
+            {
+                localRot = localRot * q;
+            }
+            else
+            {
+                rotation = q * rotation;
+            }
+        }
+
+        public void RotateAround(Vector3 point, Vector3 axis, float angle)
+        {
+            Quaternion q = Quaternion.AngleAxis(angle, axis);
+            position = point + q * (position - point);
+            rotation = q * rotation;
+        }
+
+        public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
+        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
+
+        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+        {
+            Vector3 d = worldPosition - position;
+            if (d.sqrMagnitude > 1e-10f)
+            {
+                rotation = Quaternion.LookRotation(d, worldUp);
+            }
+        }
+
+        public void Translate(Vector3 translation) => position += TransformDirection(translation);
+        public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
+
+        public Vector3 TransformPoint(Vector3 p)
+        {
+            Vector3 local = localPos + localRot * Vector3.Scale(localScl, p);
+            return parentT == null ? local : parentT.TransformPoint(local);
+        }
+
+        public Vector3 InverseTransformPoint(Vector3 p)
+        {
+            Vector3 local = parentT == null ? p : parentT.InverseTransformPoint(p);
+            return Divide(Quaternion.Inverse(localRot) * (local - localPos), localScl);
+        }
+
+        public void DetachChildren()
+        {
+            foreach (Transform c in children.ToArray())
+            {
+                c.parent = null;
+            }
+        }
+    }
+}

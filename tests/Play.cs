@@ -1,0 +1,24 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts a scene of the example host afresh for a test, as the player would load it.
+/// </summary>
+public static class Play
+{
+    public static void Load(string aScene)
+    {
+        EngineHost.Reset();
+        Scenes.RegisterAll();
+        Application.LoadLevel(aScene);
+        EngineHost.Step();
+    }
+
+    public static void Key(KeyCode aKey)
+    {
+        Input.PressKey(aKey);
+        EngineHost.Step();
+    }
+}
