@@ -65,6 +65,21 @@ public static class DamageManager
         // Устанавливаем заданный множитель.
         damageAttributes[anArmorType] = aMultiplier;
     }
+
+    /// <summary>
+    /// Множитель урона заданного типа для заданного типа брони; 1, если его нет в таблице.
+    /// </summary>
+    public static float GetDamageMultiplier(DamageTypes aDamageType, ArmorTypes anArmorType)
+    {
+        Dictionary<ArmorTypes, float> damageAttributes;
+        float multiplier;
+        if (damageDictionary == null || !damageDictionary.TryGetValue(aDamageType, out damageAttributes)
+            || !damageAttributes.TryGetValue(anArmorType, out multiplier))
+        {
+            return 1f;
+        }
+        return multiplier;
+    }
     
     #region Private methods
 

@@ -1,8 +1,11 @@
 /// <summary>
-/// Names and descriptions of towers and mobs.
+/// Names and descriptions of towers and mobs, keyed by the enum name, in the current language:
+/// the localization groups Towers and Mobs hold the names, TowersDescription and MobsDescription the descriptions.
 /// </summary>
 public class DescriptionDictionaryManager
 {
+    private const string DESCRIPTION_SUFFIX = "Description";
+
     private static DescriptionDictionaryManager instance;
 
     public static DescriptionDictionaryManager Instance
@@ -19,11 +22,11 @@ public class DescriptionDictionaryManager
 
     public string GetName(DescriptionDictonaryTypes aType, string aKey)
     {
-        return aKey;
+        return LocalizationController.Instance.GetString(aType.ToString(), aKey);
     }
 
     public string GetDescription(DescriptionDictonaryTypes aType, string aKey)
     {
-        return aKey;
+        return LocalizationController.Instance.GetString(aType + DESCRIPTION_SUFFIX, aKey);
     }
 }

@@ -1,4 +1,6 @@
+using System.IO;
 using CSObjectSerialization;
+using UnityEngine;
 
 /// <summary>
 /// Static access to the player settings, kept in a serialized file and loaded on demand.
@@ -20,17 +22,20 @@ public static class MainSettings
 	
 	public static string Language
 	{
-		set {}
+		get { return Current.language; }
+		set { Change(ref Current.language, value); }
 	}
 	
 	public static bool Music
 	{
-		set {}
+		get { return Current.hasMusic; }
+		set { Change(ref Current.hasMusic, value); }
 	}
 
 	public static bool Sound
 	{
-		set {}
+		get { return Current.hasSound; }
+		set { Change(ref Current.hasSound, value); }
 	}
 	
 	/// <summary>
@@ -38,23 +43,70 @@ public static class MainSettings
 	/// </summary>
 	public static int QualityLevel
 	{
-		set {}
+		get { return Current.qualityLevel; }
+		set { Change(ref Current.qualityLevel, value); }
 	}
 	
 	public static bool AdFree
 	{
-		set {}
+		get { return Current.adFree; }
+		set { Change(ref Current.adFree, value); }
 	}
 	
 	public static void Load()
 	{
+		if (isLoaded)
+		{
+			return;
+		}
+		string path = FilePath;
+		settings = File.Exists(path) ? ObjectSerializer.Deserialize<Settings>(File.ReadAllBytes(path))
+			: new Settings { language = "English", hasMusic = true, hasSound = true };
+		isLoaded = true;
 	}
 	
 	public static void Save()
 	{
+		if (!isChanged)
+		{
+			return;
+		}
+		File.WriteAllBytes(FilePath, ObjectSerializer.Serialize(settings));
+		isChanged = false;
 	}
 	
 	public static void ChartBoostInit()
 	{
+		Chartboost.init(appIDIos, appSignatureIos);
+	}
+	
+	private static string FilePath
+	{
+		get { return Path.Combine(Application.persistentDataPath, SETTINGS_FILE_NAME); }
+	}
+	
+	/// <summary>
+	/// Loaded settings.
+	/// </summary>
+	private static Settings Current
+	{
+		get
+		{
+			Load();
+			return settings;
+		}
+	}
+	
+	/// <summary>
+	/// Sets a value and saves the file if the value differs.
+	/// </summary>
+	private static void Change<T>(ref T aField, T aValue)
+	{
+		if (!Equals(aField, aValue))
+		{
+			aField = aValue;
+			isChanged = true;
+			Save();
+		}
 	}
 }

@@ -134,6 +134,8 @@ public class TowerAttributes
     {
         // Апгрейдим атрибуты
         UpgradeAttributes(aTowerUpgrade.TowerAttribute);
+        // The range may have changed: its square is computed again when next needed.
+        sqrAttackRange = null;
     }
     
     #endregion
@@ -150,7 +152,7 @@ public class TowerAttributes
         Common.ReadData(anAttributesNode, "goldCost", ref goldCost);
         Common.ReadData(anAttributesNode, "rateOfFire", ref rateOfFire);
         Common.ReadData(anAttributesNode, "attackRange", ref attackRange);
-        int intDamageType = 0;
+        int intDamageType = (int)damageType;
         Common.ReadData(anAttributesNode, "damageType", ref intDamageType);
         if (!Enum.IsDefined(typeof(DamageTypes), intDamageType))
         {

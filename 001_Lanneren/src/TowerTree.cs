@@ -46,6 +46,24 @@ public class TowerTree : IXmlSerializable
 
     #region Public methods
     /// <summary>
+    /// The tree read by Load.
+    /// </summary>
+    public static TowerTree Default
+    {
+        get { return defaultTowerTree; }
+    }
+
+    /// <summary>
+    /// Node of the tower type, or null when the tree has none.
+    /// </summary>
+    public TowerNode GetNode(TowerTypes aTowerType)
+    {
+        TowerNode towerNode;
+        towerNodeDictionary.TryGetValue(aTowerType, out towerNode);
+        return towerNode;
+    }
+
+    /// <summary>
     /// Rebuilds the type lookup and the depths; a tower type that shows up twice anywhere in the
     /// tree makes Add throw.
     /// </summary>

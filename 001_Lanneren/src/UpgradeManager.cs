@@ -37,6 +37,24 @@ public static class UpgradeManager {
     }
 
     /// <summary>
+    /// Upgrade levels of a tower group, or null when the file has none.
+    /// </summary>
+    public static Dictionary<int, TowerUpgrade> GetTowerUpgrades(TowerUpgradeTypes aTowerUpgradeType) {
+        Dictionary<int, TowerUpgrade> upgrades;
+        towerUpgradesDictionary.TryGetValue(aTowerUpgradeType, out upgrades);
+        return upgrades;
+    }
+
+    /// <summary>
+    /// Upgrade levels of a skill, or null when the file has none.
+    /// </summary>
+    public static Dictionary<int, SkillUpgrade> GetSkillUpgrades(SkillTypes aSkillType) {
+        Dictionary<int, SkillUpgrade> upgrades;
+        skillUpgradesDictionary.TryGetValue(aSkillType, out upgrades);
+        return upgrades;
+    }
+
+    /// <summary>
     /// Precondition: Load has run and the XML listed this tower type, or the indexer throws
     /// KeyNotFoundException. A level that already exists throws ArgumentException from Add.
     /// </summary>
@@ -179,6 +197,13 @@ public static class UpgradeManager {
     }
 
     private static void WriteSkillUpgrade(XmlNode aSkillNode, SkillUpgrade aSkillUpgrade) {
-        
+        XmlNode node = aSkillNode.AddChildNodeWithAttributes("upgrade", new string[] { "level", "cost" }, new string[] { aSkillUpgrade.level.ToString(), aSkillUpgrade.cost.ToString() });
+        XmlNode attributesNode = node.AddChildNode("attributes");
+        List<SkillUpgradeAttribute> upgradedAttributes = aSkillUpgrade.attributes;
+        if (upgradedAttributes != null) {
+            foreach (SkillUpgradeAttribute upgradedAttribute in upgradedAttributes) {
+                attributesNode.AddChildNode("attribute", new string[] { "action", "type", "value" }, new string[] { upgradedAttribute.action.ToString(), upgradedAttribute.type.ToString(), upgradedAttribute.value.ToString(CultureInfo.InvariantCulture) });
+            }
+        }
     }
 }
