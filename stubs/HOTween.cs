@@ -326,7 +326,9 @@ namespace Holoville.HOTween
 
         internal static void Report(Exception e)
         {
+            // A script callback's error, as the engine reports them.
             if (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
+            EngineHost.Errors.Add(e);
             Debug.LogException(e);
         }
 

@@ -3,16 +3,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text;
 
 namespace UnityEngine
 {
     public class TextAsset : Object
     {
-        internal TextAsset(byte[] bytes)
-        {
-            this.bytes = bytes;
-        }
+        internal TextAsset(byte[] bytes) => this.bytes = bytes;
 
         public byte[] bytes { get; }
 
@@ -47,9 +45,7 @@ namespace UnityEngine
 
         public Color GetPixel(int x, int y) => pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)];
 
-        public void Apply()
-        {
-        }
+        public void Apply() { }
 
         // RGBA 8-bit PNG; row 0 of the texture is the bottom row of the image (as Unity)
         public byte[] EncodeToPNG()
@@ -61,10 +57,7 @@ namespace UnityEngine
                 for (int x = 0; x < width; x++)
                 {
                     Color c = pixels[y * width + x];
-                    foreach (float v in new[] { c.r, c.g, c.b, c.a })
-                    {
-                        raw.WriteByte((byte)Math.Round(Mathf.Clamp01(v) * 255f));
-                    }
+                    raw.Write(new[] { c.r, c.g, c.b, c.a }.Select(v => (byte)Math.Round(Mathf.Clamp01(v) * 255f)).ToArray());
                 }
             }
             var packed = new MemoryStream();
@@ -75,11 +68,7 @@ namespace UnityEngine
             }
             var png = new MemoryStream();
             png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
-            var header = new List<byte>();
-            header.AddRange(BigEndian(width));
-            header.AddRange(BigEndian(height));
-            header.AddRange(new byte[] { 8, 6, 0, 0, 0 });
-            Chunk(png, "IHDR", header.ToArray());
+            Chunk(png, "IHDR", BigEndian(width).Concat(BigEndian(height)).Concat(new byte[] { 8, 6, 0, 0, 0 }).ToArray());
             Chunk(png, "IDAT", packed.ToArray());
             Chunk(png, "IEND", new byte[0]);
             return png.ToArray();
@@ -94,15 +83,12 @@ namespace UnityEngine
             s.Write(typeBytes);
             s.Write(data);
             uint crc = 0xFFFFFFFF;
-            foreach (byte[] part in new[] { typeBytes, data })
+            foreach (byte b in typeBytes.Concat(data))
             {
-                foreach (byte b in part)
+                crc ^= b;
+                for (int k = 0; k < 8; k++)
                 {
-                    crc ^= b;
-                    for (int k = 0; k < 8; k++)
-                    {
-                        crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
-                    }
+                    crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
                 }
             }
             s.Write(BigEndian((int)~crc));
@@ -115,9 +101,7 @@ namespace UnityEngine
         public Texture mainTexture { get; set; }
     }
 
-    public class Mesh : Object
-    {
-    }
+    public class Mesh : Object { }
 
     public class AudioClip : Object
     {
@@ -174,22 +158,11 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool isVisible => enabled && gameObject.activeInHierarchy;
 
-        public Material material
-        {
-            get => mat ?? (mat = new Material());
-            set => mat = value;
-        }
-
-        public Material sharedMaterial
-        {
-            get => mat;
-            set => mat = value;
-        }
+        public Material material { get => mat ?? (mat = new Material()); set => mat = value; }
+        public Material sharedMaterial { get => mat; set => mat = value; }
     }
 
-    public class MeshRenderer : Renderer
-    {
-    }
+    public class MeshRenderer : Renderer { }
 
     public class ParticleSystem : Component
     {
@@ -205,23 +178,8 @@ namespace UnityEngine
         public bool orthographic { get; set; }
         public float fieldOfView { get; set; } = 60f;
 
-        public static Camera main
-        {
-            get
-            {
-                foreach (GameObject go in GameObject.FindGameObjectsWithTag("MainCamera"))
-                {
-                    foreach (Camera c in go.GetComponents<Camera>())
-                    {
-                        if (c.enabled)
-                        {
-                            return c;
-                        }
-                    }
-                }
-                return null;
-            }
-        }
+        public static Camera main =>
+            GameObject.FindGameObjectsWithTag("MainCamera").SelectMany(g => g.GetComponents<Camera>()).FirstOrDefault(c => c.enabled);
 
         float PixelsPerUnit => Screen.height * 0.5f / orthographicSize;
 
@@ -257,27 +215,14 @@ namespace UnityEngine
         };
         internal static readonly Dictionary<int, string> names = new Dictionary<int, string>(defaults);
 
-        public static int NameToLayer(string layerName)
-        {
-            foreach (KeyValuePair<int, string> pair in names)
-            {
-                if (pair.Value == layerName)
-                {
-                    return pair.Key;
-                }
-            }
-            return -1;
-        }
+        public static int NameToLayer(string layerName) => names.Where(p => p.Value == layerName).Select(p => p.Key).DefaultIfEmpty(-1).First();
 
         public static string LayerToName(int layer) => names.TryGetValue(layer, out string n) ? n : "";
 
         internal static void Reset()
         {
             names.Clear();
-            foreach (KeyValuePair<int, string> pair in defaults)
-            {
-                names[pair.Key] = pair.Value;
-            }
+            defaults.ToList().ForEach(p => names[p.Key] = p.Value);
         }
     }
 
@@ -286,79 +231,21 @@ namespace UnityEngine
     {
         public Type m_Type0, m_Type1, m_Type2;
 
-        public RequireComponent(Type requiredComponent)
-        {
-            m_Type0 = requiredComponent;
-        }
-
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent)
-        {
-            m_Type1 = requiredComponent2;
-        }
-
+        public RequireComponent(Type requiredComponent) => m_Type0 = requiredComponent;
+        public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) => m_Type1 = requiredComponent2;
         public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-            : this(requiredComponent, requiredComponent2)
-        {
-            m_Type2 = requiredComponent3;
-        }
+            : this(requiredComponent, requiredComponent2) => m_Type2 = requiredComponent3;
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ExecuteInEditMode : Attribute
-    {
-    }
+    // attributes that only matter to Unity's editor
+    public sealed class ExecuteInEditMode : Attribute { }
+    public sealed class SerializeField : Attribute { }
+    public sealed class HideInInspector : Attribute { }
+    public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
+    public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
+    public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+    public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HideInInspector : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
-    public sealed class ContextMenu : Attribute
-    {
-        public ContextMenu(string itemName)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class AddComponentMenu : Attribute
-    {
-        public AddComponentMenu(string menuName)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class RangeAttribute : Attribute
-    {
-        public RangeAttribute(float min, float max)
-        {
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class TooltipAttribute : Attribute
-    {
-        public TooltipAttribute(string tooltip)
-        {
-        }
-    }
-
-    public enum Space
-    {
-        World,
-        Self,
-    }
-
-    public enum SendMessageOptions
-    {
-        RequireReceiver,
-        DontRequireReceiver,
-    }
+    public enum Space { World, Self }
+    public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 }

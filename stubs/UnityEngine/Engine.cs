@@ -46,15 +46,7 @@ namespace UnityEngine
         public static GameObject Find(string path) => Find(path, true);
         public static void SetLayerName(int layer, string name) => LayerMask.names[layer] = name;
 
-        public static string Path(GameObject go)
-        {
-            string path = go.name;
-            for (Transform t = go.transform.parentT; t != null; t = t.parentT)
-            {
-                path = t.go.name + "/" + path;
-            }
-            return path;
-        }
+        public static string Path(GameObject go) => go.transform.parentT == null ? go.name : Path(go.transform.parentT.go) + "/" + go.name;
 
         public static void Run(float seconds, float dt = 0.02f)
         {
@@ -70,37 +62,27 @@ namespace UnityEngine
             inFrame = true;
             Time.BeginFrame(dt);
             Input.BeginFrame();
-            StartPass();
+            ForEachLive("Start");
             while (Time.NextFixedStep())
             {
                 ForEachLive("FixedUpdate");
                 RunCoroutines(typeof(WaitForFixedUpdate));
             }
             Time.inFixed = false;
-            StartPass();
+            ForEachLive("Start");
             ForEachLive("Update");
             RunCoroutines(null);
             RunInvokes();
             ForEachLive("LateUpdate");
-            try
-            {
-                onUpdate?.Invoke();
-            }
-            catch (Exception e)
-            {
-                Report(e);
-            }
+            Guard(() => onUpdate?.Invoke());
             inEndOfFrame = true;
             RunCoroutines(typeof(WaitForEndOfFrame));
             inEndOfFrame = false;
             while (destroyQueue.Count > 0)
             {
-                Object[] list = destroyQueue.ToArray();
-                destroyQueue.Clear();
-                foreach (Object o in list)
-                {
-                    DestroyNow(o);
-                }
+                Object o = destroyQueue[0];
+                destroyQueue.RemoveAt(0);
+                DestroyNow(o);
             }
             inFrame = false;
             ProcessLoads();
@@ -108,22 +90,12 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject go in objects.ToArray())
+            objects.Where(g => g.transform.parentT == null).ToList().ForEach(DestroyNow);
+            foreach (IList list in new IList[] { objects, scenes, destroyQueue, awakeQueue, coroutines, invokes, loads, Errors })
             {
-                if (go.transform.parentT == null)
-                {
-                    DestroyNow(go);
-                }
+                list.Clear();
             }
-            objects.Clear();
             prefabs.Clear();
-            scenes.Clear();
-            destroyQueue.Clear();
-            awakeQueue.Clear();
-            coroutines.Clear();
-            invokes.Clear();
-            loads.Clear();
-            Errors.Clear();
             IsLoading = inFrame = inEndOfFrame = false;
             QuitRequested = false;
             LastOpenedUrl = null;
@@ -137,25 +109,29 @@ namespace UnityEngine
 
         // ---- objects and life cycle ----
 
+        // a name anywhere, or a path from a root ("UI/Hud/labelGold")
         internal static GameObject Find(string path, bool includeInactive)
         {
-            if (!path.Contains('/'))
-            {
-                return objects.FirstOrDefault(g => g.name == path && g.InScene && (includeInactive || g.activeInHierarchy));
-            }
             string[] parts = path.TrimStart('/').Split('/', 2);
-            foreach (GameObject root in Roots)
+            IEnumerable<GameObject> found = path.Contains('/')
+                ? Roots.Where(r => r.name == parts[0]).Select(r => parts.Length > 1 ? r.transform.Find(parts[1])?.go : r)
+                : objects.Where(g => g.name == path && g.InScene);
+            return found.FirstOrDefault(g => g != null && (includeInactive || g.activeInHierarchy));
+        }
+
+        // runs a script callback: an exception is logged and collected, and the frame goes on
+        static bool Guard(Action action)
+        {
+            try
             {
-                if (root.name == parts[0])
-                {
-                    Transform t = parts.Length > 1 ? root.transform.Find(parts[1]) : root.transform;
-                    if (t != null && (includeInactive || t.go.activeInHierarchy))
-                    {
-                        return t.go;
-                    }
-                }
+                action();
+                return true;
             }
-            return null;
+            catch (Exception e)
+            {
+                Report(e);
+                return false;
+            }
         }
 
         internal static void Report(Exception e)
@@ -178,31 +154,14 @@ namespace UnityEngine
             var list = new List<MethodInfo>();
             for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
-                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (m.Name == name && !m.IsGenericMethodDefinition && m.GetParameters().Length <= 1)
-                    {
-                        list.Add(m);
-                    }
-                }
+                list.AddRange(t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                    .Where(m => m.Name == name && !m.IsGenericMethodDefinition && m.GetParameters().Length <= 1));
             }
             return methodCache[(type, name)] = list.ToArray();
         }
 
-        static void Invoke(MonoBehaviour mb, MethodInfo m, object[] args)
-        {
-            try
-            {
-                if (m.Invoke(mb, args) is IEnumerator routine)
-                {
-                    StartCoroutine(mb, routine);
-                }
-            }
-            catch (Exception e)
-            {
-                Report(e);
-            }
-        }
+        // a method returning IEnumerator (e.g. Start) runs as a coroutine
+        static void Invoke(MonoBehaviour mb, MethodInfo m, object[] args) => Guard(() => StartCoroutine(mb, m.Invoke(mb, args) as IEnumerator));
 
         // life-cycle calls and Invoke: a method without parameters
         internal static void Call(MonoBehaviour mb, string method)
@@ -234,16 +193,12 @@ namespace UnityEngine
         // The component's object became active (or the component was added to an active object).
         internal static void Activate(Component c)
         {
-            if (IsLoading)
+            if (IsLoading && !c.queued)
             {
-                if (!c.queued)
-                {
-                    c.queued = true;
-                    awakeQueue.Add(c);
-                }
-                return;
+                c.queued = true;
+                awakeQueue.Add(c);
             }
-            if (c.destroyed || !c.go.activeInHierarchy)
+            if (IsLoading || c.destroyed || !c.go.activeInHierarchy)
             {
                 return;
             }
@@ -266,25 +221,10 @@ namespace UnityEngine
                 c.live = false;
                 c.Message("OnDisable");
             }
-            if (c is MonoBehaviour mb)
-            {
-                StopCoroutines(mb, null);
-            }
+            StopCoroutines(c as MonoBehaviour, null);
         }
 
-        internal static void ActivateTree(GameObject root)
-        {
-            foreach (GameObject g in root.transform.Subtree())
-            {
-                if (g.activeInHierarchy)
-                {
-                    foreach (Component c in g.components.ToArray())
-                    {
-                        Activate(c);
-                    }
-                }
-            }
-        }
+        internal static void ActivateTree(GameObject root) => root.transform.Subtree().SelectMany(g => g.components).ToList().ForEach(Activate);
 
         // Runs a change of activeSelf, parent or template state, then wakes or disables what changed.
         internal static void ChangeActivation(GameObject go, Action change)
@@ -295,20 +235,9 @@ namespace UnityEngine
             for (int i = 0; i < tree.Count; i++)
             {
                 bool now = tree[i].activeInHierarchy;
-                if (now == before[i])
+                if (now != before[i])
                 {
-                    continue;
-                }
-                foreach (Component c in tree[i].components.ToArray())
-                {
-                    if (now)
-                    {
-                        Activate(c);
-                    }
-                    else
-                    {
-                        Deactivate(c);
-                    }
+                    tree[i].components.ToList().ForEach(now ? Activate : Deactivate);
                 }
             }
         }
@@ -324,40 +253,16 @@ namespace UnityEngine
             }
         }
 
-        static List<MonoBehaviour> LiveScripts()
-        {
-            var list = new List<MonoBehaviour>();
-            foreach (GameObject go in objects)
-            {
-                foreach (Component c in go.components)
-                {
-                    if (c is MonoBehaviour mb && mb.live)
-                    {
-                        list.Add(mb);
-                    }
-                }
-            }
-            return list;
-        }
+        static List<MonoBehaviour> LiveScripts() => objects.SelectMany(g => g.components).OfType<MonoBehaviour>().Where(mb => mb.live).ToList();
 
-        static void StartPass()
-        {
-            foreach (MonoBehaviour mb in LiveScripts())
-            {
-                if (!mb.started && mb.live)
-                {
-                    mb.started = true;
-                    Call(mb, "Start");
-                }
-            }
-        }
-
+        // "Start" goes once to each live script not started yet; other methods only to started ones
         static void ForEachLive(string method)
         {
             foreach (MonoBehaviour mb in LiveScripts())
             {
-                if (mb.started && mb.live)
+                if (mb.live && mb.started == (method != "Start"))
                 {
+                    mb.started = true;
                     Call(mb, method);
                 }
             }
@@ -389,28 +294,12 @@ namespace UnityEngine
             else if (o is GameObject go)
             {
                 List<GameObject> tree = go.transform.Subtree();
-                foreach (GameObject g in tree)
-                {
-                    foreach (Component k in g.components.ToArray())
-                    {
-                        Deactivate(k);
-                    }
-                }
-                foreach (GameObject g in tree)
-                {
-                    foreach (Component k in g.components.ToArray())
-                    {
-                        EndComponent(k);
-                    }
-                    g.destroyed = true;
-                }
+                tree.SelectMany(g => g.components).ToList().ForEach(Deactivate);
+                tree.SelectMany(g => g.components).ToList().ForEach(EndComponent);
+                tree.ForEach(g => g.destroyed = true);
                 go.transform.parentT?.children.Remove(go.transform);
                 go.transform.parentT = null;
                 objects.RemoveAll(g => g.destroyed);
-                foreach (string key in prefabs.Where(p => p.Value.destroyed).Select(p => p.Key).ToList())
-                {
-                    prefabs.Remove(key);
-                }
             }
             else
             {
@@ -463,48 +352,32 @@ namespace UnityEngine
             }
         }
 
-        // Runs the coroutine until its next yield (or its end).
+        // Runs the coroutine until its next yield (or its end); a yielded IEnumerator runs nested.
         static void Advance(Coroutine co)
         {
             while (!co.done)
             {
                 IEnumerator top = co.stack.Peek();
-                bool more;
-                try
+                bool more = false;
+                if (!Guard(() => more = top.MoveNext()))
                 {
-                    more = top.MoveNext();
-                }
-                catch (Exception e)
-                {
-                    Report(e);
                     co.done = true;
-                    break;
                 }
-                if (co.done)
-                {
-                    break;
-                }
-                if (!more)
+                else if (!more)
                 {
                     co.stack.Pop();
                     co.done = co.stack.Count == 0;
-                    continue;
                 }
-                object y = top.Current;
-                if (y is IEnumerator nested)
+                else if (top.Current is IEnumerator nested)
                 {
                     co.stack.Push(nested);
-                    continue;
                 }
-                co.wait = y;
-                co.yieldFrame = Time.frameCount;
-                co.yieldFixed = Time.fixedSteps;
-                co.yieldAtEnd = inEndOfFrame;
-                if (y is WaitForSeconds w)
+                else if (!co.done)
                 {
-                    co.resumeAt = Time.now + w.seconds;
+                    (co.wait, co.yieldFrame, co.yieldFixed, co.yieldAtEnd) = (top.Current, Time.frameCount, Time.fixedSteps, inEndOfFrame);
+                    co.resumeAt = Time.now + (top.Current is WaitForSeconds w ? w.seconds : 0f);
+                    return;
                 }
-                return;
             }
         }
 
@@ -513,37 +386,16 @@ namespace UnityEngine
         {
             foreach (Coroutine co in coroutines.ToArray())
             {
-                if (co.done)
+                co.done |= !co.owner || !co.owner.go.activeInHierarchy;
+                bool ready = !co.done && co.wait switch
                 {
-                    continue;
-                }
-                if (!co.owner || !co.owner.go.activeInHierarchy)
-                {
-                    co.done = true;
-                    continue;
-                }
-                bool ready;
-                switch (co.wait)
-                {
-                    case WaitForFixedUpdate _:
-                        ready = phase == typeof(WaitForFixedUpdate) && Time.fixedSteps > co.yieldFixed;
-                        break;
-                    case WaitForEndOfFrame _:
-                        ready = phase == typeof(WaitForEndOfFrame) && (co.yieldFrame < Time.frameCount || !co.yieldAtEnd);
-                        break;
-                    case WaitForSeconds _:
-                        ready = phase == null && co.yieldFrame < Time.frameCount && Time.now >= co.resumeAt - 1e-6;
-                        break;
-                    case Coroutine other:
-                        ready = phase == null && other.done;
-                        break;
-                    case AsyncOperation op:
-                        ready = phase == null && op.isDone;
-                        break;
-                    default:
-                        ready = phase == null && co.yieldFrame < Time.frameCount;
-                        break;
-                }
+                    WaitForFixedUpdate _ => phase == typeof(WaitForFixedUpdate) && Time.fixedSteps > co.yieldFixed,
+                    WaitForEndOfFrame _ => phase == typeof(WaitForEndOfFrame) && (co.yieldFrame < Time.frameCount || !co.yieldAtEnd),
+                    WaitForSeconds _ => phase == null && co.yieldFrame < Time.frameCount && Time.now >= co.resumeAt - 1e-6,
+                    Coroutine other => phase == null && other.done,
+                    AsyncOperation op => phase == null && op.isDone,
+                    _ => phase == null && co.yieldFrame < Time.frameCount,
+                };
                 if (ready)
                 {
                     Advance(co);
@@ -568,29 +420,23 @@ namespace UnityEngine
 
         // ---- scenes and resources ----
 
-        internal static void RequestLoad(string name, bool additive, AsyncOperation op)
-        {
-            int index = scenes.FindIndex(s => string.Equals(s.name, name, StringComparison.OrdinalIgnoreCase));
-            if (index < 0)
-            {
-                Debug.LogError("Level '" + name + "' (-1) couldn't be loaded because it has not been added to the build settings.");
-                return;
-            }
-            RequestLoad(index, additive, op);
-        }
+        internal static AsyncOperation RequestLoad(string name, bool additive, AsyncOperation op) =>
+            RequestLoad(scenes.FindIndex(s => string.Equals(s.name, name, StringComparison.OrdinalIgnoreCase)), additive, op, "'" + name + "'");
 
-        internal static void RequestLoad(int index, bool additive, AsyncOperation op)
+        // loads at the end of the frame when asked during one, else at once (an async load always waits for a frame end)
+        internal static AsyncOperation RequestLoad(int index, bool additive, AsyncOperation op, string label = null)
         {
             if (index < 0 || index >= scenes.Count)
             {
-                Debug.LogError("Level " + index + " couldn't be loaded because it has not been added to the build settings.");
-                return;
+                Debug.LogError("Level " + (label ?? index.ToString()) + " couldn't be loaded because it has not been added to the build settings.");
+                return op;
             }
             loads.Add((index, additive, op));
             if (!inFrame && !IsLoading && op == null)
             {
                 ProcessLoads();
             }
+            return op;
         }
 
         static void ProcessLoads()
@@ -606,30 +452,14 @@ namespace UnityEngine
                 loads.RemoveAt(0);
                 if (!additive)
                 {
-                    foreach (GameObject root in Roots)
-                    {
-                        if (!root.keepOnLoad)
-                        {
-                            DestroyNow(root);
-                        }
-                    }
+                    Roots.Where(r => !r.keepOnLoad).ToList().ForEach(DestroyNow);
                     Application.loadedLevel = index;
                     Application.loadedLevelName = scenes[index].name;
                     Time.levelLoad = Time.now;
                 }
                 IsLoading = true;
-                try
-                {
-                    scenes[index].setup();
-                }
-                catch (Exception e)
-                {
-                    Report(e);
-                }
-                finally
-                {
-                    IsLoading = false;
-                }
+                Guard(scenes[index].setup);
+                IsLoading = false;
                 FlushAwake();
                 if (op != null)
                 {
@@ -642,7 +472,7 @@ namespace UnityEngine
         internal static Object LoadResource(string path)
         {
             path = path.TrimStart('/');
-            if (prefabs.TryGetValue(path, out GameObject prefab))
+            if (prefabs.TryGetValue(path, out GameObject prefab) && prefab)
             {
                 return prefab;
             }
@@ -652,18 +482,12 @@ namespace UnityEngine
             {
                 return null;
             }
-            string found = Directory.GetFiles(dir, file + ".*").OrderBy(f => f).FirstOrDefault();
-            if (found == null && File.Exists(full))
-            {
-                found = full;
-            }
+            string found = Directory.GetFiles(dir, file + ".*").Where(f => !f.EndsWith(".meta")).OrderBy(f => f).Append(full).FirstOrDefault(File.Exists);
             return found == null ? null : new TextAsset(File.ReadAllBytes(found)) { name = file };
         }
     }
 
-    public class YieldInstruction
-    {
-    }
+    public class YieldInstruction { }
 
     public sealed class Coroutine : YieldInstruction
     {
@@ -680,20 +504,11 @@ namespace UnityEngine
     public sealed class WaitForSeconds : YieldInstruction
     {
         internal readonly float seconds;
-
-        public WaitForSeconds(float seconds)
-        {
-            this.seconds = seconds;
-        }
+        public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
-    }
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public class AsyncOperation : YieldInstruction
     {
@@ -720,11 +535,7 @@ namespace UnityEngine
         public static int frameCount { get; private set; }
         public static float timeSinceLevelLoad => (float)(now - levelLoad);
 
-        public static float timeScale
-        {
-            get => scale;
-            set => scale = Math.Max(0f, value);
-        }
+        public static float timeScale { get => scale; set => scale = Math.Max(0f, value); }
 
         internal static void BeginFrame(float dt)
         {
@@ -751,47 +562,33 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            now = fixedNow = real = unscaled = levelLoad = 0;
+            now = fixedNow = real = unscaled = levelLoad = fixedSteps = frameCount = 0;
             scaledDelta = unscaledDelta = 0f;
             scale = 1f;
             fixedDeltaTime = 0.02f;
-            fixedSteps = 0;
-            frameCount = 0;
             inFixed = false;
         }
     }
 
     public enum KeyCode
     {
-        None = 0,
-        Backspace = 8,
-        Tab = 9,
-        Return = 13,
-        Escape = 27,
-        Space = 32,
+        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
         Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
         A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
         UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
         F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-        RightShift = 303,
-        LeftShift = 304,
-        LeftControl = 306,
+        RightShift = 303, LeftShift = 304, LeftControl = 306,
         Mouse0 = 323, Mouse1, Mouse2,
     }
 
-    public enum IMECompositionMode
-    {
-        Auto,
-        On,
-        Off,
-    }
+    public enum IMECompositionMode { Auto, On, Off }
 
     public static class Input
     {
+        // names that differ from the KeyCode names ("space", "a", "f10" parse as KeyCode; "1" is Alpha1)
         static readonly Dictionary<string, KeyCode> keyNames = new Dictionary<string, KeyCode>(StringComparer.OrdinalIgnoreCase)
         {
-            ["space"] = KeyCode.Space, ["backspace"] = KeyCode.Backspace, ["tab"] = KeyCode.Tab, ["return"] = KeyCode.Return,
-            ["escape"] = KeyCode.Escape, ["up"] = KeyCode.UpArrow, ["down"] = KeyCode.DownArrow, ["left"] = KeyCode.LeftArrow,
+            ["up"] = KeyCode.UpArrow, ["down"] = KeyCode.DownArrow, ["left"] = KeyCode.LeftArrow,
             ["right"] = KeyCode.RightArrow, ["left shift"] = KeyCode.LeftShift, ["right shift"] = KeyCode.RightShift,
             ["left ctrl"] = KeyCode.LeftControl, ["mouse 0"] = KeyCode.Mouse0, ["mouse 1"] = KeyCode.Mouse1, ["mouse 2"] = KeyCode.Mouse2,
         };
@@ -800,27 +597,12 @@ namespace UnityEngine
         static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
         static readonly bool[] mouseHeld = new bool[3], mouseSeen = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
 
-        static Input()
-        {
-            for (int i = 0; i < 26; i++)
-            {
-                keyNames[((char)('a' + i)).ToString()] = KeyCode.A + i;
-            }
-            for (int i = 0; i < 10; i++)
-            {
-                keyNames[i.ToString()] = KeyCode.Alpha0 + i;
-            }
-            for (int i = 1; i <= 12; i++)
-            {
-                keyNames["f" + i] = KeyCode.F1 + i - 1;
-            }
-        }
-
         public static Vector3 mousePosition { get; private set; }
         public static IMECompositionMode imeCompositionMode { get; set; }
 
         static KeyCode Key(string name) =>
-            keyNames.TryGetValue(name, out KeyCode k) ? k : throw new ArgumentException("Input Key named: " + name + " is unknown");
+            keyNames.TryGetValue(name, out KeyCode k) || Enum.TryParse(name != "" && char.IsDigit(name[0]) ? "Alpha" + name : name, true, out k)
+                ? k : throw new ArgumentException("Input Key named: " + name + " is unknown");
 
         static int MouseIndex(KeyCode k) => k >= KeyCode.Mouse0 && k <= KeyCode.Mouse2 ? k - KeyCode.Mouse0 : -1;
 
@@ -861,10 +643,8 @@ namespace UnityEngine
             queued.Clear();
             down = new HashSet<KeyCode>();
             up = new HashSet<KeyCode>();
-            for (int i = 0; i < 3; i++)
-            {
-                mouseHeld[i] = mouseSeen[i] = mouseDown[i] = mouseUp[i] = false;
-            }
+            Array.Clear(mouseHeld);
+            Array.Clear(mouseSeen);
             mousePosition = Vector3.zero;
             imeCompositionMode = IMECompositionMode.Auto;
         }
@@ -880,21 +660,12 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            width = 1024;
-            height = 768;
-            lockCursor = false;
-            showCursor = true;
+            (width, height) = (1024, 768);
+            (lockCursor, showCursor) = (false, true);
         }
     }
 
-    public enum LogType
-    {
-        Error,
-        Assert,
-        Warning,
-        Log,
-        Exception,
-    }
+    public enum LogType { Error, Assert, Warning, Log, Exception }
 
     public static class Application
     {
@@ -910,12 +681,7 @@ namespace UnityEngine
 
         public static string persistentDataPath
         {
-            get
-            {
-                string path = persistentPath ?? System.IO.Path.Combine(AppContext.BaseDirectory, "PersistentData");
-                Directory.CreateDirectory(path);
-                return path;
-            }
+            get => Directory.CreateDirectory(persistentPath ?? System.IO.Path.Combine(AppContext.BaseDirectory, "PersistentData")).FullName;
             set => persistentPath = value;
         }
 
@@ -924,19 +690,8 @@ namespace UnityEngine
         public static void LoadLevelAdditive(string name) => EngineHost.RequestLoad(name, true, null);
         public static void LoadLevelAdditive(int index) => EngineHost.RequestLoad(index, true, null);
 
-        public static AsyncOperation LoadLevelAsync(string name)
-        {
-            var op = new AsyncOperation();
-            EngineHost.RequestLoad(name, false, op);
-            return op;
-        }
-
-        public static AsyncOperation LoadLevelAsync(int index)
-        {
-            var op = new AsyncOperation();
-            EngineHost.RequestLoad(index, false, op);
-            return op;
-        }
+        public static AsyncOperation LoadLevelAsync(string name) => EngineHost.RequestLoad(name, false, new AsyncOperation());
+        public static AsyncOperation LoadLevelAsync(int index) => EngineHost.RequestLoad(index, false, new AsyncOperation());
 
         public static void Quit() => EngineHost.QuitRequested = true;
 
@@ -955,9 +710,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             logCallback = null;
-            persistentPath = null;
-            loadedLevel = 0;
-            loadedLevelName = "";
+            (loadedLevel, loadedLevelName) = (0, "");
         }
     }
 
@@ -966,15 +719,10 @@ namespace UnityEngine
         public static Object Load(string path) => EngineHost.LoadResource(path);
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 
-        public static Object Load(string path, Type systemTypeInstance)
-        {
-            Object o = Load(path);
-            if (o is GameObject go && typeof(Component).IsAssignableFrom(systemTypeInstance))
-            {
-                return go.GetComponent(systemTypeInstance);
-            }
-            return systemTypeInstance.IsInstanceOfType(o) ? o : null;
-        }
+        // a prefab also answers for one of its components
+        public static Object Load(string path, Type systemTypeInstance) => Load(path) is Object o
+            ? (o is GameObject go && typeof(Component).IsAssignableFrom(systemTypeInstance) ? go.GetComponent(systemTypeInstance)
+                : systemTypeInstance.IsInstanceOfType(o) ? o : null) : null;
     }
 
     public static class Debug
@@ -992,11 +740,7 @@ namespace UnityEngine
 
         static void Write(LogType type, string prefix, string text, string stackTrace)
         {
-            Console.Out.WriteLine(prefix + text);
-            if (type == LogType.Exception && stackTrace != "")
-            {
-                Console.Out.WriteLine(stackTrace);
-            }
+            Console.Out.WriteLine(prefix + text + (stackTrace != "" ? Environment.NewLine + stackTrace : ""));
             try
             {
                 Application.logCallback?.Invoke(text, stackTrace, type);

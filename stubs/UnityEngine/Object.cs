@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 
@@ -14,17 +15,8 @@ namespace UnityEngine
         string objectName = "";
         internal bool destroyed;
 
-        public string name
-        {
-            get => NameCore;
-            set => NameCore = value;
-        }
-
-        internal virtual string NameCore
-        {
-            get => objectName;
-            set => objectName = value;
-        }
+        public string name { get => NameCore; set => NameCore = value; }
+        internal virtual string NameCore { get => objectName; set => objectName = value; }
 
         public int GetInstanceID() => id;
         public override string ToString() => name;
@@ -66,35 +58,10 @@ namespace UnityEngine
             }
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            T[] all = FindObjectsOfType<T>();
-            return all.Length > 0 ? all[0] : null;
-        }
+        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            var found = new List<T>();
-            foreach (GameObject go in EngineHost.objects.ToArray())
-            {
-                if (!go.activeInHierarchy)
-                {
-                    continue;
-                }
-                if (go is T g)
-                {
-                    found.Add(g);
-                }
-                foreach (Component c in go.components)
-                {
-                    if (c is T t)
-                    {
-                        found.Add(t);
-                    }
-                }
-            }
-            return found.ToArray();
-        }
+        public static T[] FindObjectsOfType<T>() where T : Object => EngineHost.objects.Where(g => g.activeInHierarchy)
+            .SelectMany(g => g.components.Prepend<Object>(g)).OfType<T>().ToArray();
     }
 
     public sealed class GameObject : Object
@@ -102,13 +69,8 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool selfActive = true, template, keepOnLoad;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
-        public GameObject(string name) : this(name, null)
-        {
-        }
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, null) { }
 
         public GameObject(string name, params Type[] components)
         {
@@ -128,29 +90,12 @@ namespace UnityEngine
         public bool activeSelf => selfActive;
 
         // active through the parent chain, ignoring whether the root is a prefab template
-        internal bool ActiveChain
-        {
-            get
-            {
-                for (Transform t = transform; t != null; t = t.parentT)
-                {
-                    if (!t.go.selfActive)
-                    {
-                        return false;
-                    }
-                }
-                return true;
-            }
-        }
+        internal bool ActiveChain => selfActive && (transform.parentT == null || transform.parentT.go.ActiveChain);
 
         internal bool InScene => !destroyed && !transform.root.go.template;
         public bool activeInHierarchy => InScene && ActiveChain;
 
-        public bool active
-        {
-            get => activeSelf;
-            set => SetActive(value);
-        }
+        public bool active { get => activeSelf; set => SetActive(value); }
 
         public void SetActive(bool value)
         {
@@ -171,71 +116,13 @@ namespace UnityEngine
             });
         }
 
-        public T GetComponent<T>()
-        {
-            foreach (Component c in components)
-            {
-                if (c is T t)
-                {
-                    return t;
-                }
-            }
-            return default;
-        }
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+        public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
+        public T[] GetComponents<T>() => components.OfType<T>().ToArray();
+        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 
-        public Component GetComponent(Type type)
-        {
-            foreach (Component c in components)
-            {
-                if (type.IsInstanceOfType(c))
-                {
-                    return c;
-                }
-            }
-            return null;
-        }
-
-        public T[] GetComponents<T>()
-        {
-            var found = new List<T>();
-            foreach (Component c in components)
-            {
-                if (c is T t)
-                {
-                    found.Add(t);
-                }
-            }
-            return found.ToArray();
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            foreach (GameObject g in transform.Subtree())
-            {
-                if (g.ActiveChain)
-                {
-                    T t = g.GetComponent<T>();
-                    if (t != null)
-                    {
-                        return t;
-                    }
-                }
-            }
-            return default;
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            var found = new List<T>();
-            foreach (GameObject g in transform.Subtree())
-            {
-                if (includeInactive || g.ActiveChain)
-                {
-                    found.AddRange(g.GetComponents<T>());
-                }
-            }
-            return found.ToArray();
-        }
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
+            transform.Subtree().Where(g => includeInactive || g.ActiveChain).SelectMany(g => g.components.OfType<T>()).ToArray();
 
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
@@ -277,51 +164,22 @@ namespace UnityEngine
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
         {
-            if (!activeInHierarchy)
+            foreach (MonoBehaviour mb in components.OfType<MonoBehaviour>().ToArray())
             {
-                return;
-            }
-            foreach (Component c in components.ToArray())
-            {
-                if (c is MonoBehaviour mb && !mb.destroyed)
+                if (activeInHierarchy && !mb.destroyed)
                 {
                     EngineHost.SendTo(mb, methodName, value);
                 }
             }
         }
 
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            foreach (GameObject g in transform.Subtree())
-            {
-                g.SendMessage(methodName, value, options);
-            }
-        }
+        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
+            transform.Subtree().ForEach(g => g.SendMessage(methodName, value, options));
 
-        public static GameObject Find(string name)
-        {
-            GameObject go = EngineHost.Find(name, false);
-            return go != null && go.activeInHierarchy ? go : null;
-        }
+        public static GameObject Find(string name) => EngineHost.Find(name, false);
 
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var found = new List<GameObject>();
-            foreach (GameObject go in EngineHost.objects)
-            {
-                if (go.tag == tag && go.activeInHierarchy)
-                {
-                    found.Add(go);
-                }
-            }
-            return found.ToArray();
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
+        public static GameObject[] FindGameObjectsWithTag(string tag) => EngineHost.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+        public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
 
         public bool CompareTag(string tag) => this.tag == tag;
         public AudioSource audio => GetComponent<AudioSource>();
@@ -337,36 +195,16 @@ namespace UnityEngine
         public GameObject gameObject => go;
         public Transform transform => go?.transform;
 
-        public string tag
-        {
-            get => go.tag;
-            set => go.tag = value;
-        }
+        public string tag { get => go.tag; set => go.tag = value; }
 
         // the name of a component is the name of its object
-        internal override string NameCore
-        {
-            get => go != null ? go.name : base.NameCore;
-            set
-            {
-                if (go != null)
-                {
-                    go.name = value;
-                }
-                else
-                {
-                    base.NameCore = value;
-                }
-            }
-        }
+        internal override string NameCore { get => go != null ? go.name : base.NameCore; set => go.name = value; }
 
         // false when disabled (Behaviour)
         internal virtual bool IsOn => true;
 
         // life-cycle message by name; MonoBehaviour dispatches it to the script
-        internal virtual void Message(string method)
-        {
-        }
+        internal virtual void Message(string method) { }
 
         public T GetComponent<T>() => go.GetComponent<T>();
         public Component GetComponent(Type type) => go.GetComponent(type);
@@ -396,24 +234,11 @@ namespace UnityEngine
             get => enabledFlag;
             set
             {
-                if (enabledFlag == value)
-                {
-                    return;
-                }
                 enabledFlag = value;
-                if (!awoken || destroyed || !go.activeInHierarchy)
+                if (awoken && !destroyed && go.activeInHierarchy && live != value)
                 {
-                    return;
-                }
-                if (value && !live)
-                {
-                    live = true;
-                    Message("OnEnable");
-                }
-                else if (!value && live)
-                {
-                    live = false;
-                    Message("OnDisable");
+                    live = value;
+                    Message(value ? "OnEnable" : "OnDisable");
                 }
             }
         }
@@ -452,24 +277,14 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject root = CopyTree(source, null, map);
             Transform st = source.transform, rt = root.transform;
-            rt.localPos = position ?? st.position;
-            rt.localRot = rotation ?? st.rotation;
-            rt.localScl = st.localScl;
+            rt.localPosition = position ?? st.position;
+            rt.localRotation = rotation ?? st.rotation;
+            rt.localScale = st.localScale;
             root.name = source.name + "(Clone)";
-            if (source.template)
+            root.selfActive |= source.template;
+            foreach (var (from, to) in map.Where(p => p.Key is Component && !(p.Key is Transform)).ToList())
             {
-                root.selfActive = true;
-            }
-            foreach (KeyValuePair<Object, Object> pair in map)
-            {
-                if (pair.Key is Component from && !(from is Transform))
-                {
-                    CopyFields(from, pair.Value, from.GetType(), map, 0);
-                    if (from is Behaviour b)
-                    {
-                        ((Behaviour)pair.Value).enabledFlag = b.enabledFlag;
-                    }
-                }
+                CopyFields(from, to, from.GetType(), map, 0);
             }
             EngineHost.ActivateTree(root);
             return map[original];
@@ -481,20 +296,16 @@ namespace UnityEngine
             map[source] = copy;
             Transform st = source.transform, ct = copy.transform;
             map[st] = ct;
-            ct.localPos = st.localPos;
-            ct.localRot = st.localRot;
-            ct.localScl = st.localScl;
+            ct.localPosition = st.localPosition;
+            ct.localRotation = st.localRotation;
+            ct.localScale = st.localScale;
             if (parent != null)
             {
                 ct.parentT = parent.transform;
                 parent.transform.children.Add(ct);
             }
-            foreach (Component c in source.components)
+            foreach (Component c in source.components.Where(c => !(c is Transform)))
             {
-                if (c is Transform)
-                {
-                    continue;
-                }
                 try
                 {
                     var cc = (Component)Activator.CreateInstance(c.GetType(), true);
@@ -514,27 +325,19 @@ namespace UnityEngine
             return copy;
         }
 
-        // Serialized fields: public or [SerializeField], not [NonSerialized]; every field of built-in components.
+        // Serialized fields: public or [SerializeField], not [NonSerialized]; every field of built-in components (Behaviour's enabled too).
         static List<FieldInfo> Fields(Type type)
         {
-            if (fieldCache.TryGetValue(type, out List<FieldInfo> list))
+            if (!fieldCache.TryGetValue(type, out List<FieldInfo> list))
             {
-                return list;
-            }
-            list = new List<FieldInfo>();
-            for (Type t = type; t != null && t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour)
-                && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
-            {
-                bool builtIn = t.Namespace == "UnityEngine";
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                fieldCache[type] = list = new List<FieldInfo>();
+                for (Type t = type; t != null && t != typeof(object) && t != typeof(Component); t = t.BaseType)
                 {
-                    if (!f.IsInitOnly && !f.IsNotSerialized && (builtIn || f.IsPublic || f.IsDefined(typeof(SerializeField), true)))
-                    {
-                        list.Add(f);
-                    }
+                    list.AddRange(t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                        .Where(f => !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute))
+                            && (t.Namespace == "UnityEngine" || f.IsPublic || f.IsDefined(typeof(SerializeField), true))));
                 }
             }
-            fieldCache[type] = list;
             return list;
         }
 
@@ -580,7 +383,7 @@ namespace UnityEngine
                 return copy;
             }
             // a [Serializable] class of the game is copied deeply, as Unity's serializer does (depth limit 7)
-            if (type.IsClass && depth < 7 && (type.Attributes & TypeAttributes.Serializable) != 0
+            if (type.IsClass && depth < 7 && type.IsDefined(typeof(SerializableAttribute), false)
                 && !(type.Namespace ?? "").StartsWith("System") && !typeof(Delegate).IsAssignableFrom(type))
             {
                 object copy;

@@ -1,6 +1,7 @@
 // Stand-in of the Unity engine (stubs/): colliders, Physics queries, CharacterController and a flat Terrain.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -108,13 +109,7 @@ namespace UnityEngine
         public float height { get; set; } = 2f;
     }
 
-    public enum CollisionFlags
-    {
-        None = 0,
-        Sides = 1,
-        Above = 2,
-        Below = 4,
-    }
+    public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
     public class CharacterController : Collider
     {
@@ -150,11 +145,7 @@ namespace UnityEngine
     {
         public Vector3 origin, direction;
 
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            this.direction = direction.normalized;
-        }
+        public Ray(Vector3 origin, Vector3 direction) => (this.origin, this.direction) = (origin, direction.normalized);
 
         public Vector3 GetPoint(float distance) => origin + direction * distance;
         public override string ToString() => "Origin: " + origin + ", Dir: " + direction;
@@ -170,36 +161,11 @@ namespace UnityEngine
 
     public static class Physics
     {
-        static IEnumerable<Collider> Colliders(int layerMask)
-        {
-            foreach (GameObject go in EngineHost.objects.ToArray())
-            {
-                if ((layerMask & (1 << go.layer)) == 0 || !go.activeInHierarchy)
-                {
-                    continue;
-                }
-                foreach (Component c in go.components.ToArray())
-                {
-                    if (c is Collider col && col.enabled)
-                    {
-                        yield return col;
-                    }
-                }
-            }
-        }
+        static List<Collider> Colliders(int layerMask) => EngineHost.objects.Where(g => (layerMask & (1 << g.layer)) != 0 && g.activeInHierarchy)
+            .SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled).ToList();
 
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1)
-        {
-            var hits = new List<Collider>();
-            foreach (Collider c in Colliders(layerMask))
-            {
-                if (c.DistanceTo(position) <= radius)
-                {
-                    hits.Add(c);
-                }
-            }
-            return hits.ToArray();
-        }
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1) =>
+            Colliders(layerMask).Where(c => c.DistanceTo(position) <= radius).ToArray();
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = -1)
         {
@@ -229,68 +195,40 @@ namespace UnityEngine
         // the stand-in's terrain is flat
         public float SampleHeight(Vector3 worldPosition) => 0f;
 
-        internal override void Message(string method)
-        {
-            if (method == "OnEnable")
-            {
-                last = this;
-            }
-        }
+        internal override void Message(string method) => last = method == "OnEnable" ? this : last;
     }
 
     public class TerrainData : Object
     {
         float[,,] maps = new float[0, 0, 0];
-        int resolution;
 
         public Vector3 size { get; set; } = new Vector3(1000, 600, 1000);
-        public int alphamapWidth => resolution;
-        public int alphamapHeight => resolution;
+        public int alphamapWidth => alphamapResolution;
+        public int alphamapHeight => alphamapResolution;
         public int alphamapLayers { get; set; }
+        public int alphamapResolution { get; set; }
 
-        public int alphamapResolution
-        {
-            get => resolution;
-            set => resolution = value;
-        }
-
-        // the stored maps, resized to the current resolution and layer count
+        // the stored maps [y, x, layer], (re)allocated when the resolution or the layer count changed
         float[,,] Maps()
         {
-            if (maps.GetLength(0) != resolution || maps.GetLength(2) != alphamapLayers)
+            if (maps.GetLength(0) != alphamapResolution || maps.GetLength(2) != alphamapLayers)
             {
-                var resized = new float[resolution, resolution, alphamapLayers];
-                for (int y = 0; y < Math.Min(resolution, maps.GetLength(0)); y++)
-                {
-                    for (int x = 0; x < Math.Min(resolution, maps.GetLength(1)); x++)
-                    {
-                        for (int l = 0; l < Math.Min(alphamapLayers, maps.GetLength(2)); l++)
-                        {
-                            resized[y, x, l] = maps[y, x, l];
-                        }
-                    }
-                }
-                maps = resized;
+                maps = new float[alphamapResolution, alphamapResolution, alphamapLayers];
             }
             return maps;
         }
 
         public float[,,] GetAlphamaps(int x, int y, int width, int height)
         {
-            float[,,] src = Maps();
-            var result = new float[height, width, alphamapLayers];
-            if (resolution == 0)
-            {
-                return result;
-            }
-            for (int j = 0; j < height; j++)
+            float[,,] src = Maps(), result = new float[height, width, alphamapLayers];
+            int last = alphamapResolution - 1;
+            for (int j = 0; j < height && last >= 0; j++)
             {
                 for (int i = 0; i < width; i++)
                 {
-                    int sy = Mathf.Clamp(y + j, 0, resolution - 1), sx = Mathf.Clamp(x + i, 0, resolution - 1);
                     for (int l = 0; l < alphamapLayers; l++)
                     {
-                        result[j, i, l] = src[sy, sx, l];
+                        result[j, i, l] = src[Mathf.Clamp(y + j, 0, last), Mathf.Clamp(x + i, 0, last), l];
                     }
                 }
             }
@@ -301,14 +239,10 @@ namespace UnityEngine
         {
             alphamapLayers = Math.Max(alphamapLayers, map.GetLength(2));
             float[,,] dst = Maps();
-            for (int j = 0; j < map.GetLength(0); j++)
+            for (int j = Math.Max(0, -y); j < map.GetLength(0) && y + j < alphamapResolution; j++)
             {
-                for (int i = 0; i < map.GetLength(1); i++)
+                for (int i = Math.Max(0, -x); i < map.GetLength(1) && x + i < alphamapResolution; i++)
                 {
-                    if (y + j < 0 || y + j >= resolution || x + i < 0 || x + i >= resolution)
-                    {
-                        continue;
-                    }
                     for (int l = 0; l < map.GetLength(2); l++)
                     {
                         dst[y + j, x + i, l] = map[j, i, l];

@@ -1,6 +1,7 @@
 // Stand-in of the Unity engine (stubs/): Transform (hierarchy, local and world placement).
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -8,19 +9,13 @@ namespace UnityEngine
     {
         internal Transform parentT;
         internal readonly List<Transform> children = new List<Transform>();
-        internal Vector3 localPos;
-        internal Quaternion localRot = Quaternion.identity;
-        internal Vector3 localScl = Vector3.one;
 
-        internal Transform()
-        {
-        }
+        internal Transform() { }
 
-        public Transform parent
-        {
-            get => parentT;
-            set => SetParent(value ? value : null);
-        }
+        public Transform parent { get => parentT; set => SetParent(value ? value : null); }
+        public Vector3 localPosition { get; set; }
+        public Quaternion localRotation { get; set; } = Quaternion.identity;
+        public Vector3 localScale { get; set; } = Vector3.one;
 
         // Unity 4: the world position, rotation and scale are kept on reparenting.
         void SetParent(Transform p)
@@ -46,78 +41,35 @@ namespace UnityEngine
                 p?.children.Add(this);
                 position = pos;
                 rotation = rot;
-                localScl = p == null ? scale : Divide(scale, p.lossyScale);
+                localScale = p == null ? scale : Divide(scale, p.lossyScale);
             });
         }
 
         static Vector3 Divide(Vector3 a, Vector3 b) =>
             new Vector3(b.x != 0 ? a.x / b.x : 0, b.y != 0 ? a.y / b.y : 0, b.z != 0 ? a.z / b.z : 0);
 
-        public Vector3 localPosition
-        {
-            get => localPos;
-            set => localPos = value;
-        }
-
-        public Quaternion localRotation
-        {
-            get => localRot;
-            set => localRot = value;
-        }
-
-        public Vector3 localScale
-        {
-            get => localScl;
-            set => localScl = value;
-        }
-
         public Vector3 position
         {
-            get => parentT == null ? localPos : parentT.TransformPoint(localPos);
-            set => localPos = parentT == null ? value : parentT.InverseTransformPoint(value);
+            get => parentT == null ? localPosition : parentT.TransformPoint(localPosition);
+            set => localPosition = parentT == null ? value : parentT.InverseTransformPoint(value);
         }
 
         public Quaternion rotation
         {
-            get => parentT == null ? localRot : parentT.rotation * localRot;
-            set => localRot = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
+            get => parentT == null ? localRotation : parentT.rotation * localRotation;
+            set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
         }
 
-        internal Vector3 lossyScale => parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl);
+        internal Vector3 lossyScale => parentT == null ? localScale : Vector3.Scale(parentT.lossyScale, localScale);
 
-        public Vector3 eulerAngles
-        {
-            get => rotation.eulerAngles;
-            set => rotation = Quaternion.Euler(value);
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get => localRot.eulerAngles;
-            set => localRot = Quaternion.Euler(value);
-        }
-
-        public Vector3 forward
-        {
-            get => rotation * Vector3.forward;
-            set => rotation = Quaternion.LookRotation(value);
-        }
+        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+        public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
 
         public Vector3 right => rotation * Vector3.right;
         public Vector3 up => rotation * Vector3.up;
 
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (t.parentT != null)
-                {
-                    t = t.parentT;
-                }
-                return t;
-            }
-        }
+        public Transform root => parentT == null ? this : parentT.root;
 
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
@@ -127,20 +79,7 @@ namespace UnityEngine
             Transform t = this;
             foreach (string part in name.Split('/'))
             {
-                Transform next = null;
-                foreach (Transform c in t.children)
-                {
-                    if (c.go.name == part)
-                    {
-                        next = c;
-                        break;
-                    }
-                }
-                if (next == null)
-                {
-                    return null;
-                }
-                t = next;
+                t = t?.children.FirstOrDefault(c => c.go.name == part);
             }
             return t;
         }
@@ -148,35 +87,20 @@ namespace UnityEngine
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
 
         // pre-order list of this object and all of its descendants
-        internal List<GameObject> Subtree()
-        {
-            var list = new List<GameObject>();
-            Collect(list);
-            return list;
-        }
-
-        void Collect(List<GameObject> list)
-        {
-            list.Add(go);
-            foreach (Transform c in children)
-            {
-                c.Collect(list);
-            }
-        }
+        internal List<GameObject> Subtree() => children.SelectMany(c => c.Subtree()).Prepend(go).ToList();
 
         public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
         public void Rotate(float x, float y, float z, Space relativeTo) => Rotate(new Vector3(x, y, z), relativeTo);
 
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
         {
-            Quaternion q = Quaternion.Euler(eulers);
             if (relativeTo == Space.Self)
             {
-                localRot = localRot * q;
+                localRotation *= Quaternion.Euler(eulers);
             }
             else
             {
-                rotation = q * rotation;
+                rotation = Quaternion.Euler(eulers) * rotation;
             }
         }
 
@@ -204,22 +128,16 @@ namespace UnityEngine
 
         public Vector3 TransformPoint(Vector3 p)
         {
-            Vector3 local = localPos + localRot * Vector3.Scale(localScl, p);
+            Vector3 local = localPosition + localRotation * Vector3.Scale(localScale, p);
             return parentT == null ? local : parentT.TransformPoint(local);
         }
 
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 local = parentT == null ? p : parentT.InverseTransformPoint(p);
-            return Divide(Quaternion.Inverse(localRot) * (local - localPos), localScl);
+            return Divide(Quaternion.Inverse(localRotation) * (local - localPosition), localScale);
         }
 
-        public void DetachChildren()
-        {
-            foreach (Transform c in children.ToArray())
-            {
-                c.parent = null;
-            }
-        }
+        public void DetachChildren() => children.ToList().ForEach(c => c.parent = null);
     }
 }
