@@ -100,8 +100,7 @@ public class ConsolePanel : MonoBehaviour
             pos.y -= 2f * aDelta.y;
 
             // Limits the panel so it stays inside ±maxWidth and ±maxHeight with 25-unit margins
-            // and 2.5 background sizes; maxWidth and maxHeight are never assigned in the shown
-            // code.
+            // and 2.5 background sizes; maxWidth and maxHeight are half the screen, set in Awake.
             if (pos.x + background.width * 2.5 > maxWidth)
             {
                 pos.x = maxWidth - background.width * 2.5f;
@@ -134,7 +133,18 @@ public class ConsolePanel : MonoBehaviour
 	{
         isTweening = false;
         isOpened = false;
+        maxWidth = Screen.width / 2f;
+        maxHeight = Screen.height / 2f;
+        UIEventListener.Get(button.gameObject).onClick = go => OnButtonClick();
+        UIEventListener.Get(background.gameObject).onPress = (go, pressed) => OnBackgroundPress(pressed);
+        UIEventListener.Get(background.gameObject).onDrag = (go, delta) => OnBackgroundDrag(delta);
+        XTDDebug.onLog += Log;
 	}
+
+    void OnDestroy()
+    {
+        XTDDebug.onLog -= Log;
+    }
 
     /// <summary>
     /// Leaves the panel in the closed position, 500 units below the offset.
@@ -156,6 +166,23 @@ public class ConsolePanel : MonoBehaviour
 
     protected void UpdateVisibleText()
     {
+        System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
+        foreach (Paragraph para in mParagraphs)
+        {
+            lines.AddRange(para.lines);
+        }
+        mTotalLines = lines.Count;
+        int maxLines = textLabel.lineCount;
+
+        // The scroll stays between the first line and the last full page of lines.
+        mScroll = Mathf.Clamp(mScroll, 0f, Mathf.Max(0, mTotalLines - maxLines));
+        int first = Mathf.RoundToInt(mScroll);
+        if (style == Style.Chat)
+        {
+            // Chat counts the scroll up from the newest line.
+            first = Mathf.Max(0, mTotalLines - maxLines) - first;
+        }
+        textLabel.text = string.Join("\n", lines.GetRange(first, Mathf.Min(maxLines, mTotalLines - first)).ToArray());
     }
 
     void Open()

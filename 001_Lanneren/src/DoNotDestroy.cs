@@ -6,5 +6,6 @@ public class DoNotDestroy : MonoBehaviour
 {
 	private void Awake()
 	{
+		DontDestroyOnLoad(gameObject);
 	}
 }

@@ -8,7 +8,14 @@ public class FaceCamera : MonoBehaviour
 	private Transform cachedTransform;
 	private Transform cachedCamTransform;
 	
+	private void Start()
+	{
+		cachedTransform = transform;
+		cachedCamTransform = Camera.main.transform;
+	}
+	
 	private void Update()
 	{
+		cachedTransform.rotation = cachedCamTransform.rotation;
 	}
 }

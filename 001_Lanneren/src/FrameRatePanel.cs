@@ -17,6 +17,8 @@ public class FrameRatePanel : MonoBehaviour
 
     void Start()
 	{
+		timeleft = updateInterval;
+		lastUpdateTime = Time.realtimeSinceStartup;
 	}
 
 	void Update()
@@ -33,8 +35,8 @@ public class FrameRatePanel : MonoBehaviour
 			if (accum > 0.0f)
 			{
 				// accum holds the sum of timeScale/deltaTime, so this is a mean of frames per
-				// second over frames counted, not a frame count over time.
-				fps = frames / accum;
+				// second over frames counted.
+				fps = accum / frames;
 			}
 			label.text = Parsing.ToF2(fps);
 

@@ -15,9 +15,22 @@ public class HUDFPS : MonoBehaviour
 
 	private void Start()
 	{
+		timeleft = updateInterval;
 	}
 	
 	private void Update()
 	{
+		timeleft -= Time.deltaTime;
+		accum += Time.timeScale / Time.deltaTime;
+		++frames;
+
+		// Interval ended: the mean is shown on the object's label and a new interval starts.
+		if (timeleft <= 0f)
+		{
+			GetComponent<UILabel>().text = Parsing.ToF2(accum / frames) + " FPS";
+			timeleft = updateInterval;
+			accum = 0f;
+			frames = 0;
+		}
 	}
 }

@@ -16,15 +16,23 @@ public class Rotate : MonoBehaviour
 	
 	private Transform cachedTransform;
 	
+	private void Awake()
+	{
+		cachedTransform = transform;
+	}
+	
 	private void Update()
 	{
+		cachedTransform.Rotate(xSpeed * Time.deltaTime, ySpeed * Time.deltaTime, zSpeed * Time.deltaTime, space);
 	}
 	
 	private void OnBecameVisible()
 	{
+		enabled = true;
 	}
 	
 	private void OnBecameInvisible()
 	{
+		enabled = !dontRotateOffscreen;
 	}
 }

@@ -10,7 +10,13 @@ public class RotateAround : MonoBehaviour
 	
 	private Transform cachedTransform;
 	
+	private void Awake()
+	{
+		cachedTransform = transform;
+	}
+	
 	private void Update()
 	{
+		cachedTransform.RotateAround(pivot.position, Vector3.up, speed * Time.deltaTime);
 	}
 }

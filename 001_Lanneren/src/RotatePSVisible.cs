@@ -13,7 +13,16 @@ public class RotatePSVisible : MonoBehaviour
 	
 	private Transform cachedTransform;
 	
+	private void Awake()
+	{
+		cachedTransform = transform;
+	}
+	
 	private void Update()
 	{
+		if (pSRenderer.isVisible)
+		{
+			cachedTransform.Rotate(xSpeed * Time.deltaTime, ySpeed * Time.deltaTime, zSpeed * Time.deltaTime, space);
+		}
 	}
 }

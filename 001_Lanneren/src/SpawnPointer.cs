@@ -17,10 +17,11 @@ public class SpawnPointer : CachedMonoBehaviour
 	/// </summary>
 	public float Angle
 	{
-		set {}
+		set { transform.localEulerAngles = new Vector3(0f, value, 0f); }
 	}
 	
 	private void Start()
 	{
+		HOTween.To(pointer, tweenDuration, new TweenParms().Prop("localPosition", Vector3.forward * distance, true).Ease(easeType).Loops(-1, LoopType.Yoyo));
 	}
 }

@@ -13,10 +13,16 @@ public class TakeScreenshot : MonoBehaviour
 	
 	private void Update()
 	{
+		if (Input.GetKeyDown(screenKey))
+		{
+			Take();
+		}
 	}
 	
 	[ContextMenu("Take Screenshot")]
 	private void Take()
 	{
+		Application.CaptureScreenshot(System.IO.Path.Combine(Application.persistentDataPath, "Screenshot" + screenshotCount + ".png"));
+		++screenshotCount;
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds a prefab name; Awake does nothing with it.
+/// Instantiates the named prefab under its own object in Awake.
 /// </summary>
 public class UIPrefabLoader : MonoBehaviour
 {
@@ -11,6 +11,7 @@ public class UIPrefabLoader : MonoBehaviour
 
     private void Awake()
     {
+        NGUITools.AddChild(gameObject, Resources.Load(prefabName) as GameObject);
     }
 
     #endregion

@@ -15,8 +15,8 @@ public class UIResolutionController : Internationalized
 	{
 		foreach (UIAtlasResolutions uiAtlasResolutions in atlases)
 		{
-			// The loaded atlas is not assigned to anything here.
 			var prefab = Resources.Load((Screen.currentResolution.width >= resolutionCutOff && Screen.currentResolution.height >= resolutionCutOff) ? uiAtlasResolutions.prefabNameAtlasHD : uiAtlasResolutions.prefabNameAtlasSD);
+			uiAtlasResolutions.reference = (prefab as GameObject).GetComponent<UIAtlas>();
 		}
 	}
 

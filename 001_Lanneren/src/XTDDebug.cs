@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -23,12 +24,12 @@ public static class XTDDebug
 	
 	public static bool Enabled
 	{
-		set {}
+		set { enabled = value; }
 	}
 	
 	public static bool DuplicateInUnityDebug
 	{
-		set {}
+		set { duplicateInUnityDebug = value; }
 	}
 
 	/// <summary>
@@ -38,22 +39,62 @@ public static class XTDDebug
 
 	public static void Log(string aText)
 	{
+		if (enabled)
+		{
+			AddLine("[Log] " + aText);
+			if (duplicateInUnityDebug)
+			{
+				Debug.Log(aText);
+			}
+		}
 	}
 	
 	public static void LogSystem(string aText)
 	{
+		if (enabled)
+		{
+			AddLine("[System] " + aText);
+			if (duplicateInUnityDebug)
+			{
+				Debug.Log(aText);
+			}
+		}
 	}
 	
 	public static void LogWarning(string aText)
 	{
+		if (enabled)
+		{
+			AddLine("[Warning] " + aText);
+			if (duplicateInUnityDebug)
+			{
+				Debug.LogWarning(aText);
+			}
+		}
 	}
 	
 	public static void LogException(Exception anException)
 	{
+		if (enabled)
+		{
+			AddLine("[Exception] " + anException);
+			if (duplicateInUnityDebug)
+			{
+				Debug.LogException(anException);
+			}
+		}
 	}
 	
 	public static void LogError(string aText)
 	{
+		if (enabled)
+		{
+			AddLine("[Error] " + aText);
+			if (duplicateInUnityDebug)
+			{
+				Debug.LogError(aText);
+			}
+		}
 	}
 	
 	/// <summary>
@@ -61,6 +102,7 @@ public static class XTDDebug
 	/// </summary>
 	public static void SaveLog()
 	{
+		File.WriteAllLines(Path.Combine(Application.persistentDataPath, LOG_FILE_NAME), linesList.ToArray());
 	}
 
 	/// <summary>
@@ -68,5 +110,14 @@ public static class XTDDebug
 	/// </summary>
 	private static void AddLine(string text)
 	{
+		linesList.Add(text);
+		if (linesList.Count > MAX_LINES)
+		{
+			linesList.RemoveAt(0);
+		}
+		if (onLog != null)
+		{
+			onLog(text);
+		}
 	}
 }
