@@ -29,6 +29,23 @@ public class BottomScreenPanel : MonoBehaviour
 	/// </summary>
 	private void CheckDifficulty()
 	{
+		DifficultyTypes _difficulty = Profile.Current.difficulty;
+		buttonEasy.isEnabled = _difficulty != DifficultyTypes.Easy;
+		labelEasy.enabled = _difficulty == DifficultyTypes.Easy;
+		buttonNormal.isEnabled = _difficulty != DifficultyTypes.Normal;
+		labelNormal.enabled = _difficulty == DifficultyTypes.Normal;
+		buttonHard.isEnabled = _difficulty != DifficultyTypes.Hard;
+		labelHard.enabled = _difficulty == DifficultyTypes.Hard;
+	}
+
+	/// <summary>
+	/// Выбрать сложность и сохранить её в профиле
+	/// </summary>
+	private void SetDifficulty(DifficultyTypes aDifficultyType)
+	{
+		Profile.Current.difficulty = aDifficultyType;
+		Profile.Current.Save();
+		CheckDifficulty();
 	}
 
 	#region OBJECT CALLBACKS
@@ -39,6 +56,7 @@ public class BottomScreenPanel : MonoBehaviour
 	/// <param name="aGameObject">кнопка</param>
 	private void OnUpgrade(GameObject aGameObject)
 	{
+		panelUpgrade.active = true;
 	}
 
 	/// <summary>
@@ -47,6 +65,7 @@ public class BottomScreenPanel : MonoBehaviour
 	/// <param name="aGameObject">кнопка</param>
 	private void OnHelp(GameObject aGameObject)
 	{
+		panelHelp.active = true;
 	}
 
 	/// <summary>
@@ -55,6 +74,7 @@ public class BottomScreenPanel : MonoBehaviour
 	/// <param name="aGameObject">кнопка</param>
 	private void OnEasy(GameObject aGameObject)
 	{
+		SetDifficulty(DifficultyTypes.Easy);
 	}
 
 	/// <summary>
@@ -63,6 +83,7 @@ public class BottomScreenPanel : MonoBehaviour
 	/// <param name="aGameObject">кнопка</param>
 	private void OnNormal(GameObject aGameObject)
 	{
+		SetDifficulty(DifficultyTypes.Normal);
 	}
 
 	/// <summary>
@@ -71,6 +92,7 @@ public class BottomScreenPanel : MonoBehaviour
 	/// <param name="aGameObject">кнопка</param>
 	private void OnHard(GameObject aGameObject)
 	{
+		SetDifficulty(DifficultyTypes.Hard);
 	}
 
 	#endregion OBJECT CALLBACKS
@@ -79,10 +101,16 @@ public class BottomScreenPanel : MonoBehaviour
 
 	private void Awake()
 	{
+		UIEventListener.Get(buttonUpgrade.gameObject).onClick += OnUpgrade;
+		UIEventListener.Get(buttonHelp.gameObject).onClick += OnHelp;
+		UIEventListener.Get(buttonEasy.gameObject).onClick += OnEasy;
+		UIEventListener.Get(buttonNormal.gameObject).onClick += OnNormal;
+		UIEventListener.Get(buttonHard.gameObject).onClick += OnHard;
 	}
 
 	private void OnEnable()
 	{
+		CheckDifficulty();
 	}
 
 	#endregion UNITY CALLBACKS

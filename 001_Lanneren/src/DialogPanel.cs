@@ -43,6 +43,8 @@ public class DialogPanel : MonoBehaviour
 	/// <param name="aText">показываемый текст</param>
 	public void Show(string aText)
 	{
+		label.text = aText;
+		gameObject.active = true;
 	}
 
 	/// <summary>
@@ -50,6 +52,7 @@ public class DialogPanel : MonoBehaviour
 	/// </summary>
 	public void Hide()
 	{
+		gameObject.active = false;
 	}
 
 	/// <summary>
@@ -57,6 +60,11 @@ public class DialogPanel : MonoBehaviour
 	/// </summary>
 	private void OnYes()
 	{
+		Hide();
+		if (onClose != null)
+		{
+			onClose(true);
+		}
 	}
 
 	/// <summary>
@@ -64,12 +72,19 @@ public class DialogPanel : MonoBehaviour
 	/// </summary>
 	private void OnNo()
 	{
+		Hide();
+		if (onClose != null)
+		{
+			onClose(false);
+		}
 	}
 
 	#region UNITY CALLBACKS
 
 	private void Awake()
-	{	
+	{
+		UIEventListener.Get(buttonYes.gameObject).onClick += aButton => OnYes();
+		UIEventListener.Get(buttonNo.gameObject).onClick += aButton => OnNo();
 	}
 
 	#endregion UNITY CALLBACKS

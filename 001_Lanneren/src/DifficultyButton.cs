@@ -42,6 +42,9 @@ public class DifficultyButton : MonoBehaviour
 		// Write-only; MainScreenPanel keeps one button selected by setting this.
 		set
 		{
+			isSelected = value;
+			background.enabled = value;
+			button.isEnabled = !value;
 		}
 		
 		#endregion setter
@@ -56,6 +59,10 @@ public class DifficultyButton : MonoBehaviour
 	/// </summary>
 	private void OnClick()
 	{
+		if (!isSelected && onClick != null)
+		{
+			onClick(difficultyType);
+		}
 	}
 
 	#region UNITY CALLBACKS
@@ -65,6 +72,7 @@ public class DifficultyButton : MonoBehaviour
 	/// </summary>
 	private void Awake()
 	{
+		button = GetComponent<UIButton>();
 	}
 	
 	#endregion UNITY CALLBACKS

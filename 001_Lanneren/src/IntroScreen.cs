@@ -6,6 +6,13 @@ using UnityEngine;
 public class IntroScreen : FadingPanel
 {
 	#region FIELDS
+
+	// Загрузчики данных игры, по одному за кадр
+	private static readonly System.Action[] LOADERS =
+	{
+		MainSettings.Load, () => _ = LocalizationController.Instance, TowerManager.Load, DamageManager.Load,
+		UpgradeManager.Load, TowerTree.Load, RegionManager.Load, GameEventManager.LoadActions
+	};
 	
 	public GameObject background;
 
@@ -51,6 +58,9 @@ public class IntroScreen : FadingPanel
 	/// </summary>
 	private bool loadBundles;
 
+	// Номер следующего загрузчика
+	private int loadingStep;
+
 	#endregion FIELDS
 	
 	#region METHODS
@@ -59,10 +69,24 @@ public class IntroScreen : FadingPanel
 
 	protected override void Awake()
 	{
+		base.Awake();
+
+		hasBackground = background != null;
+		// The data stays loaded when the menu comes back from a level
+		loadBundles = RegionManager.regionsDictionary == null;
+		onBeginFading += OnIntroBackground;
+		blackScreenPanel.onBeginFading += OnBlackScreenBeginFading;
+		blackScreenPanel.onEndFadingOut += OnBlackScreenEndFadingOut;
 	}
 
 	protected override void Update()
 	{
+		base.Update();
+
+		if (isLoadingBundles)
+		{
+			LoadingBundles();
+		}
 	}
 
 	#endregion UNITY CALLBACKS
@@ -72,7 +96,10 @@ public class IntroScreen : FadingPanel
 	/// </summary>
 	private void InitAd()
 	{
-		
+		if (!MainSettings.AdFree)
+		{
+			MainSettings.ChartBoostInit();
+		}
 	}
 
 	#region OBJECT CALLBACKS
@@ -82,6 +109,9 @@ public class IntroScreen : FadingPanel
 	/// </summary>
 	private void OnBlackScreenEndFadingOut()
 	{
+		isFadingEnded = true;
+		gameObject.SetActiveRecursively(false);
+		mainScreenPanel.gameObject.active = true;
 	}
 
 	/// <summary>
@@ -89,6 +119,14 @@ public class IntroScreen : FadingPanel
 	/// </summary>
 	private void OnBlackScreenBeginFading()
 	{
+		if (loadBundles)
+		{
+			isLoadingBundles = true;
+		}
+		else
+		{
+			blackScreenPanel.StartFading(true);
+		}
 	}
 
 	/// <summary>
@@ -96,6 +134,7 @@ public class IntroScreen : FadingPanel
 	/// </summary>
 	private void OnIntroBackground()
 	{
+		blackScreenPanel.StartFading(false, blackScreenFadeDelay);
 	}
 
 	#endregion OBJECT CALLBACKS
@@ -107,6 +146,27 @@ public class IntroScreen : FadingPanel
 	/// </summary>
 	private void LoadingBundles()
 	{
+		progressBar.active = true;
+		try
+		{
+			LOADERS[loadingStep]();
+		}
+		catch (System.Exception anException)
+		{
+			XTDDebug.LogException(anException);
+			isLoadingBundles = false;
+			errorWindow.active = true;
+			return;
+		}
+		loadingStep++;
+		progressBarSlider.sliderValue = (float)loadingStep / LOADERS.Length;
+		progressBarLabel.text = Mathf.RoundToInt(progressBarSlider.sliderValue * 100f) + "%";
+		if (loadingStep == LOADERS.Length)
+		{
+			isLoadingBundles = false;
+			InitAd();
+			blackScreenPanel.StartFading(true);
+		}
 	}
 
 	#endregion STATES
@@ -118,5 +178,13 @@ public class IntroScreen : FadingPanel
 	/// </summary>
 	private void Start()
 	{
+		if (hasBackground)
+		{
+			StartFading(false);
+		}
+		else
+		{
+			OnIntroBackground();
+		}
 	}
 }

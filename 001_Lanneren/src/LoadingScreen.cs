@@ -9,6 +9,11 @@ public class LoadingScreen : MonoBehaviour
 	/// </summary>
 	public static readonly int MENU_SCREEN = 0;
 
+	// Сцены меню, уровня и экрана загрузки
+	private static readonly string MENU_SCENE = "LevelScene";
+	private static readonly string GAME_SCENE = "GameScene";
+	private static readonly string LOADING_SCENE = "LoadingScene";
+
 	public UIPanel panel;
 
 	public GameObject background;
@@ -55,6 +60,17 @@ public class LoadingScreen : MonoBehaviour
 	/// <param name="aLevelNumber">номер нового уровня</param>
 	public static void LoadLevel(int aLevelNumber, bool isLoadingScreenShown = true)
 	{
+		levelNumber = aLevelNumber;
+		if (aLevelNumber != MENU_SCREEN)
+		{
+			Constants.levelIdx = aLevelNumber;
+		}
+		Application.LoadLevel(isLoadingScreenShown ? LOADING_SCENE : GetSceneName());
+	}
+
+	private static string GetSceneName()
+	{
+		return levelNumber == MENU_SCREEN ? MENU_SCENE : GAME_SCENE;
 	}
 
 	#endregion LEVEL LOADING
@@ -74,10 +90,23 @@ public class LoadingScreen : MonoBehaviour
 	/// </summary>
 	private void Loading()
 	{
+		progressBar.sliderValue = asyncOperation.progress;
+		if (asyncOperation.isDone)
+		{
+			isLoaded = true;
+			isFadingOut = true;
+			fadeStartTime = Time.time;
+		}
 	}
 
 	private void Fading()
 	{
+		panel.alpha = 1f - (Time.time - fadeStartTime) / fadingTime;
+		if (panel.alpha <= 0f)
+		{
+			isFadingOut = false;
+			Destroy(gameObject);
+		}
 	}
 
 	#endregion STATES
@@ -86,10 +115,20 @@ public class LoadingScreen : MonoBehaviour
 
 	private void Start()
 	{
+		levelName = GetSceneName();
+		asyncOperation = Application.LoadLevelAsync(levelName);
 	}
 
 	private void Update()
 	{
+		if (!isLoaded)
+		{
+			Loading();
+		}
+		else if (isFadingOut)
+		{
+			Fading();
+		}
 	}
 
 	#endregion UNITY CALLBACKS

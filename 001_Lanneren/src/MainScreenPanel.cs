@@ -7,6 +7,8 @@ public class MainScreenPanel : Internationalized
 {
 	#region FIELDS
 
+	private static readonly string MORE_GAMES_URL = "http://example.com/games";
+
 	// Кнопка открытия магазина
 	public UIButton buttonShop;
 	
@@ -62,6 +64,22 @@ public class MainScreenPanel : Internationalized
 	/// </summary>
 	public void HidePanels()
 	{
+		foreach (UIPanel _panel in new UIPanel[] { panelMapWindow, panelShop, panelOptions, panelSlots, panelUpgrade, panelHelp, panelWorldMap })
+		{
+			_panel.alpha = 0f;
+			_panel.gameObject.active = false;
+		}
+		panelDifficulties.active = false;
+	}
+
+	/// <summary>
+	/// Показать панель, скрыв остальные
+	/// </summary>
+	private void ShowPanel(UIPanel aPanel)
+	{
+		HidePanels();
+		aPanel.alpha = 1f;
+		aPanel.gameObject.active = true;
 	}
 
 	/// <summary>
@@ -69,6 +87,9 @@ public class MainScreenPanel : Internationalized
 	/// </summary>
 	public void ShowLevelSelectionScreen(bool show)
 	{
+		ShowPanel(show ? panelWorldMap : panelSlots);
+		panelDifficulties.active = show;
+		isLevelSelectionScreenShown = show;
 	}
 
 	/// <summary>
@@ -76,6 +97,10 @@ public class MainScreenPanel : Internationalized
 	/// </summary>
 	public override void UpdateText()
 	{
+		foreach (SlotButton _slotButton in slotButtons)
+		{
+			_slotButton.UpdateText();
+		}
 	}
 
 	#region OBJECT CALLBACKS
@@ -85,6 +110,7 @@ public class MainScreenPanel : Internationalized
 	/// </summary>
 	private void OnShop()
 	{
+		ShowPanel(panelShop);
 	}
 
 	/// <summary>
@@ -92,6 +118,7 @@ public class MainScreenPanel : Internationalized
 	/// </summary>
 	private void OnOptions()
 	{
+		ShowPanel(panelOptions);
 	}
 
 	/// <summary>
@@ -100,6 +127,16 @@ public class MainScreenPanel : Internationalized
 	/// <param name="aButton">Нажатая кнопка</param>
 	private void OnSlot(SlotButton aButton)
 	{
+		Profile _profile = Profile.Load(aButton.profileIndex);
+		if (_profile == null)
+		{
+			_profile = new Profile();
+			_profile.index = aButton.profileIndex;
+		}
+		Profile.Current = _profile;
+		ShowLevelSelectionScreen(true);
+		// Shows the profile's difficulty and saves it, so an empty slot becomes used
+		OnDifficulty(_profile.difficulty);
 	}
 
 	/// <summary>
@@ -107,6 +144,7 @@ public class MainScreenPanel : Internationalized
 	/// </summary>
 	private void OnUpgrades()
 	{
+		ShowPanel(panelUpgrade);
 	}
 
 	/// <summary>
@@ -114,6 +152,7 @@ public class MainScreenPanel : Internationalized
 	/// </summary>
 	private void OnHelp()
 	{
+		ShowPanel(panelHelp);
 	}
 
 	/// <summary>
@@ -122,6 +161,11 @@ public class MainScreenPanel : Internationalized
 	/// <param name="aDifficultyType">тип сложности</param>
 	private void OnDifficulty(DifficultyTypes aDifficultyType)
 	{
+		buttonEasy.IsSelected = aDifficultyType == DifficultyTypes.Easy;
+		buttonNormal.IsSelected = aDifficultyType == DifficultyTypes.Normal;
+		buttonHard.IsSelected = aDifficultyType == DifficultyTypes.Hard;
+		Profile.Current.difficulty = aDifficultyType;
+		Profile.Current.Save();
 	}
 
 	/// <summary>
@@ -129,6 +173,7 @@ public class MainScreenPanel : Internationalized
 	/// </summary>
 	private void OnQuit()
 	{
+		Application.Quit();
 	}
 
 	/// <summary>
@@ -136,6 +181,7 @@ public class MainScreenPanel : Internationalized
 	/// </summary>
 	private void OnMoreGames()
 	{
+		Application.OpenURL(MORE_GAMES_URL);
 	}
 
 	#endregion OBJECT CALLBACKS
@@ -144,10 +190,26 @@ public class MainScreenPanel : Internationalized
 
 	protected override void Awake()
 	{
+		base.Awake();
+
+		UIEventListener.Get(buttonShop.gameObject).onClick += aButton => OnShop();
+		UIEventListener.Get(buttonOptions.gameObject).onClick += aButton => OnOptions();
+		UIEventListener.Get(buttonUpgrades.gameObject).onClick += aButton => OnUpgrades();
+		UIEventListener.Get(buttonHelp.gameObject).onClick += aButton => OnHelp();
+		UIEventListener.Get(buttonQuit.gameObject).onClick += aButton => OnQuit();
+		UIEventListener.Get(buttonMoreGames.gameObject).onClick += aButton => OnMoreGames();
+		foreach (SlotButton _slotButton in slotButtons)
+		{
+			_slotButton.onClick += OnSlot;
+		}
+		buttonEasy.onClick += OnDifficulty;
+		buttonNormal.onClick += OnDifficulty;
+		buttonHard.onClick += OnDifficulty;
 	}
 
 	private void Start()
 	{
+		ShowLevelSelectionScreen(false);
 	}
 
 	#endregion UNITY CALLBACKS

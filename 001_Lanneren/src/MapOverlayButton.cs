@@ -36,19 +36,38 @@ public class MapOverlayButton : Internationalized
 
 	private void OnClick()
 	{
-
+		if (!isLocked)
+		{
+			LoadingScreen.LoadLevel(levelNumber);
+		}
 	}
 
+	/// <summary>
+	/// Номер, замок и звёзды уровня по текущему профилю
+	/// </summary>
 	private void Init()
 	{
+		Profile _profile = Profile.Current;
+		isLocked = levelNumber > _profile.level;
+		button.isEnabled = !isLocked;
+		lockIcon.enabled = isLocked;
+		label.text = levelNumber.ToString();
+		for (int i = 0; i < starSprites.Length; i++)
+		{
+			starSprites[i].spriteName = i < _profile.GetStars(levelNumber) ? goldStarSpriteName : grayStarSpriteName;
+		}
 	}
 
 	private void OnEnable()
 	{
+		Init();
 	}
 
 	protected override void Awake()
 	{
+		base.Awake();
+
+		button = GetComponent<UIImageButton>();
 	}
 
 	#endregion METHODS

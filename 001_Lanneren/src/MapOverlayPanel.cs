@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -7,6 +8,9 @@ using UnityEngine;
 public class MapOverlayPanel : Internationalized
 {
 	#region FIELDS
+
+	// Префаб кнопки уровня для панели мира
+	private static readonly string WORLD_BUTTON_PREFAB = "Prefabs/UI/MapOverlayButton";
 
 	// Кнопк выхода на главный экран
 	public GameObject buttonClose;
@@ -63,6 +67,9 @@ public class MapOverlayPanel : Internationalized
 	/// <param name="aRegionType">Тип региона</param>
 	public void Show(RegionTypes aRegionType)
 	{
+		regionType = aRegionType;
+		ShowButtons(new UIPanel[] { forestButtonsPanel, swampButtonsPanel, icyMountainsButtonsPanel, volcanicAreaButtonsPanel }[(int)regionType]);
+		worldMapMaterial.mainTexture = new Texture[] { forestMapTexture, swampMapTexture, icyMountainsMapTexture, volcanicAreaMapTexture }[(int)regionType];
 	}
 	
 	/// <summary>
@@ -70,6 +77,25 @@ public class MapOverlayPanel : Internationalized
 	/// </summary>
 	public void ShowAllLevels()
 	{
+		if (!isWorldButtonsCreated)
+		{
+			CreateWorldButtons();
+		}
+		ShowButtons(worldButtonsPanel);
+		worldButtonsDragablePanel.ResetPosition();
+	}
+
+	/// <summary>
+	/// Показать панель с одной панелью кнопок
+	/// </summary>
+	private void ShowButtons(UIPanel aButtonsPanel)
+	{
+		gameObject.active = true;
+		panel.alpha = 1f;
+		foreach (UIPanel _buttonsPanel in new UIPanel[] { forestButtonsPanel, swampButtonsPanel, icyMountainsButtonsPanel, volcanicAreaButtonsPanel, worldButtonsPanel })
+		{
+			_buttonsPanel.gameObject.active = _buttonsPanel == aButtonsPanel;
+		}
 	}
 
 	/// <summary>
@@ -78,6 +104,7 @@ public class MapOverlayPanel : Internationalized
 	/// <param name="aGameObject">ссылка на компонент кнопки</param>
 	private void OnClose(GameObject aGameObject)
 	{
+		FindObjectOfType<MainScreenPanel>().ShowLevelSelectionScreen(false);
 	}		
 
 	/// <summary>
@@ -85,6 +112,19 @@ public class MapOverlayPanel : Internationalized
 	/// </summary>
 	private void CreateWorldButtons()
 	{
+		GameObject _prefab = (GameObject)Resources.Load(WORLD_BUTTON_PREFAB);
+		int _levelNumber = 0;
+		foreach (List<string> _levelNames in RegionManager.regionsDictionary.Values)
+		{
+			for (int i = 0; i < _levelNames.Count; i++)
+			{
+				GameObject _button = NGUITools.AddChild(worldButtonsGrid.gameObject, _prefab);
+				_button.GetComponent<MapOverlayButton>().levelNumber = ++_levelNumber;
+				_button.GetComponent<UIDragPanelContents>().draggablePanel = worldButtonsDragablePanel;
+			}
+		}
+		worldButtonsGrid.Reposition();
+		isWorldButtonsCreated = true;
 	}
 
 	#region UNITY CALLBACKS
@@ -94,6 +134,10 @@ public class MapOverlayPanel : Internationalized
 	/// </summary>
 	protected override void Awake()
 	{
+		base.Awake();
+
+		panel = GetComponent<UIPanel>();
+		UIEventListener.Get(buttonClose).onClick += OnClose;
 	}
 
 	#endregion UNITY CALLBACKS

@@ -45,6 +45,9 @@ public class SlotButton : Internationalized
 	// Флаг, который определяет пуст ли слот, или уже использован
 	private bool isEmpty;
 
+	// Профиль слота (null для пустого)
+	private Profile profile;
+
 	#endregion FIELDS
 
 	#region METHODS
@@ -53,6 +56,13 @@ public class SlotButton : Internationalized
 
 	public override void UpdateText()
 	{
+		LocalizationController _localization = LocalizationController.Instance;
+		labelSlot.text = _localization.GetString("Menu", "EmptySlot");
+		if (!isEmpty)
+		{
+			labelLevel.text = _localization.GetString("Menu", "Level") + " " + profile.level;
+			labelExperience.text = _localization.GetString("Menu", "Experience") + " " + profile.experience;
+		}
 	}
 
 	/// <summary>
@@ -60,6 +70,8 @@ public class SlotButton : Internationalized
 	/// </summary>
 	private void OnRemove()
 	{
+		dialogPanel.onClose += RemoveProfile;
+		dialogPanel.Show(LocalizationController.Instance.GetString("Dialogs", "RemoveSlot"));
 	}
 
 	/// <summary>
@@ -67,6 +79,12 @@ public class SlotButton : Internationalized
 	/// </summary>
 	private void RemoveProfile(bool isOk)
 	{
+		dialogPanel.onClose -= RemoveProfile;
+		if (isOk)
+		{
+			Profile.Remove(profileIndex);
+			OnEnable();
+		}
 	}
 
 	/// <summary>
@@ -74,6 +92,10 @@ public class SlotButton : Internationalized
 	/// </summary>
 	private void OnClick()
 	{
+		if (onClick != null)
+		{
+			onClick(this);
+		}
 	}
 
 	#endregion OBJECT CALLBACKS
@@ -85,10 +107,19 @@ public class SlotButton : Internationalized
 	/// </summary>
 	private void OnEnable()
 	{
+		profile = Profile.Load(profileIndex);
+		isEmpty = profile == null;
+		emptyFrame.active = isEmpty;
+		usedFrame.active = !isEmpty;
+		buttonRemove.gameObject.active = !isEmpty;
+		UpdateText();
 	}
 
 	protected override void Awake()
 	{
+		base.Awake();
+
+		UIEventListener.Get(buttonRemove.gameObject).onClick += aButton => OnRemove();
 	}
 
 	#endregion UNITY CALLBACKS

@@ -31,6 +31,8 @@ public class TopScreenPanel : MonoBehaviour
 	/// <param name="aGameObject">кнопка</param>
 	private void OnShop(GameObject aGameObject)
 	{
+		panelOptions.active = false;
+		panelShop.active = true;
 	}
 
 
@@ -40,6 +42,8 @@ public class TopScreenPanel : MonoBehaviour
 	/// <param name="aGameObject">кнопка</param>
 	private void OnOptions(GameObject aGameObject)
 	{
+		panelShop.active = false;
+		panelOptions.active = true;
 	}
 
 	#endregion OBJECT CALLBACKS
@@ -48,6 +52,8 @@ public class TopScreenPanel : MonoBehaviour
 
 	private void Awake()
 	{
+		UIEventListener.Get(buttonShop.gameObject).onClick += OnShop;
+		UIEventListener.Get(buttonOptions.gameObject).onClick += OnOptions;
 	}
 
 	#endregion UNITY CALLBACKS

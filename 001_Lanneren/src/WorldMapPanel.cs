@@ -12,25 +12,31 @@ public class WorldMapPanel : MonoBehaviour {
     public UIButton buttonWorld;
     public MapOverlayPanel regionOverlayPanel;
 
-    /// <summary>
-    /// Handlers are empty, so a button click currently changes nothing.
-    /// </summary>
     void OnForest(GameObject aGameObject) {
+        regionOverlayPanel.Show(RegionTypes.Forest);
     }
 
     void OnSwamp(GameObject aGameObject) {
+        regionOverlayPanel.Show(RegionTypes.Swamp);
     }
 
     void OnIcyMountains(GameObject aGameObject) {
+        regionOverlayPanel.Show(RegionTypes.IcyMountains);
     }
 
     void OnVolcanicArea(GameObject aGameObject) {
+        regionOverlayPanel.Show(RegionTypes.VolcanicArea);
     }
 
     void OnAllLevels(GameObject aGameObject) {
+        regionOverlayPanel.ShowAllLevels();
     }
 
     void Awake() {
-    
+        UIEventListener.Get(buttonForest.gameObject).onClick += OnForest;
+        UIEventListener.Get(buttonSwamp.gameObject).onClick += OnSwamp;
+        UIEventListener.Get(buttonIcyMountains.gameObject).onClick += OnIcyMountains;
+        UIEventListener.Get(buttonVolcanicArea.gameObject).onClick += OnVolcanicArea;
+        UIEventListener.Get(buttonWorld.gameObject).onClick += OnAllLevels;
     }
 }
