@@ -14,5 +14,24 @@ public static partial class Scenes
         EngineHost.RegisterScene(GAME, BuildGame);
         EngineHost.RegisterScene(PAUSE, BuildPause);
         EngineHost.RegisterScene(TERRAIN, BuildTerrain);
+        EngineHost.RegisterScene("LoadingScene", BuildLoading);
+        RegisterLevelPrefabs();
+        RegisterTowerPrefabs();
+        RegisterSkillPrefabs();
+        RegisterHelperPrefabs();
+        RegisterUIPrefabs();
     }
+
+    // Prefabs of each part, as the prefab files would give them; each lives in its part's file.
+    static partial void RegisterTowerPrefabs();
+    static partial void RegisterSkillPrefabs();
+    static partial void RegisterHelperPrefabs();
+    static partial void RegisterUIPrefabs();
+
+    // The game scene's objects of each part, added under the level screen's UI root.
+    static partial void BuildBuildingMenu(LevelScreen aScreen);
+    static partial void BuildControls(LevelScreen aScreen);
+    static partial void BuildSkills(LevelScreen aScreen);
+    static partial void BuildTutorial(UIRoot aRoot);
+    static partial void BuildTooltips(UIRoot aRoot);
 }

@@ -5,6 +5,6 @@ public class BankManager : MonoSingleton<BankManager>
 {
     public int Gold
     {
-        get { return GlobalManager.currentLevelController == null ? 0 : GlobalManager.currentLevelController.gold; }
+        get { return GlobalManager.currentLevelController.gold; }
     }
 }

@@ -5,6 +5,6 @@ public class DefenceManager : MonoSingleton<DefenceManager>
 {
     public int Health
     {
-        get { return 0; }
+        get { return GlobalManager.currentLevelController.Health; }
     }
 }

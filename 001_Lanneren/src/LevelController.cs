@@ -44,11 +44,81 @@ public class LevelController : MonoBehaviour
 	
 	public int Health
 	{
-		set {}
+		get { return health; }
+		set
+		{
+			health = value;
+			if (health <= 0 && isStarted && !isFinished)
+			{
+				Finish(false);
+			}
+		}
+	}
+	
+	/// <summary>
+	/// Puts a pooled mob of the type on the waypoint and counts it in its wave.
+	/// </summary>
+	public Mob SpawnMob(MobTypes aMobType, Waypoint aWaypoint, int aWaveIndex)
+	{
+		Mob _mob = PoolManager.Spawn(aMobType);
+		_mob.waveIndex = aWaveIndex;
+		_mob.StartAt(aWaypoint);
+		mobList.AddLast(_mob);
+		return _mob;
+	}
+	
+	/// <summary>
+	/// Takes a mob out of the level; a killed one pays its gold.
+	/// </summary>
+	public void RemoveMob(Mob aMob, bool isKilled)
+	{
+		if (mobList.Remove(aMob))
+		{
+			if (isKilled)
+			{
+				gold += aMob.gold;
+				winController.bossHasDied |= aMob.isBoss;
+			}
+			waveController.DecreaseWaveMobsCount(aMob.waveIndex);
+			PoolManager.Despawn(aMob);
+		}
+	}
+	
+	/// <summary>
+	/// Ends the level: the win panel with stars by the health left, or the lose panel.
+	/// </summary>
+	public void Finish(bool isWin)
+	{
+		isFinished = true;
+		if (isWin)
+		{
+			int _stars = health * 3 >= initialHealth * 2 ? 3 : (health * 3 >= initialHealth ? 2 : 1);
+			Profile _profile = Profile.Current;
+			if (_stars > _profile.GetStars(Constants.levelIdx))
+			{
+				_profile.experience += _stars - _profile.GetStars(Constants.levelIdx);
+			}
+			_profile.SetStars(Constants.levelIdx, _stars);
+			_profile.Save();
+			GameEventManager.Notify(new GameStateEvent(GameStateEvent.StateTypes.Win));
+			LevelScreen.ShowWinPanel(health, _stars);
+		}
+		else
+		{
+			GameEventManager.Notify(new GameStateEvent(GameStateEvent.StateTypes.Lose));
+			LevelScreen.ShowLosePanel();
+		}
 	}
 	
 	private void Awake()
 	{
+		GlobalManager.currentLevelController = this;
+		ResourcesManager.ClearAll();
+		mobList = new LinkedList<Mob>();
+		towerList = new LinkedList<BaseTower>();
+		DifficultyTypes _difficulty = Profile.Current.difficulty;
+		gold = _difficulty == DifficultyTypes.Easy ? goldEasy : (_difficulty == DifficultyTypes.Normal ? goldNormal : goldHard);
+		health = initialHealth;
 	}
 	
 	private void Destroy()
@@ -57,9 +127,20 @@ public class LevelController : MonoBehaviour
 	
 	private void Start()
 	{
+		Location _location = GlobalManager.currentLocation;
+		waveController = new WaveController(_location.waveList, wavesPausedOnStart);
+		winController = _location.winController;
+		winController.Init(this);
+		isStarted = true;
+		GameEventManager.Notify(new GameStateEvent(GameStateEvent.StateTypes.Begin));
 	}
 	
 	private void FixedUpdate()
 	{
+		if (isStarted && !isFinished)
+		{
+			waveController.Update();
+			winController.Update();
+		}
 	}
 }

@@ -61,6 +61,8 @@ public class LevelScreen : MonoBehaviour
 
 	void Start ()
 	{
+		losePanel.gameObject.active = false;
+		winPanel.gameObject.active = false;
 	}
 
 #endregion

@@ -29,6 +29,8 @@ public class LosePanel : MonoBehaviour
 	/// </summary>
 	public void Show()
 	{
+		gameObject.active = true;
+		NGUITools.PlaySound(onShowSound, onShowSoundVolume);
 	}
 	
 	/// <summary>
@@ -37,7 +39,7 @@ public class LosePanel : MonoBehaviour
 	/// <remarks>Панель обычно скрывается вызывающим её верхним классом</remarks>
 	public void Hide()
 	{
-		
+		gameObject.active = false;
 	}
 	
 	/// <summary>
@@ -46,6 +48,7 @@ public class LosePanel : MonoBehaviour
 	/// <param name="aGameObject">Кнопка</param>
 	private void OnQuit(GameObject aGameObject)
 	{
+		LoadingScreen.LoadLevel(LoadingScreen.MENU_SCREEN);
 	}
 
 	/// <summary>
@@ -54,6 +57,7 @@ public class LosePanel : MonoBehaviour
 	/// <param name="aGameObject">Кнопка</param>
 	private void OnRestart(GameObject aGameObject)
 	{
+		LoadingScreen.LoadLevel(Constants.levelIdx);
 	}
 
 	#region UNITY CALLBACKS
@@ -63,6 +67,8 @@ public class LosePanel : MonoBehaviour
 	/// </summary>
 	protected virtual void Awake()
 	{
+		UIEventListener.Get(buttonQuit.gameObject).onClick += OnQuit;
+		UIEventListener.Get(buttonRestart.gameObject).onClick += OnRestart;
 	}
 
 	#endregion UNITY CALLBACKS

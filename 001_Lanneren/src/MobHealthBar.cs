@@ -19,6 +19,7 @@ public class MobHealthBar : CachedMonoBehaviour
     {
         set
         {
+            slider.sliderValue = value;
         }
     }
 
@@ -30,6 +31,9 @@ public class MobHealthBar : CachedMonoBehaviour
 
     public void SetTarget(Mob aMob)
     {
+        target = aMob;
+        Value = 1f;
+        IsShown = true;
     }
 
     #endregion
@@ -38,6 +42,7 @@ public class MobHealthBar : CachedMonoBehaviour
 
     private void CorrectHealthBarPosition()
     {
+        transform.position = target.transform.position;
     }
 
     #endregion
@@ -46,10 +51,15 @@ public class MobHealthBar : CachedMonoBehaviour
 
     private void Awake()
     {
+        slider = GetComponent<UISlider>();
     }
 
     private void Update()
     {
+        if (target != null)
+        {
+            CorrectHealthBarPosition();
+        }
     }
 
     #endregion

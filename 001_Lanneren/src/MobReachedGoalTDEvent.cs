@@ -7,9 +7,12 @@ public class MobReachedGoalTDEvent : TDEvent
 	/// </summary>
 	public MobReachedGoalTDEvent()
 	{
+		eventType = TDEventType.MobReachedGoal;
 	}
 	
 	public override void PerformAction(Mob aMob)
 	{
+		GlobalManager.currentLevelController.Health -= aMob.damage;
+		GlobalManager.currentLevelController.RemoveMob(aMob, false);
 	}
 }

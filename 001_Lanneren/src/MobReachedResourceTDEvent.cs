@@ -11,9 +11,12 @@ public class MobReachedResourceTDEvent : TDEvent
 	
 	public MobReachedResourceTDEvent()
 	{
+		eventType = TDEventType.MobReachedResource;
 	}
 	
 	public override void PerformAction(Mob aMob)
 	{
+		GlobalManager.currentLevelController.gold -= aMob.gold;
+		GlobalManager.currentLevelController.RemoveMob(aMob, false);
 	}
 }

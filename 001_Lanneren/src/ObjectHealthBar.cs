@@ -21,6 +21,9 @@ public class ObjectHealthBar : CachedMonoBehaviour
     {
         set
         {
+            slider.sliderValue = value;
+            IsShown = !(hideWhenFull && value >= 1f) && !(hideWhenEmpty && value <= 0f);
+            gameObject.active = isShown;
         }
     }
 
@@ -39,8 +42,11 @@ public class ObjectHealthBar : CachedMonoBehaviour
     {
         set
         {
+            targetPositionOffset = value;
         }
     }
+
+    private Vector3 targetPositionOffset;
 
     #endregion
 
@@ -48,6 +54,7 @@ public class ObjectHealthBar : CachedMonoBehaviour
 
     private void CorrectHealthBarPosition()
     {
+        transform.position = target.position + targetPositionOffset;
     }
 
     #endregion
@@ -56,10 +63,15 @@ public class ObjectHealthBar : CachedMonoBehaviour
 
     protected virtual void Awake()
     {
+        slider = GetComponent<UISlider>();
     }
 
     private void Update()
     {
+        if (target != null)
+        {
+            CorrectHealthBarPosition();
+        }
     }
 
     #endregion

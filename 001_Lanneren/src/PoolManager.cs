@@ -36,18 +36,38 @@ public class PoolManager : MonoSingleton<PoolManager>
 	/// </summary>
 	public static void Despawn(Projectile aProjectile)
 	{
+		if (!Instance.projectilePoolsDictionary.ContainsKey(aProjectile.projectileType))
+		{
+			AddPool(aProjectile.projectileType);
+		}
+		Push(Instance.projectilePoolsDictionary[aProjectile.projectileType], aProjectile);
 	}
 	
 	public static void Despawn(Mob aMob)
 	{
+		if (!Instance.mobPoolsDictionary.ContainsKey(aMob.mobType))
+		{
+			AddPool(aMob.mobType);
+		}
+		Push(Instance.mobPoolsDictionary[aMob.mobType], aMob);
 	}
 	
 	public static void Despawn(Effect anEffect)
 	{
+		if (!Instance.effectPoolsDictionary.ContainsKey(anEffect.effectType))
+		{
+			AddPool(anEffect.effectType);
+		}
+		Push(Instance.effectPoolsDictionary[anEffect.effectType], anEffect);
 	}
 	
 	public static void Despawn(BaseSkill aBaseSkill)
 	{
+		if (!Instance.skillPoolsDictionary.ContainsKey(aBaseSkill.skillType))
+		{
+			AddPool(aBaseSkill.skillType);
+		}
+		Push(Instance.skillPoolsDictionary[aBaseSkill.skillType], aBaseSkill);
 	}
 	
 	/// <summary>
@@ -55,10 +75,53 @@ public class PoolManager : MonoSingleton<PoolManager>
 	/// </summary>
 	public static void Despawn(GameHelper aGameHelper)
 	{
+		if (!Instance.helpersPoolsDictionary.ContainsKey(aGameHelper.Type))
+		{
+			AddPool(aGameHelper.Type);
+		}
+		Push(Instance.helpersPoolsDictionary[aGameHelper.Type], aGameHelper);
 	}
 	
 	public static void Despawn(BaseTower aBaseTower)
 	{
+		if (!Instance.towerPoolsDictionary.ContainsKey(aBaseTower.towerType))
+		{
+			AddPool(aBaseTower.towerType);
+		}
+		Push(Instance.towerPoolsDictionary[aBaseTower.towerType], aBaseTower);
+	}
+	
+	/// <summary>
+	/// Spawn takes an object of the type from its pool, or makes one from the prefab.
+	/// </summary>
+	public static Mob Spawn(MobTypes aMobType)
+	{
+		return Pop(Instance.mobPoolsDictionary, aMobType, ResourcesManager.GetMobPrefab(aMobType), Instance.mobsParent);
+	}
+	
+	public static Projectile Spawn(ProjectileTypes aProjectileType)
+	{
+		return Pop(Instance.projectilePoolsDictionary, aProjectileType, ResourcesManager.GetProjectilePrefab(aProjectileType), Instance.projectilesParent);
+	}
+	
+	public static Effect Spawn(EffectTypes anEffectType)
+	{
+		return Pop(Instance.effectPoolsDictionary, anEffectType, ResourcesManager.GetEffectPrefab(anEffectType), Instance.effectsParent);
+	}
+	
+	public static BaseSkill Spawn(SkillTypes aSkillType)
+	{
+		return Pop(Instance.skillPoolsDictionary, aSkillType, ResourcesManager.GetSkillPrefab(aSkillType), Instance.skillsParent);
+	}
+	
+	public static GameHelper Spawn(GameHelperTypes aGameHelperType)
+	{
+		return Pop(Instance.helpersPoolsDictionary, aGameHelperType, ResourcesManager.GetGameHelperPrefab(aGameHelperType), Instance.helpersParent);
+	}
+	
+	public static BaseTower Spawn(TowerTypes aTowerType)
+	{
+		return Pop(Instance.towerPoolsDictionary, aTowerType, ResourcesManager.GetTowerPrefab(aTowerType), Instance.towersParent);
 	}
 	
 	/// <summary>
@@ -66,26 +129,58 @@ public class PoolManager : MonoSingleton<PoolManager>
 	/// </summary>
 	private static void AddPool(ProjectileTypes aProjectileType)
 	{
+		Instance.projectilePoolsDictionary.Add(aProjectileType, new Stack<Projectile>());
 	}
 	
 	private static void AddPool(MobTypes aMobType)
 	{
+		Instance.mobPoolsDictionary.Add(aMobType, new Stack<Mob>());
 	}
 	
 	private static void AddPool(EffectTypes anEffectType)
 	{
+		Instance.effectPoolsDictionary.Add(anEffectType, new Stack<Effect>());
 	}
 	
 	private static void AddPool(SkillTypes aSkillType)
 	{
+		Instance.skillPoolsDictionary.Add(aSkillType, new Stack<BaseSkill>());
 	}
 	
 	private static void AddPool(GameHelperTypes aGameHelperType)
 	{
+		Instance.helpersPoolsDictionary.Add(aGameHelperType, new Stack<GameHelper>());
 	}
 	
 	private static void AddPool(TowerTypes aTowerType)
 	{
+		Instance.towerPoolsDictionary.Add(aTowerType, new Stack<BaseTower>());
+	}
+	
+	/// <summary>
+	/// Deactivates the object and keeps it in the stack of its type.
+	/// </summary>
+	private static void Push<T>(Stack<T> aPool, T anObject) where T : Component
+	{
+		anObject.gameObject.SetActiveRecursively(false);
+		aPool.Push(anObject);
+	}
+	
+	/// <summary>
+	/// An object from the stack of its type, or a new one from the prefab, active under the parent.
+	/// </summary>
+	private static T Pop<TKey, T>(Dictionary<TKey, Stack<T>> aPools, TKey aKey, GameObject aPrefab, Transform aParent) where T : Component
+	{
+		Stack<T> _pool;
+		if (aPools.TryGetValue(aKey, out _pool) && _pool.Count > 0)
+		{
+			T _object = _pool.Pop();
+			_object.gameObject.SetActiveRecursively(true);
+			return _object;
+		}
+		GameObject _new = (GameObject)Instantiate(aPrefab);
+		_new.transform.parent = aParent;
+		return _new.GetComponent<T>();
 	}
 	
 	/// <summary>
@@ -93,5 +188,11 @@ public class PoolManager : MonoSingleton<PoolManager>
 	/// </summary>
 	protected override void Init()
 	{
+		projectilePoolsDictionary = new Dictionary<ProjectileTypes, Stack<Projectile>>();
+		mobPoolsDictionary = new Dictionary<MobTypes, Stack<Mob>>();
+		effectPoolsDictionary = new Dictionary<EffectTypes, Stack<Effect>>();
+		skillPoolsDictionary = new Dictionary<SkillTypes, Stack<BaseSkill>>();
+		helpersPoolsDictionary = new Dictionary<GameHelperTypes, Stack<GameHelper>>();
+		towerPoolsDictionary = new Dictionary<TowerTypes, Stack<BaseTower>>();
 	}
 }

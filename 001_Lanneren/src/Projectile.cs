@@ -5,4 +5,5 @@ using UnityEngine;
 /// </summary>
 public class Projectile : MonoBehaviour
 {
+    public ProjectileTypes projectileType;
 }

@@ -8,9 +8,11 @@ public class RemoveMobTDEvent : TDEvent
 {
 	public RemoveMobTDEvent()
 	{
+		eventType = TDEventType.RemoveMob;
 	}
 	
 	public override void PerformAction(Mob aMob)
 	{
+		GlobalManager.currentLevelController.RemoveMob(aMob, false);
 	}
 }

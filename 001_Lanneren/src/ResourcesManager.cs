@@ -20,7 +20,7 @@ public static class ResourcesManager
 	private const string GAME_HELPER_FOLDER = "Prefabs/GameHelper/";
 	private const string UI_PREFABS_FOLDER = "Prefabs/UI/";
 	private const string AUDIO_PREFABS_FOLDER = "Prefabs/Audio/";
-	private const string UI_LOCALIZED_TEXTURES = "UI/Localized/Textures/";
+	public const string UI_LOCALIZED_TEXTURES = "UI/Localized/Textures/";
 	private const string UI_ATLASES_FOLDER = "UI/Atlases/";
 	private const string UI_FONTS_FOLDER = "UI/Fonts/";
 	private const string UI_TUTORIAL_TEXTURES = "UI/Textures/Tutorial/";
@@ -45,5 +45,72 @@ public static class ResourcesManager
 	/// </summary>
 	public static void ClearAll()
 	{
+		constructionPrefabsDictionary = null;
+		towerPrefabsDictionary = null;
+		projectilePrefabsDictionary = null;
+		mobPrefabsDictionary = null;
+		effectPrefabsDictionary = null;
+		skillPrefabsDictionary = null;
+		gameHelperPrefabsDictionary = null;
+		uiPrefabsDictionary = null;
+		audioController = null;
+	}
+	
+	public static GameObject GetConstructionPrefab(ConstructionTypes aType)
+	{
+		return Get(ref constructionPrefabsDictionary, CONSTRUCTIONS_FOLDER, aType);
+	}
+	
+	public static GameObject GetTowerPrefab(TowerTypes aType)
+	{
+		return Get(ref towerPrefabsDictionary, TOWERS_FOLDER, aType);
+	}
+	
+	public static GameObject GetProjectilePrefab(ProjectileTypes aType)
+	{
+		return Get(ref projectilePrefabsDictionary, PROJECTILES_FOLDER, aType);
+	}
+	
+	public static GameObject GetMobPrefab(MobTypes aType)
+	{
+		return Get(ref mobPrefabsDictionary, MOBS_FOLDER, aType);
+	}
+	
+	public static GameObject GetEffectPrefab(EffectTypes aType)
+	{
+		return Get(ref effectPrefabsDictionary, EFFECTS_FOLDER, aType);
+	}
+	
+	public static GameObject GetSkillPrefab(SkillTypes aType)
+	{
+		return Get(ref skillPrefabsDictionary, SKILLS_FOLDER, aType);
+	}
+	
+	public static GameObject GetGameHelperPrefab(GameHelperTypes aType)
+	{
+		return Get(ref gameHelperPrefabsDictionary, GAME_HELPER_FOLDER, aType);
+	}
+	
+	public static GameObject GetUIPrefab(string aName)
+	{
+		return Get(ref uiPrefabsDictionary, UI_PREFABS_FOLDER, aName);
+	}
+	
+	/// <summary>
+	/// The prefab named after the key in the folder, loaded once and then kept.
+	/// </summary>
+	private static GameObject Get<T>(ref Dictionary<T, GameObject> aDictionary, string aFolder, T aKey)
+	{
+		if (aDictionary == null)
+		{
+			aDictionary = new Dictionary<T, GameObject>();
+		}
+		GameObject _prefab;
+		if (!aDictionary.TryGetValue(aKey, out _prefab))
+		{
+			_prefab = (GameObject)Resources.Load(aFolder + aKey);
+			aDictionary[aKey] = _prefab;
+		}
+		return _prefab;
 	}
 }

@@ -1,9 +1,12 @@
 /// <summary>
-/// Passage that can be sealed for a price.
+/// Passage at a waypoint that can be sealed for a price.
 /// </summary>
 public class Sealing : InteractiveObject
 {
     public int pricePerADivisor;
+
+    [System.NonSerialized] public bool isSealed;
+    [System.NonSerialized] public Waypoint waypoint;
 
     public override ConstructionTypes ConstructionType
     {

@@ -12,6 +12,8 @@ public class SpawnPair
 	/// </summary>
 	public SpawnPair(MobTypes aType, int aCount = 1)
 	{
+		mobType = aType;
+		count = aCount;
 	}
 }
 
@@ -56,7 +58,8 @@ public class Spawn
 	
 	public int WaypointIndex
 	{
-		set {}
+		get { return waypointIndex; }
+		set { waypointIndex = (short)value; }
 	}
 }
 
@@ -79,7 +82,59 @@ public class SpawnQueue
 	private int repeat;
 	private float delay;
 	
+	/// <summary>
+	/// Takes the spawn's current repeat count and delay, then grows them for the spawn's next use.
+	/// </summary>
 	public SpawnQueue(Spawn aSpawn, int aWaveIndex)
 	{
+		spawn = aSpawn;
+		waveIndex = aWaveIndex;
+		repeat = aSpawn.repeat;
+		delay = aSpawn.delay;
+		spawnTimer = aSpawn.firstDelay;
+		System.Collections.Generic.List<MobTypes> _mobTypes = new System.Collections.Generic.List<MobTypes>();
+		foreach (SpawnPair _pair in aSpawn.mobSetArray)
+		{
+			for (int i = 0; i < _pair.count; ++i)
+			{
+				_mobTypes.Add(_pair.mobType);
+			}
+		}
+		mobTypesArray = _mobTypes.ToArray();
+		if (aSpawn.increaseRepeatCount)
+		{
+			aSpawn.repeat += aSpawn.increaseRepeatCountAmount;
+		}
+		if (aSpawn.reduceDeelay)
+		{
+			aSpawn.delay = UnityEngine.Mathf.Max(aSpawn.delayThreshold, aSpawn.delay - aSpawn.reduceDeelayAmount);
+		}
+	}
+	
+	/// <summary>
+	/// Number of mobs the queue will spawn in all.
+	/// </summary>
+	public int MobsCount
+	{
+		get { return mobTypesArray.Length * repeat; }
+	}
+	
+	/// <summary>
+	/// Spawns the mobs whose time has come; true once the last one is out.
+	/// </summary>
+	public bool Update(float aDeltaTime)
+	{
+		spawnTimer -= aDeltaTime;
+		while (spawnTimer <= 0f && repeat > 0)
+		{
+			GlobalManager.currentLevelController.SpawnMob(mobTypesArray[currentIndex], spawn.waypoint, waveIndex);
+			if (++currentIndex == mobTypesArray.Length)
+			{
+				currentIndex = 0;
+				--repeat;
+			}
+			spawnTimer += delay;
+		}
+		return repeat <= 0;
 	}
 }

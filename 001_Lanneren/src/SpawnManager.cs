@@ -5,16 +5,25 @@ using UnityEngine;
 /// </summary>
 public class SpawnManager : MonoSingleton<SpawnManager>
 {
+    /// <summary>
+    /// Number of waves spawned so far.
+    /// </summary>
     public int CurrentWave
     {
-        get { return 0; }
+        get { return GlobalManager.currentLevelController.waveController.spawnedWaveList.Count; }
     }
 
     /// <summary>
-    /// Calls the next wave early.
+    /// Calls the next wave early, for the wave bonus.
     /// </summary>
     public void Spawn()
     {
+        LevelController _levelController = GlobalManager.currentLevelController;
+        if (_levelController.waveController.HasNextWave)
+        {
+            _levelController.gold += _levelController.waveBonus;
+            _levelController.waveController.PickNextWave();
+        }
     }
 
     public GameObject Spawn(string aPath)

@@ -5,6 +5,6 @@ public class SurvivalModeManager : MonoSingleton<SurvivalModeManager>
 {
     public float TimeLeft
     {
-        get { return 0f; }
+        get { return GlobalManager.currentLocation.winController.timeLeft; }
     }
 }

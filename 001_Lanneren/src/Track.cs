@@ -26,11 +26,28 @@ public class Track
 	public Waypoint endWaypoint;
 	public TrackType trackType;
 	
+	/// <summary>
+	/// One lane per subtrack offset, from start to end, shifted sideways by the offset.
+	/// </summary>
+	[System.NonSerialized] public Vector3[][] subtracks;
+	
 	public Track(Waypoint aStartWaypoint, Waypoint anEndWaypoint, TrackPair aContainerTrackPair)
 	{
+		startWaypoint = aStartWaypoint;
+		endWaypoint = anEndWaypoint;
+		containerTrackPair = aContainerTrackPair;
+		BuildSubtracks();
 	}
 
 	public void BuildSubtracks()
 	{
+		Vector3 direction = endWaypoint.position - startWaypoint.position;
+		Vector3 side = new Vector3(direction.z, 0f, -direction.x).normalized;
+		subtracks = new Vector3[SUBTRACK_OFFSET_ARRAY.Length][];
+		for (int i = 0; i < SUBTRACK_OFFSET_ARRAY.Length; ++i)
+		{
+			Vector3 offset = side * SUBTRACK_OFFSET_ARRAY[i] * TRACK_WIDTH;
+			subtracks[i] = new Vector3[] { startWaypoint.position + offset, endWaypoint.position + offset };
+		}
 	}
 }

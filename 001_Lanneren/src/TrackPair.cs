@@ -25,12 +25,20 @@ public class TrackPair : MonoBehaviour
 	
 	public TrackType TrackType
 	{
-		set {}
+		set
+		{
+			trackType = track1.trackType = track2.trackType = value;
+			gameObject.tag = value == TrackType.Water ? WATER_TRACK_PAIR_TAG : TRACK_PAIR_TAG;
+		}
 	}
 	
 	public bool NonInteractive
 	{
-		set {}
+		set
+		{
+			nonInteractive = value;
+			gameObject.name = gameObject.name.Replace(NON_INTERACTIVE_STRING, "") + (value ? NON_INTERACTIVE_STRING : "");
+		}
 	}
 	
 	/// <summary>
@@ -38,6 +46,14 @@ public class TrackPair : MonoBehaviour
 	/// </summary>
 	public void InitTrackPair(Waypoint aWaypoint1, Waypoint aWaypoint2, TrackType aTrackType = TrackType.Ground, bool aNonInteractive = false)
 	{
+		cachedTransform = transform;
+		track1 = new Track(aWaypoint1, aWaypoint2, this);
+		track2 = new Track(aWaypoint2, aWaypoint1, this);
+		aWaypoint1.AddTrack(track1);
+		aWaypoint2.AddTrack(track2);
+		TrackType = aTrackType;
+		NonInteractive = aNonInteractive;
+		RebuildCollider();
 	}
 	
 	/// <summary>
@@ -45,6 +61,15 @@ public class TrackPair : MonoBehaviour
     /// </summary>
 	public void RebuildCollider()
 	{
+		Vector3 start = track1.startWaypoint.position;
+		Vector3 end = track1.endWaypoint.position;
+		cachedTransform.position = (start + end) * 0.5f;
+		BoxCollider box = trackCollider as BoxCollider;
+		if (box != null)
+		{
+			Vector3 size = end - start;
+			box.size = new Vector3(Mathf.Abs(size.x) + Track.TRACK_WIDTH, 1f, Mathf.Abs(size.z) + Track.TRACK_WIDTH);
+		}
 	}
 	
     /// <summary>
@@ -52,5 +77,8 @@ public class TrackPair : MonoBehaviour
     /// </summary>
     public void Remove()
     {
+		track1.startWaypoint.RemoveTrack(track1);
+		track2.startWaypoint.RemoveTrack(track2);
+		Destroy(gameObject);
     }
 }

@@ -25,4 +25,39 @@ public class WinController
 	/// Time to survive when the survival rule is on.
 	/// </summary>
 	public float survivalTimer;
+	/// <summary>
+	/// Survival time still to go.
+	/// </summary>
+	[System.NonSerialized]
+	public float timeLeft;
+	
+	public void Init(LevelController aLevelController)
+	{
+		levelController = aLevelController;
+		timeLeft = survivalTimer;
+	}
+	
+	/// <summary>
+	/// Runs once a fixed step; the level is won as soon as one of the chosen rules is met.
+	/// </summary>
+	public void Update()
+	{
+		if (survival)
+		{
+			timeLeft = Mathf.Max(0f, timeLeft - Time.fixedDeltaTime);
+		}
+		Location _location = GlobalManager.currentLocation;
+		if (resources && loseIfNoResourcesLeft && levelController.gold <= 0)
+		{
+			levelController.Finish(false);
+		}
+		else if ((waves && levelController.waveController.IsFinished && levelController.mobList.Count == 0)
+			|| (sealing && System.Array.TrueForAll(sealingArray, _sealing => _sealing.isSealed))
+			|| (boss && bossHasDied)
+			|| (survival && timeLeft <= 0f)
+			|| (resources && _location.resourceFieldList.TrueForAll(_field => _field.isOccupied)))
+		{
+			levelController.Finish(true);
+		}
+	}
 }

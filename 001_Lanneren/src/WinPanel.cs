@@ -36,6 +36,8 @@ public class WinPanel : LosePanel
 	/// </summary>
 	protected override void Awake()
 	{
+		base.Awake();
+		UIEventListener.Get(buttonNextLevel.gameObject).onClick += OnNextLevel;
 	}
 	
 	#endregion UNITY CALLBACKS
@@ -46,7 +48,11 @@ public class WinPanel : LosePanel
 	/// <param name="aStarNumber">номер уровня производительности при прохождении игры</param>
 	public void Show(int aLifePoints, int aStarNumber)
 	{
-		
+		Show();
+		for (int i = 0; i < starIcons.Length; ++i)
+		{
+			starIcons[i].spriteName = i < aStarNumber ? goldStarIconName : grayStarIconName;
+		}
 	}
 	
 	/// <summary>
@@ -55,6 +61,7 @@ public class WinPanel : LosePanel
 	/// <param name="aGameObject">Кнопка</param>
 	private void OnNextLevel(GameObject aGameObject)
 	{
+		LoadingScreen.LoadLevel(Constants.levelIdx + 1);
 	}
 	
 	#endregion METHODS
