@@ -48,6 +48,8 @@ public static partial class Scenes
         UIRoot root = Ui.Add<UIRoot>((Transform)null, "UI");
         LevelScreen screen = Ui.Add<LevelScreen>(root, "LevelScreen");
         screen.uiRoot = root;
+        screen.losePanel.gameObject.SetActive(false);
+        screen.winPanel.gameObject.SetActive(false);
         screen.losePanel.gameObject.AddComponent<UIPanel>();
         Ui.Add<UILabel>(screen.losePanel, "labelTitle").text = "DEFEAT";
         WinPanel win = screen.winPanel;

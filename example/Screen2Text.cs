@@ -39,6 +39,12 @@ public static class Screen2Text
         {
             Console.WriteLine("  " + path + " <" + sprite.spriteName + ">");
         }
+        Collider collider = aTransform.GetComponent<Collider>();
+        if (collider != null && collider.enabled && label == null)
+        {
+            // What takes input: click, press, hover or drag it by this path.
+            Console.WriteLine("  " + path + " (input)");
+        }
         GUITexture texture = aTransform.GetComponent<GUITexture>();
         if (texture != null && texture.enabled)
         {

@@ -240,6 +240,7 @@ public class Location : MonoBehaviour
 	{
 		GameObject _object = (GameObject)Object.Instantiate(ResourcesManager.GetConstructionPrefab(aType), aPosition, Quaternion.identity);
 		_object.transform.parent = constructions.transform;
+		_object.name = aType.ToString() + constructions.transform.childCount;
 		return _object.GetComponent<T>();
 	}
 	
