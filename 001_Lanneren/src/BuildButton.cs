@@ -35,14 +35,14 @@ public class BuildButton : BuildingMenuButton
         if (!isOver)
         {
             // towerType is reset to None when the hover ends, so a release after leaving builds
-            // TowerTypes.None.
+            // TowerTypes.None, and a new hover shows no info.
             towerType = TowerTypes.None;
         }
 
         if (!IsLocked)
         {
             BuildingMenuPanel _buildingMenu = BuildingMenuPanel.Instance;
-            if (isOver)
+            if (isOver && towerType != TowerTypes.None)
             {
                 _buildingMenu.ShowInfo(towerType);
                 // Shows the tower's reach before it is built.

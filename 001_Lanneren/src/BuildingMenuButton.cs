@@ -121,6 +121,24 @@ public abstract partial class BuildingMenuButton : Internationalized
 
     private void Start()
     {
+        // The highlight follows the hover from the start.
+        Highlight(isHovered);
+    }
+
+    /// <summary>
+    /// NGUI input: hovering marks the button, a release over the hovered button acts.
+    /// </summary>
+    private void OnHover(bool isOver)
+    {
+        IsHovered = isOver;
+    }
+
+    private void OnPress(bool isDown)
+    {
+        if (!isDown && isHovered)
+        {
+            OnTouchRelease();
+        }
     }
 
     #endregion

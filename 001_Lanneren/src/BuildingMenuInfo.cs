@@ -17,8 +17,8 @@ public class BuildingMenuInfo : ObjectInfoPanel
 
     public void Show(TowerTypes aTowerType)
     {
-        // Pooled paragraphs are released first so the lines do not pile up across calls.
-        Clear();
+        // Shown empty first, so no line of the last info stays.
+        Show(String.Empty);
 
         TowerAttributes _towerAttributes = TowerManager.GetAttributes(aTowerType);
 
@@ -52,7 +52,10 @@ public class BuildingMenuInfo : ObjectInfoPanel
 
     public void Show(String aText)
     {
+        // Pooled paragraphs are released first so the lines do not pile up across calls.
+        Clear();
         gameObject.active = true;
+        labelTitle.text = String.Empty;
         labelContent.text = aText;
     }
 

@@ -77,40 +77,85 @@ public class BuildingMenuPanel : MonoBehaviour
 
     public static BuildingMenuPanel Instance { get; private set; }
 
+    public InteractiveObject CurrentInteractiveObject
+    {
+        get { return currentInteractiveObject; }
+    }
+
+    /// <summary>
+    /// Marks the touch at once; the menu opens after delayBeforeShown.
+    /// </summary>
     public void Show(InteractiveObject anInteractiveObject)
     {
+        Hide();
+        currentInteractiveObject = anInteractiveObject;
+        isDelayBegin = true;
+        startDelayTime = Time.realtimeSinceStartup;
+        UpdateTouchMarkerPosition();
+        touchMarker.active = true;
     }
 
     public void Hide()
     {
+        isDelayBegin = false;
+        touchMarker.active = false;
+        overlay.active = false;
+        HideButtons();
+        HideInfo();
+        HideCurrentRadius();
+        HideExtendedRadius();
+        currentInteractiveObject = null;
+        if (isShown)
+        {
+            isShown = false;
+            GameEventManager.Notify(new PopupWindowEvent(PopupWindowEvent.WindowTypes.BuildingMenu, false));
+        }
     }
 
     public void ShowCurrentRadius()
     {
+        currentRadiusIndicator = (TowerRange)PoolManager.Spawn(GameHelperTypes.TowerRange);
+        currentRadiusIndicator.Init(currentInteractiveObject.transform.position, ((BaseTower)currentInteractiveObject).Attributes.attackRange, false);
     }
 
     public void ShowExtendedRadius(float aRadius)
     {
+        HideExtendedRadius();
+        extendedRadiusIndicator = (TowerRange)PoolManager.Spawn(GameHelperTypes.TowerRange);
+        extendedRadiusIndicator.Init(currentInteractiveObject.transform.position, aRadius, true);
     }
 
     public void HideCurrentRadius()
     {
+        if (currentRadiusIndicator != null)
+        {
+            currentRadiusIndicator.Hide();
+            currentRadiusIndicator = null;
+        }
     }
 
     public void HideExtendedRadius()
     {
+        if (extendedRadiusIndicator != null)
+        {
+            extendedRadiusIndicator.Hide();
+            extendedRadiusIndicator = null;
+        }
     }
 
     public void ShowInfo(TowerTypes aTowerType)
     {
+        info.Show(aTowerType);
     }
 
     public void ShowInfo(String aText)
     {
+        info.Show(aText);
     }
 
     public void HideInfo()
     {
+        info.Hide();
     }
 
     #endregion
@@ -119,38 +164,107 @@ public class BuildingMenuPanel : MonoBehaviour
 
     private void ShowPanel()
     {
+        isShown = true;
+        touchMarker.active = false;
+        CorrectOverlayPosition(currentInteractiveObject.gameObject);
+        overlay.active = true;
+        ShowButtons();
+        if (currentInteractiveObject.ConstructionType == ConstructionTypes.Tower)
+        {
+            ShowCurrentRadius();
+        }
+        GameEventManager.Notify(new PopupWindowEvent(PopupWindowEvent.WindowTypes.BuildingMenu, true));
     }
 
+    /// <summary>
+    /// Evenly round the circle: a site offers the tree's roots, a tower its sale and its branches.
+    /// </summary>
     private void ShowButtons()
     {
+        List<TowerNode> _nodeList = new List<TowerNode>();
+        BaseTower _tower = currentInteractiveObject as BaseTower;
+        switch (currentInteractiveObject.ConstructionType)
+        {
+            case ConstructionTypes.ConstructionSite:
+                _nodeList = TowerTree.Default.rootList;
+                break;
+            case ConstructionTypes.Tower:
+                _nodeList = TowerTree.Default.GetNode(_tower.towerType).branchList;
+                break;
+            case ConstructionTypes.Sealing:
+                ShowSealButton((Sealing)currentInteractiveObject, buttonsCircleStartAngle);
+                break;
+            case ConstructionTypes.ResourceField:
+                ShowResourceButton((ResourceField)currentInteractiveObject, buttonsCircleStartAngle);
+                break;
+        }
+        float _step = 360f / (_nodeList.Count + (_tower != null ? 1 : 0));
+        for (int i = 0; i < _nodeList.Count; ++i)
+        {
+            ShowBuildButton(_nodeList[i].type, buttonsCircleStartAngle + i * _step);
+        }
+        if (_tower != null)
+        {
+            ShowSellButton(_tower, buttonsCircleStartAngle + _nodeList.Count * _step);
+        }
     }
 
     private void ShowBuildButton(TowerTypes aTowerType, float anAngle)
     {
+        BuildButton _button = buildButtonsPool.Count > 0 ? buildButtonsPool.Pop() : AddButton<BuildButton>(ElementTypes.BuildButton);
+        _button.name = aTowerType.ToString();
+        _button.Init(aTowerType, TowerTree.Default.GetNode(aTowerType).isLocked);
+        CorrectButtonPosition(_button.gameObject, anAngle);
+        buildButtonsList.Add(_button);
     }
 
     private void ShowSellButton(BaseTower aTower, float anAngle)
     {
+        sellButton = sellButton ?? AddButton<SellButton>(ElementTypes.SellButton);
+        sellButton.Init(aTower);
+        CorrectButtonPosition(sellButton.gameObject, anAngle);
     }
 
     private void ShowSealButton(Sealing aSealing, float anAngle)
     {
+        sealButton = sealButton ?? AddButton<SealButton>(ElementTypes.SealButton);
+        sealButton.Init(aSealing);
+        CorrectButtonPosition(sealButton.gameObject, anAngle);
     }
 
     private void ShowResourceButton(ResourceField aResourceField, float anAngle)
     {
+        resourceButton = resourceButton ?? AddButton<ResourceButton>(ElementTypes.ResourceButton);
+        resourceButton.Init(aResourceField);
+        CorrectButtonPosition(resourceButton.gameObject, anAngle);
+    }
+
+    private T AddButton<T>(ElementTypes anElementType) where T : BuildingMenuButton
+    {
+        return NGUITools.AddChild(buttonsParent.gameObject, ResourcesManager.GetUIPrefab(anElementType.ToString())).GetComponent<T>();
     }
 
     private void HideButtons()
     {
+        foreach (Transform _button in buttonsParent)
+        {
+            _button.gameObject.active = false;
+        }
+        buildButtonsList.ForEach(buildButtonsPool.Push);
+        buildButtonsList.Clear();
     }
 
     private void CorrectOverlayPosition(GameObject aGameObject)
     {
+        Vector3 _point = Camera.main.WorldToScreenPoint(aGameObject.transform.position);
+        overlay.transform.localPosition = new Vector3(_point.x - Screen.width * 0.5f, _point.y - Screen.height * 0.5f, 0f);
     }
 
+    // The angle is in degrees.
     private void CorrectButtonPosition(GameObject aButton, float angle)
     {
+        aButton.active = true;
+        aButton.transform.localPosition = new Vector3(Mathf.Cos(angle * Mathf.Deg2Rad), Mathf.Sin(angle * Mathf.Deg2Rad), 0f) * buttonsCircleRadius;
     }
 
     private void ZoomingIn()
@@ -163,10 +277,16 @@ public class BuildingMenuPanel : MonoBehaviour
 
     private void DelayBegin()
     {
+        if (Time.realtimeSinceStartup - startDelayTime >= delayBeforeShown)
+        {
+            isDelayBegin = false;
+            ShowPanel();
+        }
     }
 
     private void UpdateTouchMarkerPosition()
     {
+        touchMarker.transform.localPosition = UICamera.lastTouchPosition - new Vector2(Screen.width, Screen.height) * 0.5f;
     }
 
     private void CheckCovering()
@@ -179,10 +299,23 @@ public class BuildingMenuPanel : MonoBehaviour
 
     private void Awake()
     {
+        Instance = this;
+        buildButtonsList = new List<BuildButton>();
+        buildButtonsPool = new Stack<BuildButton>();
+    }
+
+    // The buttons' circle runs round the edge of the overlay background.
+    private void Start()
+    {
+        buttonsCircleRadius = overlayBackground.transform.localScale.x * 0.5f;
     }
 
     private void Update()
     {
+        if (isDelayBegin)
+        {
+            DelayBegin();
+        }
     }
 
     #endregion

@@ -17,18 +17,29 @@ public abstract class GameHelper : CachedMonoBehaviour
 	/// </summary>
 	public virtual void Reset()
 	{
+		closeEvent = null;
 	}
 	
 	public virtual void Init(ShowGameHelperAction aShowGameHelperAction)
 	{
+		Reset();
+		closeEvent = aShowGameHelperAction.closeEvent;
+		transform.position = aShowGameHelperAction.gameHelperPosition;
 	}
 	
 	public virtual void Hide()
 	{
+		// Dropped, so a later close event does not pool the helper twice.
+		closeEvent = null;
+		PoolManager.Despawn(this);
 	}
 	
 	private void OnNotify(GameEvent aGameEvent)
 	{
+		if (aGameEvent.Equals(closeEvent))
+		{
+			Hide();
+		}
 	}
 	
 	/// <summary>
@@ -36,9 +47,11 @@ public abstract class GameHelper : CachedMonoBehaviour
 	/// </summary>
 	private void Awake()
 	{
+		GameEventManager.onNotify += OnNotify;
 	}
 	
 	private void OnDestroy()
 	{
+		GameEventManager.onNotify -= OnNotify;
 	}
 }

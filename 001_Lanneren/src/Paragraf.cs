@@ -33,6 +33,7 @@ public class Paragraf : CachedMonoBehaviour
 
 		set
 		{
+			labelTitle.text = value;
 		}
 
 		#endregion setter
@@ -48,6 +49,7 @@ public class Paragraf : CachedMonoBehaviour
 	/// <param name="aCentralColumnText">текст</param>
 	public void AddRecord(string aCentralColumnText)
 	{
+		labelCentralColumn.text = aCentralColumnText;
 	}
 
 	/// <summary>
@@ -57,6 +59,8 @@ public class Paragraf : CachedMonoBehaviour
 	/// <param name="aRightColumnText">текст правой колонки</param>
 	public void AddRecord(string aLeftColumnText, string aRightColumnText)
 	{
+		labelLeftColumn.text = aLeftColumnText;
+		labelRightColumn.text = aRightColumnText;
 	}
 
 	/// <summary>
@@ -64,6 +68,7 @@ public class Paragraf : CachedMonoBehaviour
 	/// </summary>
 	public void Clear()
 	{
+		labelTitle.text = labelLeftColumn.text = labelRightColumn.text = labelCentralColumn.text = string.Empty;
 	}
 
 	/// <summary>

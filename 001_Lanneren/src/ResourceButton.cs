@@ -23,14 +23,26 @@ public class ResourceButton : BuildingMenuButton
 
     public void Init(ResourceField aResourceField)
     {
+        resourceField = aResourceField;
     }
 
     protected override void OnTouchHover(bool isOver)
     {
+        // Ending a hover clears the field, so a release after leaving does nothing.
+        if (!isOver)
+        {
+            resourceField = null;
+        }
     }
 
     protected override void OnTouchRelease()
     {
+        if (resourceField != null)
+        {
+            Occupy();
+
+            HideCursor();
+        }
     }
 
     #endregion
@@ -39,6 +51,10 @@ public class ResourceButton : BuildingMenuButton
 
     private void Occupy()
     {
+        BuildingMenuPanel _buildingMenu = BuildingMenuPanel.Instance;
+        resourceField.isOccupied = true;
+        NGUITools.PlaySound(_buildingMenu.onOccupySound, _buildingMenu.onOccupySoundVolume);
+        _buildingMenu.Hide();
     }
 
     #endregion

@@ -19,6 +19,15 @@ public class ResourceField : InteractiveObject
         get { return ConstructionTypes.ResourceField; }
     }
 
+    // An occupied field offers nothing more.
+    protected override void OnPress(bool isDown)
+    {
+        if (!isOccupied)
+        {
+            base.OnPress(isDown);
+        }
+    }
+
     private void FixedUpdate()
     {
         if (isOccupied)

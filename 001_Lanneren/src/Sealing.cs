@@ -12,4 +12,13 @@ public class Sealing : InteractiveObject
     {
         get { return ConstructionTypes.Sealing; }
     }
+
+    // A sealed passage offers nothing more.
+    protected override void OnPress(bool isDown)
+    {
+        if (!isSealed)
+        {
+            base.OnPress(isDown);
+        }
+    }
 }

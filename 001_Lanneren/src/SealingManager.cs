@@ -5,5 +5,14 @@ public class SealingManager : MonoSingleton<SealingManager>
 {
     public void Seal(Sealing aSealing)
     {
+        LevelController _level = GlobalManager.currentLevelController;
+        if (aSealing.pricePerADivisor <= _level.gold)
+        {
+            BuildingMenuPanel _buildingMenu = BuildingMenuPanel.Instance;
+            _level.gold -= aSealing.pricePerADivisor;
+            aSealing.isSealed = true;
+            NGUITools.PlaySound(_buildingMenu.onSealSound, _buildingMenu.onSealSoundVolume);
+            _buildingMenu.Hide();
+        }
     }
 }

@@ -26,7 +26,7 @@ public class SellButton : BuildingMenuButton
     {
         tower = aTower;
 
-        // refundGold is never set in the shown code, so this always shows 0.
+        refundGold = InteractiveManager.Instance.GetRefund(tower);
         labelCost.text = refundGold.ToString();
     }
 

@@ -14,8 +14,12 @@ public class TowerMarker : GameHelper
 	{
 	}
 	
+	/// <summary>
+	/// The marker bobs over the tower.
+	/// </summary>
 	private void Start()
 	{
+		HOTween.To(geometry, tweenDuration, new TweenParms().Prop("localPosition", new Vector3(0f, 0.5f, 0f), true).Ease(easeType).Loops(-1, LoopType.Yoyo));
 	}
 	
 	public override GameHelperTypes Type

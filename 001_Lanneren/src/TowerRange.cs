@@ -18,7 +18,7 @@ public class TowerRange : GameHelper
 	
 	public Color MarkerColor
 	{
-		set {}
+		set { geometry.renderer.material.color = value; }
 	}
 	
 	public TowerRange()
@@ -27,10 +27,15 @@ public class TowerRange : GameHelper
 	
 	public override void Reset()
 	{
+		base.Reset();
+		geometry.localScale = Vector3.zero;
 	}
 	
+	// A range shown by the tutorial is dashed, at the last radius.
 	public override void Init(ShowGameHelperAction aShowGameHelperAction)
 	{
+		base.Init(aShowGameHelperAction);
+		Init(transform.position, radius, true);
 	}
 	
 	/// <summary>
@@ -38,6 +43,12 @@ public class TowerRange : GameHelper
 	/// </summary>
 	public void Init(Vector3 aPosition, float aRadius, bool isDashed)
 	{
+		Reset();
+		transform.position = aPosition;
+		radius = aRadius;
+		geometry.renderer.material = isDashed ? dashedMaterial : solidMaterial;
+		// The circle grows from nothing to the radius.
+		HOTween.To(geometry, tweenDuration, new TweenParms().Prop("localScale", new Vector3(radius, 1f, radius)).Ease(easeType));
 	}
 	
 	/// <summary>
@@ -45,6 +56,8 @@ public class TowerRange : GameHelper
 	/// </summary>
 	public override void Hide()
 	{
+		HOTween.Kill(geometry);
+		base.Hide();
 	}
 	
 	private void Start()

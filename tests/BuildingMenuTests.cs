@@ -1,0 +1,110 @@
+using UnityEngine;
+using Xunit;
+
+public class BuildingMenuTests
+{
+    private const string MENU = "UI/LevelScreen/buildinMenuPanel/";
+    private const string BUTTONS = MENU + "overlay/buttonsParent/";
+
+    private static LevelController Level(int aLevel = 1)
+    {
+        Profile.Current = new Profile();
+        Constants.levelIdx = aLevel;
+        TowerManager.Load();
+        TowerTree.Load();
+        Play.Load(Scenes.GAME);
+        return GlobalManager.currentLevelController;
+    }
+
+    private static void Open(Component anObject)
+    {
+        UICamera.Press(anObject.gameObject, true);
+        EngineHost.Step();
+    }
+
+    private static bool Choose(string aButton)
+    {
+        GameObject button = GameObject.Find(BUTTONS + aButton);
+        bool isTaken = UICamera.Hover(button, true) && UICamera.Press(button, false);
+        EngineHost.Step();
+        return isTaken;
+    }
+
+    private static string Text(string aPath) => GameObject.Find(aPath).GetComponent<UILabel>().text;
+
+    [Fact]
+    public void ASiteBuildsTheTowerChosenInItsMenu()
+    {
+        LevelController level = Level();
+        ConstructionSite site = GlobalManager.currentLocation.constructionSiteList[0];
+        Open(site);
+        Assert.Equal("70", Text(BUTTONS + "ArrowTower1/labelCost"));
+        UICamera.Hover(GameObject.Find(BUTTONS + "ArrowTower1"), true);
+        Assert.Equal("Arrow Tower", Text(MENU + "info/labelTitle"));
+        Assert.NotNull(GameObject.Find("Helpers/TowerRange(Clone)"));
+        Assert.True(Choose("ArrowTower1"));
+        Assert.Equal(250 - 70, level.gold);
+        Assert.False(site.gameObject.activeSelf);
+        Assert.Single(level.towerList);
+        Assert.Empty(EngineHost.Errors);
+    }
+
+    [Fact]
+    public void ShortGoldOrALockedTowerBuildsNothing()
+    {
+        LevelController level = Level();
+        ConstructionSite site = GlobalManager.currentLocation.constructionSiteList[0];
+        level.gold = 50;
+        Open(site);
+        Choose("ArrowTower1");
+        Assert.Empty(level.towerList);
+        level.gold = 500;
+        Open(site);
+        Choose("ArrowTower1");
+        Open(level.towerList.First.Value);
+        Assert.False(Choose("ArrowTower2"));
+        Assert.Equal(430, level.gold);
+    }
+
+    [Fact]
+    public void SellingAnUpgradedTowerRefundsItsShareOfTheTotalCostAndRestoresTheSite()
+    {
+        LevelController level = Level();
+        ConstructionSite site = GlobalManager.currentLocation.constructionSiteList[0];
+        TowerTree.Default.GetNode(TowerTypes.ArrowTower2).isLocked = false;
+        Open(site);
+        Choose("ArrowTower1");
+        Open(level.towerList.First.Value);
+        Choose("ArrowTower2");
+        Open(level.towerList.First.Value);
+        Assert.Equal("108", Text(BUTTONS + "SellButton(Clone)/labelCost"));
+        Choose("SellButton(Clone)");
+        Assert.Equal(250 - 70 - 110 + 108, level.gold);
+        Assert.Empty(level.towerList);
+        Assert.True(site.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void SealingPaysItsPriceAndSealsThePassage()
+    {
+        LevelController level = Level(2);
+        Sealing sealing = GlobalManager.currentLocation.sealingList[0];
+        Open(sealing);
+        Choose("SealButton(Clone)");
+        Assert.Equal(250 - 50, level.gold);
+        Assert.True(sealing.isSealed);
+    }
+
+    [Fact]
+    public void AHoverThatEndsClearsTheButtonsTower()
+    {
+        LevelController level = Level();
+        Open(GlobalManager.currentLocation.constructionSiteList[0]);
+        UICamera.Hover(GameObject.Find(BUTTONS + "ArrowTower1"), true);
+        UICamera.Hover(GameObject.Find(BUTTONS + "ArrowTower1"), false);
+        Assert.Null(GameObject.Find(MENU + "info"));
+        Choose("ArrowTower1");
+        Assert.Empty(level.towerList);
+        Assert.Empty(EngineHost.Errors);
+    }
+}
