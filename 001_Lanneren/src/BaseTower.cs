@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Xml;
 
 /// <summary>
 /// Shared tower behaviour: finding targets in range, the recharge cycle and the optional damage
@@ -75,7 +76,7 @@ public class BaseTower : InteractiveObject
     /// </summary>
     public int TotalCost
     {
-        // Write-only; the shown code never reads totalCost back.
+        get { return totalCost; }
         set
         {
             this.totalCost = value;
@@ -89,6 +90,9 @@ public class BaseTower : InteractiveObject
     /// </summary>
     public virtual void OnSpawn()
     {
+        // A tower taken from the pool starts its recharge afresh.
+        currentRechargeTime = 0f;
+        GlobalManager.currentLevelController.towerList.AddLast(this);
     }
 
     /// <summary>
@@ -96,6 +100,7 @@ public class BaseTower : InteractiveObject
     /// </summary>
     public virtual void OnDespawn()
     {
+        GlobalManager.currentLevelController.towerList.Remove(this);
     }
 
     #endregion
@@ -188,18 +193,20 @@ public class BaseTower : InteractiveObject
     /// </summary>
     protected void FindTargets()
     {
-        // The list is rebuilt from scratch on every search.
+        // The list and the ready flag are rebuilt from scratch on every search.
         targetsList.Clear();
+        readyToAtack = false;
 
         // Ищем мобов в лоу радиусе средствами юнити
         Collider[] mobsColliders = Physics.OverlapSphere(transform.position, attributes.attackRange, 1 << 10);
         for (int i = 0; i < mobsColliders.Length; ++i)
         {
             Mob tempMob = mobsColliders[i].GetComponent<Mob>();
-            if (tempMob != null)
+            // An anti-air tower takes flying mobs only, the others ground mobs only.
+            if (tempMob != null && attributes.AirTower == tempMob.isAir)
             {
                 // Если недостаточное кол-во, то добавляем мобов в массив целей
-                if (numberOfTargets > targetsList.Count && (attributes.AirTower == tempMob.isAir))
+                if (numberOfTargets > targetsList.Count)
                 {
                     targetsList.Add(tempMob);
                     readyToAtack = true;
@@ -261,11 +268,19 @@ public class BaseTower : InteractiveObject
     }
 
     /// <summary>
-    /// Does nothing by default; each tower type supplies its own shot.
+    /// The default shot: a projectile of projectileType from firePoint at each target, with the
+    /// tower's damage.
     /// </summary>
     protected virtual void Attack()
     {
-        
+        for (int i = 0; i < targetsList.Count; ++i)
+        {
+            Projectile projectile = PoolManager.Spawn(projectileType);
+            projectile.transform.position = firePoint.position;
+            projectile.transform.rotation = firePoint.rotation;
+            projectile.parentTower = this;
+            projectile.target = targetsList[i];
+        }
     }
 
     #endregion
@@ -277,6 +292,27 @@ public class BaseTower : InteractiveObject
     /// </summary>
     protected virtual void Awake()
     {
+        // Each tower gets its own copy of its type's attributes (written to XML and read back),
+        // with the upgrades bought in the profile applied.
+        XmlNode towerNode = Common.CreateNode(new XmlDocument(), "Tower");
+        TowerManager.GetAttributes(towerType).WriteToXml(towerNode);
+        attributes = new TowerAttributes();
+        attributes.ReadFromXML(towerNode);
+        foreach (KeyValuePair<TowerUpgradeTypes, int> boughtUpgrade in Profile.Current.towerUpgrades)
+        {
+            Dictionary<int, TowerUpgrade> upgrades = UpgradeManager.GetTowerUpgrades(boughtUpgrade.Key);
+            for (int level = 1; level <= boughtUpgrade.Value; ++level)
+            {
+                if (upgrades[level].towers.Contains(towerType))
+                {
+                    attributes.Upgrade(upgrades[level]);
+                }
+            }
+        }
+        numberOfTargets = 1;
+        totalRechargeTime = attributes.rateOfFire;
+        targetsList = new List<Mob>();
+        CheckAbilities();
     }
 
     /// <summary>
@@ -284,6 +320,11 @@ public class BaseTower : InteractiveObject
     /// </summary>
     protected virtual void FixedUpdate()
     {
+        CheckRecharge();
+        if (hasDamagePulse)
+        {
+            DamagePulse();
+        }
     }
     
     #endregion

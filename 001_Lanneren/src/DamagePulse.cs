@@ -32,7 +32,14 @@ public class DamagePulse : TowerAbility
         anAbilityNode.WriteNode("value", value);
     }
 
+    /// <summary>
+    /// Starts the pulse effect at the tower while the ability is enabled.
+    /// </summary>
     public void StartEffect()
     {
+        if (enabled)
+        {
+            PoolManager.Spawn(EffectTypes.WispExplosion).transform.position = attachTransform.position;
+        }
     }
 }

@@ -27,11 +27,20 @@ public class MageTower : BaseTower
     /// </summary>
     protected override void CheckRecharge()
     {
-        // The base recharge timer is skipped here; a search and an attack happen on every tick.
+        // The base recharge timer is skipped here; a search happens on every tick.
         FindTargets();
+        // A projectile that has hit or exploded is back in the pool, no longer this tower's.
+        if (projectile != null && projectile.parentTower != this)
+        {
+            projectile = null;
+        }
         if (readyToAtack)
         {
-            Attack();
+            // One projectile at a time: the next is sent once the last is gone.
+            if (projectile == null)
+            {
+                Attack();
+            }
         }
         else
         {
@@ -53,8 +62,6 @@ public class MageTower : BaseTower
         GameObject go = SpawnManager.Instance.Spawn(Common.FormPath(Constants.PROJECTILES_FOLDER, projectileType.ToString()));
         if (go != null)
         {
-            // projectile is replaced by the newest one, and an earlier projectile is no longer
-            // tracked.
             projectile = go.GetComponent<MagicProjectile>();
             if (projectile != null)
             {
@@ -77,6 +84,7 @@ public class MageTower : BaseTower
     /// </summary>
     public override void OnSpawn()
     {
+        base.OnSpawn();
     }
 
     /// <summary>
@@ -84,8 +92,9 @@ public class MageTower : BaseTower
     /// </summary>
     public override void OnDespawn()
     {
+        base.OnDespawn();
         // Explodes the projectile still in flight when the tower is removed.
-        if (projectile != null)
+        if (projectile != null && projectile.parentTower == this)
         {
             projectile.Explode();
         }

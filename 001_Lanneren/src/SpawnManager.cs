@@ -26,8 +26,11 @@ public class SpawnManager : MonoSingleton<SpawnManager>
         }
     }
 
+    /// <summary>
+    /// A pooled projectile of the type the path ends with.
+    /// </summary>
     public GameObject Spawn(string aPath)
     {
-        return null;
+        return PoolManager.Spawn((ProjectileTypes)System.Enum.Parse(typeof(ProjectileTypes), System.IO.Path.GetFileName(aPath))).gameObject;
     }
 }
