@@ -38,7 +38,12 @@ public class HudPanel : LocalizedPanel
 
     public bool IsAccelerated
     {
-        set { isAccelerated = value; }
+        set
+        {
+            isAccelerated = value;
+            buttonSpeedUp.gameObject.SetActiveRecursively(!value);
+            buttonSlowDown.gameObject.SetActiveRecursively(value);
+        }
     }
 
     public bool IsGamePaused
@@ -128,6 +133,14 @@ public class HudPanel : LocalizedPanel
             labelTimer.text = time.ToString();
         }
 
+        // The wave button and its cooldown show while the next wave can be called early.
+        if (!isWaveButtonShown && !isWaveButtonHidden && GlobalManager.currentLevelController.waveController.HasNextWave)
+        {
+            isWaveButtonShown = true;
+            buttonWave.gameObject.SetActiveRecursively(true);
+            spriteWaveCooldown.gameObject.SetActiveRecursively(true);
+        }
+
         if (isWaveButtonShown && isWaveButtonHidden   &&
             buttonWave.gameObject.active == true)   // Тут мы ошибка при закрытии книги заклинаний, для uiButton после  level - lose. Пришло вот такое значение curColor = 255. Поэтому сравниваю здесь.
         {
@@ -148,23 +161,37 @@ public class HudPanel : LocalizedPanel
         // Gold is seeded here, so the first Update writes no gold label unless the amount has
         // changed.
         gold = BankManager.Instance.Gold;
+
+        // As the buttons' messages in the scene.
+        UIEventListener.Get(buttonPause.gameObject).onClick += aButton => OnPause();
+        UIEventListener.Get(buttonPlay.gameObject).onClick += aButton => OnPause();
+        UIEventListener.Get(buttonSpeedUp.gameObject).onClick += aButton => OnSpeed();
+        UIEventListener.Get(buttonSlowDown.gameObject).onClick += aButton => OnSpeed();
+        UIEventListener.Get(buttonWave.gameObject).onClick += aButton => OnWave();
+        UIEventListener.Get(buttonOptions.gameObject).onClick += aButton => OnOptions();
     }
 
 	void Start()
     {
+        labelGold.text = NumberFormatter.Format(gold);
+        timerFrame.SetActiveRecursively(GlobalManager.currentLocation.winController.survival);
     }
 
     void OnOptions()
     {
+        Pause(true);
+        TimeController.Instance.Pause(true);
+
         // Loaded additively so the level scene stays loaded under the pause scene.
         Application.LoadLevelAdditive("PauseScene");
     }
 
 	void OnPause()
 	{
-        Pause(true);
+        // Switches the pause state using the flag set from outside through IsGamePaused.
+        Pause(!isPaused);
 
-        TimeController.Instance.Pause(true);
+        TimeController.Instance.Pause(!isPaused);
     }
 
 	void OnSpeed()
@@ -180,6 +207,7 @@ public class HudPanel : LocalizedPanel
         isWaveButtonShown = false;
         isWaveButtonHidden = true;
         
+        buttonWave.gameObject.SetActiveRecursively(false);
         spriteWaveCooldown.gameObject.SetActiveRecursively(false);
     }
     

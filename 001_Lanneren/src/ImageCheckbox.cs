@@ -13,10 +13,11 @@ public class ImageCheckbox : MonoBehaviour
     }
 
     /// <summary>
-    /// Write-only; the setter keeps the checked flag and the visible sprite in step.
+    /// The setter keeps the checked flag and the visible sprite in step.
     /// </summary>
     public bool IsChecked
     {
+        get { return isChecked; }
         set { spriteOn.enabled = isChecked = value; }
     }
 

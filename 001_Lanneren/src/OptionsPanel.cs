@@ -21,6 +21,9 @@ public class OptionsPanel : MonoBehaviour
         hudPanel.Pause(false);
 
         TimeController.Instance.Pause(false);
+
+        // The pause scene closes with its root.
+        Destroy(transform.root.gameObject);
     }
 
     private void OnRestart(GameObject aGameObject)
@@ -35,13 +38,12 @@ public class OptionsPanel : MonoBehaviour
 
     private void OnSound(GameObject aGameObject)
     {
-        // Sound is set from whether the checkbox object is active, not from its checked state.
-        SoundManager.Instance.IsSoundOff = checkboxSound.gameObject.active;
+        SoundManager.Instance.IsSoundOff = !checkboxSound.IsChecked;
     }
 
     private void OnMusic(GameObject aGameObject)
     {
-        SoundManager.Instance.IsMusicOff = checkboxMusic.gameObject.active;
+        SoundManager.Instance.IsMusicOff = !checkboxMusic.IsChecked;
     }
 
     private void OnHelp(GameObject aGameObject)
@@ -55,6 +57,9 @@ public class OptionsPanel : MonoBehaviour
 
     void Awake()
     {
+        checkboxSound.IsChecked = MainSettings.Sound;
+        checkboxMusic.IsChecked = MainSettings.Music;
+
         // Handlers are added in Awake and never removed, so running Awake again adds duplicates.
         UIEventListener.Get(buttonResume.gameObject).onClick += OnResume;
         UIEventListener.Get(buttonRestart.gameObject).onClick += OnRestart;

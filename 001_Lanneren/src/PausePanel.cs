@@ -46,6 +46,8 @@ public class PausePanel : LocalizedPanel
 		// Write-only property: callers can set the shown state but cannot query it.
 		set
 		{
+			isShown = value;
+			Show(value);
 		}
 
 		#endregion setter
@@ -59,16 +61,26 @@ public class PausePanel : LocalizedPanel
 
 	public void Show()
 	{
+		IsShown = true;
 	}
 	
 	// отметить панель с параметром Hide
 	public void Hide()
 	{
+		IsShown = false;
 	}
 	
 	// отметить панель показана ли она, с помощью анимации
 	private void Show(bool shown)
 	{
+		isFadingIn = shown;
+		isFadingOut = !shown;
+		// Real time: game time stands still while paused.
+		timeStart = Time.realtimeSinceStartup;
+		if (shown)
+		{
+			gameObject.active = true;
+		}
 	}
 
 	#region UNITY CALLBACKS
@@ -79,7 +91,18 @@ public class PausePanel : LocalizedPanel
 	/// </summary>
 	protected override void Update()
 	{
-		
+		base.Update();
+
+		if (isFadingIn || isFadingOut)
+		{
+			float part = (Time.realtimeSinceStartup - timeStart) / (isFadingIn ? fadeInTime : fadeOutTime);
+			panel.alpha = isFadingIn ? part : 1f - part;
+			if (part >= 1f)
+			{
+				isFadingIn = isFadingOut = false;
+				gameObject.active = isShown;
+			}
+		}
 	}
 	
 	#endregion UNITY CALLBACKS
