@@ -503,6 +503,8 @@ public class UICamera : MonoBehaviour
     public static bool Drag(GameObject go, Vector2 delta)
     {
         if (!Reachable(go)) return false;
+        // the touch moves by the drag
+        lastTouchPosition += delta;
         Notify(go, "OnDrag", delta);
         return true;
     }

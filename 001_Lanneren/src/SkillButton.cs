@@ -73,6 +73,7 @@ public class SkillButton : MonoBehaviour
 		// Write-only: the active state can be set from outside but not read.
 		set
 		{
+			isActive = value;
 		}
 
 		#endregion setter
@@ -83,9 +84,12 @@ public class SkillButton : MonoBehaviour
 	/// </summary>
 	public float Cooldown
 	{
-		// Write-only: sets the recovery length that the private cooldown field keeps.
+		// Write-only: sets the recovery length that the private cooldown field keeps and starts the recovery.
 		set
 		{
+			cooldown = value;
+			recoveringTime = value;
+			isRecovering = true;
 		}
 	}
 
@@ -99,6 +103,15 @@ public class SkillButton : MonoBehaviour
 	/// <param name="isDown">флаг нажатия кнопки</param>
 	private void OnPressButton(bool isDown)
 	{
+		if (isDown && !isAvailable)
+		{
+			return;
+		}
+		spriteHighlight.enabled = isDown;
+		if (isDown)
+		{
+			onPressDown(this);
+		}
 	}
 
 	/// <summary>
@@ -106,6 +119,8 @@ public class SkillButton : MonoBehaviour
 	/// </summary>
 	private void CheckAvailability()
 	{
+		isAvailable = isActive && !isRecovering;
+		spriteReady.enabled = isAvailable;
 	}
 
 	#region STATES
@@ -115,6 +130,14 @@ public class SkillButton : MonoBehaviour
 	/// </summary>
 	private void Recovering()
 	{
+		recoveringTime -= Time.deltaTime;
+		spriteRecovery.fillAmount = recoveringTime / cooldown;
+		if (recoveringTime <= 0f)
+		{
+			isRecovering = false;
+			isLighting = true;
+			lightingStartTime = Time.time;
+		}
 	}
 
 	/// <summary>
@@ -122,6 +145,9 @@ public class SkillButton : MonoBehaviour
 	/// </summary>
 	private void Lighting()
 	{
+		float _time = (Time.time - lightingStartTime) / lightingTime;
+		spriteLight.alpha = 1f - _time;
+		isLighting = _time < 1f;
 	}
 
 	#endregion STATES
@@ -131,11 +157,25 @@ public class SkillButton : MonoBehaviour
 	// Метод инициализации
 	private void Awake()
 	{
+		isActive = true;
+		spriteHighlight.enabled = false;
+		UIEventListener.Get(gameObject).onPress += (aButton, isDown) => OnPressButton(isDown);
 	}
 
 	// Метод обработки анимации и логики кнопки умения
 	private void Update()
 	{
+		if (isRecovering)
+		{
+			Recovering();
+		}
+		if (isLighting)
+		{
+			Lighting();
+		}
+		CheckAvailability();
+		spriteRecovery.enabled = isRecovering;
+		spriteLight.enabled = isLighting;
 	}
 
 	#endregion UNITY

@@ -14,12 +14,16 @@ public class SkillRange : GameHelper
 	
 	public float Radius
 	{
-		set {}
+		set
+		{
+			radius = value;
+			geometry.localScale = new Vector3(radius, 1f, radius);
+		}
 	}
 	
 	public Color MarkerColor
 	{
-		set {}
+		set { geometry.renderer.material.color = value; }
 	}
 
 	public SkillRange()
@@ -28,6 +32,8 @@ public class SkillRange : GameHelper
 	
 	public override void Reset()
 	{
+		Radius = 1f;
+		MarkerColor = Color.white;
 	}
 	
 	public override GameHelperTypes Type

@@ -32,6 +32,11 @@ public class SkillsPanel : MonoBehaviour
 	/// <param name="isDown">флаг необходимость отрисовки применения умения</param>
 	public void OnSkillPressEvent(bool isDown)
 	{
+		// Отпускание завершает прицеливание активного умения
+		if (!isDown && activeSkill != null)
+		{
+			activeSkill.OnActive(false);
+		}
 	}
 
 	/// <summary>
@@ -41,6 +46,10 @@ public class SkillsPanel : MonoBehaviour
 	/// <param name="aCurrentPosition">Текущая позиция мыши или пальца</param>
 	public void OnSkillMoveEvent(Vector2 aCurrentPosition)
 	{
+		if (activeSkill != null)
+		{
+			activeSkill.OnMove(aCurrentPosition);
+		}
 	}
 
 	/// <summary>
@@ -48,6 +57,11 @@ public class SkillsPanel : MonoBehaviour
 	/// </summary>
 	public void OnSkillActiveEvent(bool isActive)
 	{
+		// Пока умение активно, другие кнопки не нажимаются
+		foreach (SkillButton _skillButton in skillButtonsArray)
+		{
+			_skillButton.IsActive = !isActive;
+		}
 	}
 	
 	#endregion EVENTS
@@ -60,6 +74,9 @@ public class SkillsPanel : MonoBehaviour
 	/// <param name="aSkillButton">кнопка умения</param>
 	private void OnButtonPressDown(SkillButton aSkillButton)
 	{
+		activeSkillButton = aSkillButton;
+		activeSkill = skillDictionary[aSkillButton.skillType];
+		activeSkill.OnActive(true);
 	}
 
 	/// <summary>
@@ -68,6 +85,8 @@ public class SkillsPanel : MonoBehaviour
 	/// <remarks>Умение надо будет возобновить снова</remarks>
 	private void OnPerformSkill()
 	{
+		activeSkillButton.Cooldown = activeSkill.Cooldown;
+		OnDiscardSkill();
 	}
 	
 	/// <summary>
@@ -76,6 +95,8 @@ public class SkillsPanel : MonoBehaviour
 	/// <remarks>Умение не придется возобновлять снова</remarks>
 	private void OnDiscardSkill()
 	{
+		activeSkillButton = null;
+		activeSkill = null;
 	}
 
 	#endregion EVENTHANDLERS
@@ -85,6 +106,18 @@ public class SkillsPanel : MonoBehaviour
 	// Метод инициализации
 	private void Start()
 	{
+		skillDictionary = new Dictionary<SkillTypes, Skill>();
+		foreach (SkillButton _skillButton in skillButtonsArray)
+		{
+			Skill _skill = _skillButton.GetComponent<Skill>();
+			skillDictionary[_skillButton.skillType] = _skill;
+			_skillButton.onPressDown = OnButtonPressDown;
+			_skill.onPress = OnSkillPressEvent;
+			_skill.onMove = OnSkillMoveEvent;
+			_skill.onActive = OnSkillActiveEvent;
+			_skill.onPerform = OnPerformSkill;
+			_skill.onDiscard = OnDiscardSkill;
+		}
 	}
 
 	#endregion UNITY

@@ -1,3 +1,5 @@
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Lanneren.Mobarena
@@ -8,17 +10,45 @@ namespace Lanneren.Mobarena
 	public class FlameStrikeSkill: DamageSkill
 	{	
 		/// <summary>
-		/// Starts null, so it must be assigned before any code reads it.
+		/// Assigned in Awake, with the bought upgrades applied.
 		/// </summary>
 		private FlameStrikeAttributes flameStrikeAttributes = null;
 		
-		/// <summary>
-		/// Does nothing for either value of isActive, so activation has no effect here.
-		/// </summary>
-		public override void OnActive(bool isActive) {
+		public override float Cooldown
+		{
+			get { return flameStrikeAttributes.cooldown; }
 		}
 		
+		public override float Radius
+		{
+			get { return flameStrikeAttributes.radius; }
+		}
+		
+		/// <summary>
+		/// Strikes every mob in the radius; they burn for a while afterwards.
+		/// </summary>
 		protected override void Perform() {
+			base.Perform();
+			PoolManager.Spawn(EffectTypes.FlameSplash).transform.position = target;
+			PoolManager.Spawn(EffectTypes.FlameGround).transform.position = target;
+			StartCoroutine(Burn(DoDamage(target, flameStrikeAttributes.radius, flameStrikeAttributes.damage)));
+			GameEventManager.Notify(new SkillEvent(SkillEvent.ActionTypes.PerformEnd, skillType));
+		}
+		
+		private IEnumerator Burn(List<Mob> aMobs) {
+			for (float _time = 0f; _time < flameStrikeAttributes.additionalDamageDuration; _time += Time.deltaTime) {
+				yield return null;
+				foreach (Mob _mob in aMobs) {
+					_mob.DoDamage(flameStrikeAttributes.additionalDamagePerSecond * Time.deltaTime, DamageTypes.Magic);
+				}
+			}
+		}
+		
+		private void Awake() {
+			flameStrikeAttributes = new FlameStrikeAttributes();
+			foreach (SkillUpgradeAttribute _attribute in BoughtUpgrades) {
+				flameStrikeAttributes.Upgrade(_attribute);
+			}
 		}
 	}
 }
