@@ -11,6 +11,9 @@ public static class Play
     public static void Load(string aScene)
     {
         EngineHost.Reset();
+        // A scene loaded alone has no tutorial actions: the intro loads them
+        GameEventManager.gameActionsDictionary.Clear();
+        GameEventManager.RegisterActionsByEvents();
         Scenes.RegisterAll();
         Application.LoadLevel(aScene);
         EngineHost.Step();

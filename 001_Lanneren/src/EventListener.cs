@@ -46,7 +46,7 @@ public class EventListener : MonoBehaviour
 
     bool isNotifying = false;
 
-    public Types Type { set { type = value; } }
+    public Types Type { get { return type; } set { type = value; } }
 
     private Types type;
 

@@ -18,5 +18,6 @@ public class MultiAction  : GameAction
 	
 	protected override void Action()
 	{
+		PerformActions(gameActionKeyList);
 	}
 }

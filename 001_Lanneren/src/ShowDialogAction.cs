@@ -6,6 +6,11 @@ using UnityEngine;
 [System.Serializable]
 public class ShowDialogAction : TutorialAction
 {
+	public ShowDialogAction()
+	{
+		panelType = TutorialPanelTypes.TutorialDialog;
+	}
+	
 	// Window
 	public UIAnchor.Side windowLayout;
 	/// <summary>

@@ -18,5 +18,6 @@ public class ShowGameHelperAction  : GameAction
 	
 	protected override void Action()
 	{
+		PoolManager.Spawn(gameHelperType).Init(this);
 	}
 }

@@ -7,6 +7,11 @@ using UnityEngine;
 [System.Serializable]
 public class ShowHintAction : TutorialAction
 {
+	public ShowHintAction()
+	{
+		panelType = TutorialPanelTypes.TutorialHint;
+	}
+	
 	/// <summary>
 	/// Whether the hint is shown inside a window; the window fields below apply only when this is
 	/// set.

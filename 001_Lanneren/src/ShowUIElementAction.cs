@@ -1,3 +1,5 @@
+using UnityEngine;
+
 /// <summary>
 /// Action that shows or hides one UI element.
 /// </summary>
@@ -19,5 +21,22 @@ public class ShowUIElementAction : GameAction
 	
 	protected override void Action()
 	{
+		NGUITools.SetActive(FindElement(elementType, skillType).gameObject, show);
+	}
+	
+	/// <summary>
+	/// The UI object whose EventListener type is named after the element (a skill button: after its skill).
+	/// </summary>
+	public static Transform FindElement(UIElementTypes anElementType, SkillTypes aSkillType)
+	{
+		string _name = anElementType == UIElementTypes.SkillButton ? aSkillType + "Button" : anElementType.ToString();
+		foreach (EventListener _listener in Object.FindObjectOfType<UIRoot>().GetComponentsInChildren<EventListener>(true))
+		{
+			if (_listener.Type.ToString() == _name)
+			{
+				return _listener.transform;
+			}
+		}
+		return null;
 	}
 }

@@ -31,7 +31,13 @@ public class ShowUIHelperAction : GameAction
 	{
 	}
 	
+	// The helper is put under the element it points at
 	protected override void Action()
 	{
+		highlightParent = ShowUIElementAction.FindElement(elementType, skillType);
+		UIHelper _helper = TutorialScreen.GetHelper(helperType);
+		_helper.transform.parent = highlightParent;
+		_helper.Init(this);
+		_helper.Show();
 	}
 }

@@ -20,12 +20,16 @@ public class SwapTarget : GameHelper
 	
 	public float Radius
 	{
-		set {}
+		set
+		{
+			radius = value;
+			geometry.localScale = new Vector3(radius, 1f, radius);
+		}
 	}
 	
 	public Color MarkerColor
 	{
-		set {}
+		set { geometry.renderer.material.color = value; }
 	}
 	
 	public SwapTarget()
@@ -34,6 +38,8 @@ public class SwapTarget : GameHelper
 	
 	public override void Reset()
 	{
+		base.Reset();
+		geometry.localRotation = Quaternion.identity;
 	}
 
 	/// <summary>
@@ -41,6 +47,8 @@ public class SwapTarget : GameHelper
 	/// </summary>
 	private void Start()
 	{
+		HOTween.To(geometry, tweenRotateDuration, new TweenParms().Prop("localRotation", Quaternion.Euler(0f, 180f, 0f), true).Ease(easeRotateType).Loops(-1, LoopType.Incremental));
+		HOTween.To(geometry, tweenScaleDuration, new TweenParms().Prop("localScale", new Vector3(0.1f, 0f, 0.1f), true).Ease(easeScaleType).Loops(-1, LoopType.Yoyo));
 	}
 	
 	public override GameHelperTypes Type

@@ -19,10 +19,12 @@ public class TowerPointer : GameHelper
 	/// </summary>
 	public override void Init(ShowGameHelperAction aShowGameHelperAction)
 	{
+		base.Init(aShowGameHelperAction);
 	}
 	
 	private void Start()
 	{
+		HOTween.To(geometry, tweenDuration, new TweenParms().Prop("localPosition", new Vector3(0f, 1f, 0f), true).Ease(easeType).Loops(-1, LoopType.Yoyo));
 	}
 	
 	public override GameHelperTypes Type

@@ -24,7 +24,27 @@ public abstract class TutorialAction : GameAction
 	{
 	}
 	
+	// A queued window waits for the ones before it; any other shows at once
 	protected override void Action()
 	{
-    }
+		if (putInQueue)
+		{
+			TutorialScreen.PutPanelLast(panelType, this);
+		}
+		else
+		{
+			TutorialScreen.PutPanelFirst(panelType, this);
+			TutorialScreen.GetNextPanel();
+		}
+	}
+	
+	public void OnShow()
+	{
+		PerformActions(onShowActionList);
+	}
+	
+	public void OnHide()
+	{
+		PerformActions(onHideActionList);
+	}
 }

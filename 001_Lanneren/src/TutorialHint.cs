@@ -27,18 +27,37 @@ public class TutorialHint : TutorialPanel
 
 	public override void UpdateText()
 	{
+		label.text = LocalizationController.Instance.GetString(labelTextGroupName, labelTextKeyWord);
 	}
 
 	protected override void Init(TutorialAction aTutorialAction)
 	{
+		base.Init(aTutorialAction);
+		ShowHintAction _action = (ShowHintAction)aTutorialAction;
+		NGUITools.SetActive(windowAnchor.gameObject, _action.isWindowShown);
+		windowAnchor.side = _action.windowLayout;
+		windowAnchor.relativeOffset = _action.windowRelativeOffset;
+		windowOffset.localPosition = _action.windowOffset;
+		windowBackground.localScale = Size(_action.windowSize);
+		labelAnchor.side = _action.labelLayout;
+		labelAnchor.relativeOffset = _action.labelRelativeOffset;
+		label.transform.localPosition = _action.labelOffset;
+		label.transform.localScale = Size(_action.labelSize);
+		label.lineWidth = _action.labelLineWidth;
+		labelTextGroupName = _action.labelTextGroupName;
+		labelTextKeyWord = _action.labelTextKeyWord;
+		closeEvent = _action.closeEvent;
 	}
 
+	// The text shows once the window has scaled in
 	protected override void OnTweenStart()
 	{
+		label.enabled = false;
 	}
 
 	protected override void OnTweenEnd()
 	{
+		label.enabled = true;
 	}
 
 	#endregion METHODS

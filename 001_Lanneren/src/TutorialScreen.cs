@@ -81,6 +81,7 @@ public class TutorialScreen : MonoBehaviour
 	{
 		set
 		{
+			instance.isTutorialPanelsQueueBlocked = value;
 		}
 	}
 
@@ -91,14 +92,28 @@ public class TutorialScreen : MonoBehaviour
 	/// </summary>
 	public static void PutPanelFirst(TutorialPanelTypes aTutorialPanelType, TutorialAction aTutorialAction)
 	{
+		instance.tutorialPanelsList.AddFirst(new KeyValuePair<TutorialPanelTypes, TutorialAction>(aTutorialPanelType, aTutorialAction));
 	}
 
 	public static void PutPanelLast(TutorialPanelTypes aTutorialPanelType, TutorialAction aTutorialAction)
 	{
+		instance.tutorialPanelsList.AddLast(new KeyValuePair<TutorialPanelTypes, TutorialAction>(aTutorialPanelType, aTutorialAction));
 	}
 
 	public static void GetNextPanel()
 	{
+		KeyValuePair<TutorialPanelTypes, TutorialAction> _pair = instance.tutorialPanelsList.First.Value;
+		instance.tutorialPanelsList.RemoveFirst();
+		TutorialPanel _panel = Pop(instance.tutorialPoolsDictionary, _pair.Key);
+		_panel.Reset();
+		_panel.Show(_pair.Value);
+	}
+
+	public static UIHelper GetHelper(UIHelperTypes anUIHelperType)
+	{
+		UIHelper _helper = Pop(instance.uiHelperPoolsDictionary, anUIHelperType);
+		_helper.Reset();
+		return _helper;
 	}
 
 	/// <summary>
@@ -106,10 +121,13 @@ public class TutorialScreen : MonoBehaviour
 	/// </summary>
 	public static void ReturnPanel(TutorialPanel aTutorialPanel)
 	{
+		Push(instance.tutorialPoolsDictionary, aTutorialPanel.Type, aTutorialPanel);
+		instance.isTutorialPanelsQueueBlocked = false;
 	}
 
 	public static void ReturnHelper(UIHelper aUIHelper)
 	{
+		Push(instance.uiHelperPoolsDictionary, aUIHelper.Type, aUIHelper);
 	}
 
 	/// <summary>
@@ -118,40 +136,118 @@ public class TutorialScreen : MonoBehaviour
 	/// </summary>
 	public static void ShowBlockScreen(bool isDarkened, bool isLocked)
 	{
+		instance.darkenedBackground.enabled = isDarkened;
+		instance.blockCollider.enabled = isLocked;
+		instance.isBlockScreenShown = true;
+		instance.hasStartBlockScreen = false;
+		instance.Fade(true);
 	}
 
 	public static void HideBlockScreen()
 	{
+		instance.blockCollider.enabled = false;
+		instance.isBlockScreenShown = false;
+		instance.Fade(false);
+	}
+
+	private void Fade(bool isIn)
+	{
+		isFadingIn = isIn;
+		isFadingOut = !isIn;
+		fadeStartTime = Time.time;
+	}
+
+	// From the pool, or a new one from the UI prefab named after the type
+	private static T Pop<TKey, T>(Dictionary<TKey, Stack<T>> aPools, TKey aKey) where T : Component
+	{
+		if (aPools.ContainsKey(aKey) && aPools[aKey].Count > 0)
+		{
+			return aPools[aKey].Pop();
+		}
+		GameObject _new = (GameObject)Instantiate(ResourcesManager.GetUIPrefab(aKey.ToString()));
+		_new.transform.parent = instance.transform;
+		return _new.GetComponent<T>();
+	}
+
+	private static void Push<TKey, T>(Dictionary<TKey, Stack<T>> aPools, TKey aKey, T anObject) where T : Component
+	{
+		anObject.transform.parent = instance.transform;
+		NGUITools.SetActive(anObject.gameObject, false);
+		if (!aPools.ContainsKey(aKey))
+		{
+			aPools.Add(aKey, new Stack<T>());
+		}
+		aPools[aKey].Push(anObject);
 	}
 
 	private void Fading()
 	{
+		if (isFadingIn || isFadingOut)
+		{
+			float _part = Mathf.Clamp01((Time.time - fadeStartTime) / (isFadingIn ? fadeInTime : fadeOutTime));
+			darkenedBackground.alpha = isFadingIn ? _part : 1f - _part;
+			if (_part >= 1f)
+			{
+				if (isFadingOut)
+				{
+					darkenedBackground.enabled = false;
+				}
+				isFadingIn = isFadingOut = false;
+			}
+		}
 	}
 
 	private void UpdatePanelsQueue()
 	{
+		if (!isTutorialPanelsQueueBlocked && tutorialPanelsList.Count > 0)
+		{
+			isTutorialPanelsQueueBlocked = true;
+			GetNextPanel();
+		}
 	}
 
 	private void UpdateStartBlockScreen()
 	{
+		if (hasStartBlockScreen && Time.time - startBlockScreenTime >= timeOfStartBlock)
+		{
+			HideBlockScreen();
+			hasStartBlockScreen = false;
+		}
 	}
 
 	#region UNITY CALLBACKS
 
 	private void Awake()
 	{
+		instance = this;
+		tutorialPoolsDictionary = new Dictionary<TutorialPanelTypes, Stack<TutorialPanel>>();
+		uiHelperPoolsDictionary = new Dictionary<UIHelperTypes, Stack<UIHelper>>();
+		tutorialPanelsList = new LinkedList<KeyValuePair<TutorialPanelTypes, TutorialAction>>();
+		darkenedBackground.enabled = false;
+		blockCollider.enabled = false;
 	}
 
 	private void OnDestroy()
 	{
+		instance = null;
 	}
 
+	// Input is locked for timeOfStartBlock at the start, unless a panel blocks the screen first
 	private void Start()
 	{
+		if (timeOfStartBlock > 0f && !isBlockScreenShown)
+		{
+			ShowBlockScreen(false, true);
+			hasStartBlockScreen = true;
+			startBlockScreenTime = Time.time;
+		}
 	}
 
 	private void Update()
 	{
+		Fading();
+		UpdatePanelsQueue();
+		UpdateStartBlockScreen();
 	}
 
 	#endregion UNITY CALLBACKS

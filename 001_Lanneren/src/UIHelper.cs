@@ -15,14 +15,17 @@ public abstract class UIHelper : MonoBehaviour
 
     public virtual void Reset()
 	{
+		closeEvent = null;
 	}
 
 	public virtual void Show()
 	{
+		NGUITools.SetActive(gameObject, true);
 	}
 	
 	public virtual void Hide()
 	{
+		TutorialScreen.ReturnHelper(this);
 	}
 
     private void OnNotify(GameEvent aGameEvent)

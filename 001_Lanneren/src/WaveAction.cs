@@ -19,5 +19,14 @@ public class WaveAction : GameAction
 	
 	protected override void Action()
 	{
+		WaveController _waveController = GlobalManager.currentLevelController.waveController;
+		if (actionType == ActionTypes.SummonNextWave)
+		{
+			_waveController.PickNextWave();
+		}
+		else
+		{
+			_waveController.paused = actionType == ActionTypes.Pause;
+		}
 	}
 }
