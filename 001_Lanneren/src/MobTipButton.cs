@@ -1,3 +1,4 @@
+using Holoville.HOTween;
 using UnityEngine;
 
 /// <summary>
@@ -16,6 +17,15 @@ public class MobTipButton : TooltipButton
 
 	#endregion FIELDS
 
+	#region PROPERTIES
+
+	public MobTypes MobType
+	{
+		get { return mobType; }
+	}
+
+	#endregion PROPERTIES
+
 	#region METHODS
 
 	/// <summary>
@@ -23,6 +33,11 @@ public class MobTipButton : TooltipButton
 	/// </summary>
 	public void Init(MobTypes aMobType)
 	{
+		mobType = aMobType;
+		icon.spriteName = aMobType.ToString();
+		// Hidden until TooltipPanel shows it in a slot
+		HOTween.Kill(transform);
+		gameObject.SetActive(false);
 	}
 
 	#endregion METHODS

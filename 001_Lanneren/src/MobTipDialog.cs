@@ -28,28 +28,40 @@ public class MobTipDialog : TooltipDialog
 	/// </summary>
 	public void Init(MobTypes aMobType)
 	{
+		string _name = aMobType.ToString();
+		labelHeader.text = DescriptionDictionaryManager.Instance.GetName(DescriptionDictonaryTypes.Mobs, _name);
+		labelDescription.text = DescriptionDictionaryManager.Instance.GetDescription(DescriptionDictonaryTypes.Mobs, _name);
+		spriteMobIcon.spriteName = _name;
+		objectInfo.Init(aMobType);
 	}
 
 	protected override void Disable()
 	{
+		base.Disable();
+		buttonOk.isEnabled = false;
 	}
 	
 	protected override void Enable()
 	{
+		base.Enable();
+		buttonOk.isEnabled = true;
 	}
 
 	protected override void OnHide()
 	{
+		base.OnHide();
 	}
 
 	private void OnOk(GameObject aGameObject)
 	{
+		Hide();
 	}
 
 	#region UNITY CALLBACKS
 
 	private void Awake()
 	{
+		UIEventListener.Get(buttonOk.gameObject).onClick += OnOk;
 	}
 
 	#endregion UNITY CALLBACKS

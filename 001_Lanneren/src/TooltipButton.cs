@@ -35,6 +35,7 @@ public abstract class TooltipButton : CachedMonoBehaviour
 
 	public void MoveTo(Vector3 aTargetPosition)
 	{
+		HOTween.To(transform, moveTweenDuration, new TweenParms().UpdateType(UpdateType.TimeScaleIndependentUpdate).Prop("localPosition", aTargetPosition).Ease(moveEaseType));
 	}
 
 	/// <summary>
@@ -42,26 +43,40 @@ public abstract class TooltipButton : CachedMonoBehaviour
 	/// </summary>
 	public void ShowAt(Vector3 aLocalPosition, float aDelay = 0)
 	{
+		gameObject.SetActive(true);
+		Disable();
+		transform.localPosition = aLocalPosition;
+		transform.localScale = Vector3.zero;
+		HOTween.To(transform, showTweenDuration, new TweenParms().UpdateType(UpdateType.TimeScaleIndependentUpdate).Prop("localScale", Vector3.one).Ease(showEaseType).Delay(aDelay).OnComplete(Enable));
 	}
 
 	public void Hide()
 	{
+		Disable();
+		HOTween.To(transform, hideTweenDuration, new TweenParms().UpdateType(UpdateType.TimeScaleIndependentUpdate).Prop("localScale", Vector3.zero).Ease(hideEaseType).OnComplete(OnHide));
 	}
 	
 	protected virtual void OnClick()
 	{
+		if (onClick != null)
+		{
+			onClick(this);
+		}
 	}
 
 	private void Enable()
 	{
+		collider.enabled = true;
 	}
 	
 	private void Disable()
 	{
+		collider.enabled = false;
 	}
 
 	private void OnHide()
 	{
+		gameObject.SetActive(false);
 	}
 
 	#endregion METHODS
