@@ -47,7 +47,12 @@ public class LevelController : MonoBehaviour
 		get { return health; }
 		set
 		{
+			bool _isHurt = value < health;
 			health = value;
+			if (_isHurt)
+			{
+				GameEventManager.Notify(new PlayerEvent(PlayerEvent.ActionTypes.Hurt));
+			}
 			if (health <= 0 && isStarted && !isFinished)
 			{
 				Finish(false);
@@ -64,6 +69,7 @@ public class LevelController : MonoBehaviour
 		_mob.waveIndex = aWaveIndex;
 		_mob.StartAt(aWaypoint);
 		mobList.AddLast(_mob);
+		TooltipPanel.AddMobTip(aMobType);
 		return _mob;
 	}
 	
@@ -101,11 +107,13 @@ public class LevelController : MonoBehaviour
 			_profile.SetStars(Constants.levelIdx, _stars);
 			_profile.Save();
 			GameEventManager.Notify(new GameStateEvent(GameStateEvent.StateTypes.Win));
+			GameEventManager.Notify(new PlayerEvent(PlayerEvent.ActionTypes.Win));
 			LevelScreen.ShowWinPanel(health, _stars);
 		}
 		else
 		{
 			GameEventManager.Notify(new GameStateEvent(GameStateEvent.StateTypes.Lose));
+			GameEventManager.Notify(new PlayerEvent(PlayerEvent.ActionTypes.Death));
 			LevelScreen.ShowLosePanel();
 		}
 	}
