@@ -74,6 +74,7 @@ public static partial class Scenes
         Ui.Fill(main.panelOptions.gameObject.AddComponent<OptionScreenPanel>());
         Ui.Fill(main.panelUpgrade.gameObject.AddComponent<UpgradeScreenPanel>());
         Ui.Fill(main.panelHelp.gameObject.AddComponent<HelpScreenPanel>());
+        BuildMenuScreens(main);
         AddDebugObjects(root.transform);
     }
 

@@ -1,3 +1,5 @@
+using System.Linq;
+using Lanneren.Mobarena;
 using UnityEngine;
 
 /// <summary>
@@ -27,6 +29,12 @@ public class HelpMobInfo : MonoBehaviour
 	/// <param name="aMobType">тип моба</param>
 	public void Init(MobTypes aMobType)
 	{
+		Mob _mob = ResourcesManager.GetMobPrefab(aMobType).GetComponent<Mob>();
+		labelLifePoints.text = _mob.maxHealth.ToString();
+		labelMovingSpeed.text = _mob.speed.ToString();
+		labelArmorType.text = _mob.armorType.ToString();
+		labelLoot.text = _mob.gold.ToString();
+		labelAbility.text = string.Join(", ", _mob.GetComponents<MobAbility>().Select(a => a.GetType().Name).ToArray());
 	}
 
 	#endregion METHODS

@@ -23,20 +23,29 @@ public class HelpMobLabel : Internationalized
 
 	public override void UpdateText()
 	{
+		label.text = DescriptionDictionaryManager.Instance.GetName(DescriptionDictonaryTypes.Mobs, mobType.ToString());
 	}
 
 	public void Init(MobTypes aMobType, HelpOverlayPanel anOverlayPanel)
 	{
+		mobType = aMobType;
+		overlayPanel = anOverlayPanel;
+		name = aMobType.ToString();
+		icon.spriteName = name;
 	}
 
 	private void OnButtonClick()
 	{
+		overlayPanel.Show(mobType, icon);
 	}
 
 	#region UNITY CALLBACKS
 
 	protected override void Awake()
 	{
+		base.Awake();
+
+		UIEventListener.Get(button.gameObject).onClick += aButton => OnButtonClick();
 	}
 
 	#endregion UNITY CALLBACKS

@@ -26,6 +26,10 @@ public class HelpOverlayPanel : MonoBehaviour
 	/// <param name="anIcon">ссылка на иконку</param>
 	public void Show(TowerTypes aTowerType, UISprite anIcon)
 	{
+		gameObject.active = true;
+		title.text = DescriptionDictionaryManager.Instance.GetName(DescriptionDictonaryTypes.Towers, aTowerType.ToString());
+		icon.spriteName = anIcon.spriteName;
+		objectInfo.Init(aTowerType);
 	}
 
 	/// <summary>
@@ -35,16 +39,22 @@ public class HelpOverlayPanel : MonoBehaviour
 	/// <param name="anIcon">ссылка на иконку</param>
 	public void Show(MobTypes aMobType, UISprite anIcon)
 	{
+		gameObject.active = true;
+		title.text = DescriptionDictionaryManager.Instance.GetName(DescriptionDictonaryTypes.Mobs, aMobType.ToString());
+		icon.spriteName = anIcon.spriteName;
+		objectInfo.Init(aMobType);
 	}
 
 	private void OnClose(GameObject aGameObject)
 	{
+		gameObject.active = false;
 	}
 
 	#region UNITY CALLBACKS
 
 	private void Awake()
 	{
+		UIEventListener.Get(buttonClose.gameObject).onClick += OnClose;
 	}
 
 	#endregion UNITY CALLBACKS

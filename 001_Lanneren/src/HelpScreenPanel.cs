@@ -50,16 +50,24 @@ public class HelpScreenPanel : Internationalized
 
 	public override void UpdateText()
 	{
+		labelTitle.text = LocalizationController.Instance.GetString("Menu", mode.ToString());
+		labelSwitcher.text = LocalizationController.Instance.GetString("Menu", (mode == Mode.Attackers ? Mode.Towers : Mode.Attackers).ToString());
+		labelNoAttackers.text = LocalizationController.Instance.GetString("Menu", "NoAttackers");
 	}
 
 	#region OBJECT CALLBACKS
 
 	private void OnBack(GameObject aGameObject)
 	{
+		gameObject.active = false;
 	}
 
 	private void OnSwitcher(GameObject aGameObject)
 	{
+		mode = mode == Mode.Attackers ? Mode.Towers : Mode.Attackers;
+		attackersOverlay.active = mode == Mode.Attackers;
+		towersOverlay.active = mode == Mode.Towers;
+		UpdateText();
 	}
 
 	#endregion OBJECT CALLBACKS
@@ -69,14 +77,39 @@ public class HelpScreenPanel : Internationalized
 	/// </summary>
 	private void GenerateMobLabels()
 	{
+		foreach (HelpMobLabel _label in mobLabelsList)
+		{
+			Destroy(_label.gameObject);
+		}
+		mobLabelsList.Clear();
+		foreach (MobTypes _mobType in profile.metMobs)
+		{
+			HelpMobLabel _label = NGUITools.AddChild(mobLabelsGrid.gameObject, ResourcesManager.GetUIPrefab("HelpMobLabel")).GetComponent<HelpMobLabel>();
+			_label.Init(_mobType, overlayPanel);
+			mobLabelsList.Add(_label);
+		}
+		labelNoAttackers.enabled = mobLabelsList.Count == 0;
+		mobLabelsGrid.Reposition();
 	}
 
+	/// <summary>
+	/// Opens on the attackers page of the current profile.
+	/// </summary>
 	private void OnEnable()
 	{
+		profile = Profile.Current;
+		GenerateMobLabels();
+		mode = Mode.Towers;
+		OnSwitcher(null);
 	}
 
 	protected override void Awake()
 	{
+		base.Awake();
+
+		mobLabelsList = new List<HelpMobLabel>();
+		UIEventListener.Get(buttonBack.gameObject).onClick += OnBack;
+		UIEventListener.Get(buttonSwitcher.gameObject).onClick += OnSwitcher;
 	}
 
 	#endregion METHODS

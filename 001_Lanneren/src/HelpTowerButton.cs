@@ -31,12 +31,16 @@ public class HelpTowerButton : Internationalized
 	/// </summary>
 	private void OnClick()
 	{
+		overlayPanel.Show(towerType, button.target);
 	}
 
 	#region UNITY CALLBACKS
 	
 	protected override void Awake()
 	{
+		base.Awake();
+
+		button = GetComponent<UIImageButton>();
 	}
 
 	/// <summary>
@@ -44,6 +48,9 @@ public class HelpTowerButton : Internationalized
 	/// </summary>
 	private void OnEnable()
 	{
+		bool _isLocked = TowerTree.Default.GetNode(towerType).isLocked;
+		lockIcon.enabled = _isLocked;
+		button.isEnabled = !_isLocked;
 	}
 	
 	#endregion UNITY CALLBACKS

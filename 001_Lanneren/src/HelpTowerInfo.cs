@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -24,6 +25,13 @@ public class HelpTowerInfo : MonoBehaviour
 	/// <param name="aTowerType">тип башни</param>
 	public void Init(TowerTypes aTowerType)
 	{
+		TowerAttributes _attributes = TowerManager.GetAttributes(aTowerType);
+		labelCost.text = _attributes.goldCost.ToString();
+		labelDamage.text = _attributes.damageValue.ToString();
+		labelRateOfFire.text = _attributes.rateOfFire.ToString();
+		labelRange.text = _attributes.attackRange.ToString();
+		labelDamageType.text = _attributes.damageType.ToString();
+		labelAbility.text = string.Join(", ", _attributes.Abilities.Keys.Select(a => a.ToString()).ToArray());
 	}
 
 	#endregion METHODS

@@ -50,12 +50,14 @@ public class OptionScreenPanel : LocalizedPanel
 	/// </summary>
 	public override void UpdateText()
 	{
+		labelTrigger.text = LocalizationController.Instance.GetString("Menu", isAdvancedOptions ? "Basic" : "Advanced");
 	}
 
 	#region OBJECT CALLBACKS
 
 	private void OnBack(GameObject aGameObject)
 	{
+		gameObject.active = false;
 	}
 
 	/// <summary>
@@ -63,14 +65,22 @@ public class OptionScreenPanel : LocalizedPanel
 	/// </summary>
 	private void OnOptionsTrigger(GameObject aGameObject)
 	{
+		isAdvancedOptions = !isAdvancedOptions;
+		baseOptions.active = !isAdvancedOptions;
+		advancedOptions.active = isAdvancedOptions;
+		UpdateText();
 	}
 
 	private void OnSound(GameObject aGameObject)
 	{
+		MainSettings.Sound = !MainSettings.Sound;
+		checkboxSound.IsChecked = MainSettings.Sound;
 	}
 
 	private void OnMusic(GameObject aGameObject)
 	{
+		MainSettings.Music = !MainSettings.Music;
+		checkboxMusic.IsChecked = MainSettings.Music;
 	}
 
 	/// <summary>
@@ -78,6 +88,9 @@ public class OptionScreenPanel : LocalizedPanel
 	/// </summary>
 	private void OnLanguageChange(string aValue)
 	{
+		string _language = languageList[languagePopupList.items.IndexOf(aValue)];
+		LocalizationController.currentLanguageKey = _language;
+		MainSettings.Language = _language;
 	}
 
 	/// <summary>
@@ -85,6 +98,8 @@ public class OptionScreenPanel : LocalizedPanel
 	/// </summary>
 	private void OnQualityChange(string aValue)
 	{
+		QualitySettings.SetQualityLevel(qualityPopupList.items.IndexOf(aValue));
+		MainSettings.QualityLevel = QualitySettings.GetQualityLevel();
 	}
 
 	#endregion OBJECT CALLBACKS
@@ -94,6 +109,9 @@ public class OptionScreenPanel : LocalizedPanel
 	/// </summary>
 	private void UpdateQualityList()
 	{
+		qualityPopupList.items = new List<string>(QualitySettings.names);
+		// Choosing the kept level also applies it
+		qualityPopupList.selection = qualityPopupList.items[MainSettings.QualityLevel];
 	}
 
 	/// <summary>
@@ -101,10 +119,25 @@ public class OptionScreenPanel : LocalizedPanel
 	/// </summary>
 	private void UpdateLanguageList()
 	{
+		languageList = LocalizationController.Instance.Languages;
+		languagePopupList.items = new List<string>(languageList);
+		languagePopupList.selection = MainSettings.Language;
 	}
 
 	protected override void Awake()
 	{
+		base.Awake();
+
+		UIEventListener.Get(buttonBack.gameObject).onClick += OnBack;
+		UIEventListener.Get(buttonTrigger.gameObject).onClick += OnOptionsTrigger;
+		UIEventListener.Get(checkboxSound.gameObject).onClick += OnSound;
+		UIEventListener.Get(checkboxMusic.gameObject).onClick += OnMusic;
+		languagePopupList.onSelectionChange += OnLanguageChange;
+		qualityPopupList.onSelectionChange += OnQualityChange;
+		checkboxSound.IsChecked = MainSettings.Sound;
+		checkboxMusic.IsChecked = MainSettings.Music;
+		UpdateLanguageList();
+		UpdateQualityList();
 	}
 
 	#endregion METHODS

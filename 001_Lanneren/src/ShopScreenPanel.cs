@@ -8,6 +8,10 @@ public class ShopScreenPanel : MonoBehaviour
 {
 	#region FIELDS
 
+	// Идентификаторы товаров в магазине
+	private static readonly string AD_FREE_PRODUCT = "adfree";
+	private static readonly string RESET_PRODUCT = "reset";
+
 	// Кнопка выхода из панели
 	public UIImageButton buttonBack;
 
@@ -32,6 +36,7 @@ public class ShopScreenPanel : MonoBehaviour
 	/// <param name="aGameObject">Кнопка</param>
 	private void OnBack(GameObject aGameObject)
 	{
+		gameObject.active = false;
 	}
 
 	/// <summary>
@@ -40,6 +45,7 @@ public class ShopScreenPanel : MonoBehaviour
 	/// <param name="aGameObject">кнопка</param>
 	private void OnBuyAdFree(GameObject aGameObject)
 	{
+		StoreKitBinding.purchaseProduct(AD_FREE_PRODUCT, 1);
 	}
 
 	/// <summary>
@@ -48,6 +54,21 @@ public class ShopScreenPanel : MonoBehaviour
 	/// <param name="aGameObject">кнопка</param>
 	private void OnShopReset(GameObject aGameObject)
 	{
+		StoreKitBinding.purchaseProduct(RESET_PRODUCT, 1);
+	}
+
+	// The store took the payment
+	private void OnPurchaseSuccessful(StoreKitTransaction aTransaction)
+	{
+		if (aTransaction.productIdentifier == AD_FREE_PRODUCT)
+		{
+			MainSettings.AdFree = true;
+		}
+		else if (aTransaction.productIdentifier == RESET_PRODUCT)
+		{
+			Profile.Current = new Profile { index = Profile.Current.index, difficulty = Profile.Current.difficulty };
+			Profile.Current.Save();
+		}
 	}
 
 	#endregion OBJECT CALLBACKS
@@ -56,10 +77,24 @@ public class ShopScreenPanel : MonoBehaviour
 
 	private void Awake()
 	{
+		UIEventListener.Get(buttonBack.gameObject).onClick += OnBack;
+		UIEventListener.Get(buttonBuyAdFree.gameObject).onClick += OnBuyAdFree;
+		UIEventListener.Get(buttonShopReset.gameObject).onClick += OnShopReset;
+		StoreKitManager.purchaseSuccessfulEvent += OnPurchaseSuccessful;
 	}
 
 	private void Start()
 	{
+		canMakePayments = StoreKitBinding.canMakePayments();
+		StoreKitManager.productListReceivedEvent += OnProductListReceived;
+		StoreKitBinding.requestProductData(new string[] { AD_FREE_PRODUCT, RESET_PRODUCT });
+	}
+
+	// The store's events are static
+	private void OnDestroy()
+	{
+		StoreKitManager.purchaseSuccessfulEvent -= OnPurchaseSuccessful;
+		StoreKitManager.productListReceivedEvent -= OnProductListReceived;
 	}
 
 	#endregion UNITY CALLBACKS
@@ -72,5 +107,8 @@ public class ShopScreenPanel : MonoBehaviour
 	/// </summary>
 	private void OnProductListReceived(List<StoreKitProduct> allProducts)
 	{
+		List<string> _products = allProducts.ConvertAll(aProduct => aProduct.productIdentifier);
+		buttonBuyAdFree.isEnabled = canMakePayments && !MainSettings.AdFree && _products.Contains(AD_FREE_PRODUCT);
+		buttonShopReset.isEnabled = canMakePayments && _products.Contains(RESET_PRODUCT);
 	}
 }

@@ -22,6 +22,9 @@ public class SkillUpgradeButton : UpgradeButton
 	/// <param name="anUpgradeWindow">ссылка на окно апгрейда</param>
 	public void Init(SkillTypes aSkillType, UpgradeWindow anUpgradeWindow)
 	{
+		skillType = aSkillType;
+		upgradeWindow = anUpgradeWindow;
+		name = aSkillType.ToString();
 	}
 
 	/// <summary>
@@ -29,6 +32,7 @@ public class SkillUpgradeButton : UpgradeButton
 	/// </summary>
 	protected override void ShowUpgradeWindow()
 	{
+		upgradeWindow.Show(skillType);
 	}
 
 	#endregion METHODS

@@ -22,6 +22,11 @@ public class TowerUpgradeButton : UpgradeButton
 	/// <param name="anUpgradeWindow">ссылка на окно апгрейда</param>
 	public void Init(TowerUpgradeTypes aTowerUpgradeType, UpgradeWindow anUpgradeWindow)
 	{
+		towerUpgradeType = aTowerUpgradeType;
+		upgradeWindow = anUpgradeWindow;
+		name = aTowerUpgradeType.ToString();
+		// Locked until the tower tree opens the first tower of the group
+		IsLocked = TowerTree.Default.GetNode(UpgradeManager.GetTowerUpgrades(aTowerUpgradeType)[1].towers[0]).isLocked;
 	}
 
 	/// <summary>
@@ -29,6 +34,7 @@ public class TowerUpgradeButton : UpgradeButton
 	/// </summary>
 	protected override void ShowUpgradeWindow()
 	{
+		upgradeWindow.Show(towerUpgradeType);
 	}
 
 	#endregion METHODS

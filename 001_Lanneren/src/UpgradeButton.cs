@@ -29,6 +29,8 @@ public abstract class UpgradeButton : MonoBehaviour
 
 		set
 		{
+			lockIcon.enabled = isLocked = value;
+			button.isEnabled = !value;
 		}
 
 		#endregion setter
@@ -43,6 +45,7 @@ public abstract class UpgradeButton : MonoBehaviour
 	// Обработчик включения компонента
 	private void OnEnable()
 	{
+		IsLocked = isLocked;
 	}
 	
 	#endregion UNITY
@@ -52,6 +55,7 @@ public abstract class UpgradeButton : MonoBehaviour
 	/// </summary>
 	private void OnClick()
 	{
+		ShowUpgradeWindow();
 	}
 
 	/// <summary>
@@ -64,6 +68,7 @@ public abstract class UpgradeButton : MonoBehaviour
 	// Метод инициализации
 	private void Awake()
 	{
+		button = GetComponent<UIImageButton>();
 	}
 	
 	#endregion UNITY

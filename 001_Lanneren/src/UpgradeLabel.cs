@@ -48,6 +48,7 @@ public class UpgradeLabel : MonoBehaviour
 
 		set
 		{
+			backgroundLocked.enabled = lockIcon.enabled = isLocked = value;
 		}
 		
 		#endregion setter
@@ -59,7 +60,7 @@ public class UpgradeLabel : MonoBehaviour
 
 		set
 		{
-			
+			buttonUpgrade.isEnabled = !(isButtonLocked = value);
 		}
 
 		#endregion setter
@@ -71,6 +72,8 @@ public class UpgradeLabel : MonoBehaviour
 
 		set
 		{
+			isAvailable = value;
+			grayStar.spriteName = (isAvailable ? "star_gold" : "star_gray") + level;
 		}
 
 		#endregion setter
@@ -85,6 +88,8 @@ public class UpgradeLabel : MonoBehaviour
 
 		set
 		{
+			level = value;
+			grayStar.spriteName = (isAvailable ? "star_gold" : "star_gray") + level;
 		}
 
 		#endregion setter
@@ -99,6 +104,7 @@ public class UpgradeLabel : MonoBehaviour
 
 		set
 		{
+			labelCost.text = (cost = value).ToString();
 		}
 
 		#endregion setter
@@ -110,6 +116,7 @@ public class UpgradeLabel : MonoBehaviour
 
 		set
 		{
+			labelDescription.text = value;
 		}
 
 		#endregion setter

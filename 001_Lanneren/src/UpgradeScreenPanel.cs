@@ -51,6 +51,11 @@ public class UpgradeScreenPanel : MonoBehaviour
 	/// </summary>
 	public void Show()
 	{
+		profile = Profile.Current;
+		panel.alpha = 1f;
+		DestroyButtons();
+		CreateButtons();
+		UpdateExperiencePoints();
 	}
 	
 	/// <summary>
@@ -58,6 +63,8 @@ public class UpgradeScreenPanel : MonoBehaviour
 	/// </summary>
 	public void Hide()
 	{
+		upgradeWindow.gameObject.active = false;
+		gameObject.active = false;
 	}
 	
 	/// <summary>
@@ -65,6 +72,26 @@ public class UpgradeScreenPanel : MonoBehaviour
 	/// </summary>
 	private void CreateButtons()
 	{
+		foreach (TowerUpgradeTypes _type in System.Enum.GetValues(typeof(TowerUpgradeTypes)))
+		{
+			if (UpgradeManager.GetTowerUpgrades(_type) != null)
+			{
+				TowerUpgradeButton _button = NGUITools.AddChild(towersGrid.gameObject, ResourcesManager.GetUIPrefab("TowerUpgradeButton")).GetComponent<TowerUpgradeButton>();
+				_button.Init(_type, upgradeWindow);
+				towerButtons.Add(_button);
+			}
+		}
+		foreach (SkillTypes _type in System.Enum.GetValues(typeof(SkillTypes)))
+		{
+			if (UpgradeManager.GetSkillUpgrades(_type) != null)
+			{
+				SkillUpgradeButton _button = NGUITools.AddChild(skillsGrid.gameObject, ResourcesManager.GetUIPrefab("SkillUpgradeButton")).GetComponent<SkillUpgradeButton>();
+				_button.Init(_type, upgradeWindow);
+				skillButtons.Add(_button);
+			}
+		}
+		towersGrid.Reposition();
+		skillsGrid.Reposition();
 	}
 	
 	/// <summary>
@@ -72,6 +99,16 @@ public class UpgradeScreenPanel : MonoBehaviour
 	/// </summary>
 	private void DestroyButtons()
 	{
+		foreach (TowerUpgradeButton _button in towerButtons)
+		{
+			Destroy(_button.gameObject);
+		}
+		foreach (SkillUpgradeButton _button in skillButtons)
+		{
+			Destroy(_button.gameObject);
+		}
+		towerButtons.Clear();
+		skillButtons.Clear();
 	}
 	
 	/// <summary>
@@ -79,28 +116,43 @@ public class UpgradeScreenPanel : MonoBehaviour
 	/// </summary>
 	private void UpdateExperiencePoints()
 	{
+		experiencePoints = profile.experience;
+		labelExperience.text = LocalizationController.Instance.GetString("Menu", "Experience") + ": " + experiencePoints;
 	}
 	
 	private void OnBack(GameObject aGameObject)
 	{
+		Hide();
 	}
 	
 	private void OnContinue(GameObject aGameObject)
 	{
+		Hide();
 	}
 		
 	private void OnEnable()
 	{
+		Show();
 	}
 	
 	#region UNITY CALLBACKS
 	
 	private void Awake()
 	{	
+		panel = GetComponent<UIPanel>();
+		towerButtons = new List<TowerUpgradeButton>();
+		skillButtons = new List<SkillUpgradeButton>();
+		UIEventListener.Get(buttonBack.gameObject).onClick += OnBack;
+		UIEventListener.Get(buttonContinue.gameObject).onClick += OnContinue;
 	}
 	
+	// Purchases in the upgrade window spend experience
 	private void Update()
 	{	
+		if (experiencePoints != profile.experience)
+		{
+			UpdateExperiencePoints();
+		}
 	}
 	
 	#endregion UNITY CALLBACKS
