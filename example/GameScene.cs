@@ -57,6 +57,8 @@ public static partial class Scenes
         Ui.Add<UILabel>(win, "labelTitle").text = "VICTORY";
         win.goldStarIconName = "star_gold";
         win.grayStarIconName = "star_gray";
+        BuildUpgrades(win.upgradeScreenPanel);
+        win.upgradeScreenPanel.gameObject.SetActive(false);
         win.starIcons = new UISprite[3];
         for (int i = 0; i < 3; ++i)
         {

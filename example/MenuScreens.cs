@@ -13,8 +13,18 @@ public static partial class Scenes
         options.checkboxSound.spriteOn.spriteName = options.checkboxMusic.spriteOn.spriteName = "checked";
         options.advancedOptions.active = false;
 
-        // Upgrades: the window's level rows; the buttons come from prefabs.
-        UpgradeWindow window = aMain.panelUpgrade.GetComponent<UpgradeScreenPanel>().upgradeWindow;
+        BuildUpgrades(aMain.panelUpgrade.GetComponent<UpgradeScreenPanel>());
+        BuildHelp(aMain.panelHelp.GetComponent<HelpScreenPanel>());
+        // Their set-up reads the loaded data, so they start hidden.
+        aMain.panelUpgrade.gameObject.active = aMain.panelHelp.gameObject.active = false;
+    }
+
+    /// <summary>
+    /// Completes a filled upgrade panel (menu and win panel): the window's level rows; the buttons come from prefabs.
+    /// </summary>
+    public static void BuildUpgrades(UpgradeScreenPanel aPanel)
+    {
+        UpgradeWindow window = aPanel.upgradeWindow;
         window.upgradeLabels = new UpgradeLabel[3];
         for (int i = 0; i < 3; i++)
         {
@@ -24,10 +34,6 @@ public static partial class Scenes
         window.gameObject.active = false;
         EngineHost.RegisterPrefab("Prefabs/UI/TowerUpgradeButton", UpgradeButton<TowerUpgradeButton>());
         EngineHost.RegisterPrefab("Prefabs/UI/SkillUpgradeButton", UpgradeButton<SkillUpgradeButton>());
-
-        BuildHelp(aMain.panelHelp.GetComponent<HelpScreenPanel>());
-        // Their set-up reads the loaded data, so they start hidden.
-        aMain.panelUpgrade.gameObject.active = aMain.panelHelp.gameObject.active = false;
     }
 
     /// <summary>

@@ -10,7 +10,17 @@ public static class Program
     public static int Main(string[] args)
     {
         Scenes.RegisterAll();
-        Application.LoadLevel(args.Length > 0 ? args[0] : Scenes.MENU);
+        string scene = args.Length > 0 ? args[0] : Scenes.MENU;
+        if (scene == Scenes.GAME)
+        {
+            // The game's data loads at the intro of the menu scene, as on every start of the game.
+            Application.LoadLevel(Scenes.MENU);
+            while (RegionManager.regionsDictionary == null && EngineHost.Errors.Count == 0)
+            {
+                EngineHost.Step();
+            }
+        }
+        Application.LoadLevel(scene);
         EngineHost.Step();
         Screen2Text.Print();
         string line;

@@ -128,6 +128,11 @@ public class UpgradeScreenPanel : MonoBehaviour
 	private void OnContinue(GameObject aGameObject)
 	{
 		Hide();
+		// After a won level the game goes on with the next one.
+		if (GlobalManager.currentLevelController != null && GlobalManager.currentLevelController.isFinished)
+		{
+			LoadingScreen.LoadLevel(Constants.levelIdx + 1);
+		}
 	}
 		
 	private void OnEnable()

@@ -61,7 +61,8 @@ public class WinPanel : LosePanel
 	/// <param name="aGameObject">Кнопка</param>
 	private void OnNextLevel(GameObject aGameObject)
 	{
-		LoadingScreen.LoadLevel(Constants.levelIdx + 1);
+		// Experience is spent on the upgrade panel first; its Continue loads the next level.
+		upgradeScreenPanel.gameObject.active = true;
 	}
 	
 	#endregion METHODS
