@@ -1,7 +1,6 @@
-// Stand-in of the Chartboost ads service (stubs/): shows nothing, only records the calls.
+// Stand-in of the Chartboost ads service (stubs/): shows nothing; init only marks it initialised.
 public static class Chartboost
 {
-    public static int interstitialRequests;
     private static bool mInitialized;
 
     public static bool isInitialized
@@ -12,14 +11,5 @@ public static class Chartboost
     public static void init(string appId, string appSignature)
     {
         mInitialized = true;
-    }
-
-    public static void showInterstitial(string location)
-    {
-        interstitialRequests++;
-    }
-
-    public static void cacheInterstitial(string location)
-    {
     }
 }

@@ -37,7 +37,6 @@ namespace Holoville.HOTween
         internal LoopType loopType;
         internal UpdateType updateType;
         internal TweenDelegate.TweenCallback onComplete;
-        internal TweenDelegate.TweenCallback onStart;
 
         public TweenParms Prop(string propName, object endValue)
         {
@@ -80,45 +79,24 @@ namespace Holoville.HOTween
             onComplete = callback;
             return this;
         }
-
-        public TweenParms OnStart(TweenDelegate.TweenCallback callback)
-        {
-            onStart = callback;
-            return this;
-        }
     }
 
     public class Tweener
     {
-        // One tweened member: its accessor and the from/to values of the current cycle.
+        // One tweened property and the from/to values of the current cycle.
         private class Plug
         {
-            public FieldInfo field;
             public PropertyInfo property;
-            public Type type;
             public TweenParms.PropData data;
             public object from;
             public object to;
-
-            public object Get(object target)
-            {
-                return field != null ? field.GetValue(target) : property.GetValue(target, null);
-            }
-
-            public void Set(object target, object value)
-            {
-                if (field != null) field.SetValue(target, value);
-                else property.SetValue(target, value, null);
-            }
         }
 
         public object target;
-        public bool isComplete;
         internal bool isDead;
         private readonly TweenParms parms;
         private readonly float duration;
         private readonly List<Plug> plugs = new List<Plug>();
-        private readonly bool isFrom;
         private float delayLeft;
         private float elapsed;
         private int cyclesDone;
@@ -130,81 +108,32 @@ namespace Holoville.HOTween
             get { return parms.updateType; }
         }
 
-        internal Tweener(object target, float duration, TweenParms parms, bool isFrom)
+        internal Tweener(object target, float duration, TweenParms parms)
         {
             this.target = target;
             this.duration = duration;
             this.parms = parms;
-            this.isFrom = isFrom;
             delayLeft = parms.delay;
             foreach (TweenParms.PropData data in parms.props)
             {
-                Plug plug = Resolve(target.GetType(), data);
-                if (plug == null)
+                PropertyInfo prop = target.GetType().GetProperty(data.name);
+                if (prop == null || !prop.CanWrite)
                 {
                     Debug.LogWarning("HOTween: " + target.GetType().Name + " has no field or property '" + data.name + "'");
                     continue;
                 }
-                plugs.Add(plug);
+                plugs.Add(new Plug { property = prop, data = data });
             }
-            if (isFrom)
-            {
-                // From: the target jumps to the given value at once and goes back to its current one.
-                foreach (Plug p in plugs)
-                {
-                    p.to = p.Get(target);
-                    p.from = EndValue(p, p.to);
-                    p.Set(target, p.from);
-                }
-            }
-        }
-
-        private static Plug Resolve(Type type, TweenParms.PropData data)
-        {
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-            for (Type t = type; t != null; t = t.BaseType)
-            {
-                PropertyInfo prop = t.GetProperty(data.name, flags);
-                if (prop != null && prop.CanRead && prop.CanWrite && prop.GetIndexParameters().Length == 0)
-                {
-                    return new Plug { property = prop, type = prop.PropertyType, data = data };
-                }
-                FieldInfo field = t.GetField(data.name, flags);
-                if (field != null)
-                {
-                    return new Plug { field = field, type = field.FieldType, data = data };
-                }
-            }
-            return null;
-        }
-
-        private object EndValue(Plug p, object start)
-        {
-            object value = Convert(p.data.value, p.type);
-            return p.data.isRelative ? Values.Add(start, value) : value;
-        }
-
-        private static object Convert(object value, Type type)
-        {
-            if (value != null && value.GetType() != type && value is IConvertible && type.IsPrimitive)
-            {
-                return System.Convert.ChangeType(value, type);
-            }
-            return value;
         }
 
         private void Begin()
         {
             started = true;
-            if (!isFrom)
+            foreach (Plug p in plugs)
             {
-                foreach (Plug p in plugs)
-                {
-                    p.from = p.Get(target);
-                    p.to = EndValue(p, p.from);
-                }
+                p.from = p.property.GetValue(target);
+                p.to = p.data.isRelative ? Values.Add(p.from, p.data.value) : p.data.value;
             }
-            if (parms.onStart != null) parms.onStart();
         }
 
         private void Apply(float t)
@@ -212,7 +141,7 @@ namespace Holoville.HOTween
             float eased = Easing.Evaluate(parms.ease, backwards ? 1f - t : t);
             foreach (Plug p in plugs)
             {
-                p.Set(target, Values.Lerp(p.from, p.to, eased));
+                p.property.SetValue(target, Values.Lerp(p.from, p.to, eased));
             }
         }
 
@@ -237,7 +166,8 @@ namespace Holoville.HOTween
             cyclesDone++;
             if (parms.loops >= 0 && cyclesDone >= Math.Max(1, parms.loops))
             {
-                Finish();
+                isDead = true;
+                if (parms.onComplete != null) parms.onComplete();
                 return false;
             }
             elapsed = duration > 0f ? Math.Min(elapsed - duration, duration) : 0f;
@@ -256,36 +186,6 @@ namespace Holoville.HOTween
             }
             return true;
         }
-
-        private void Finish()
-        {
-            isComplete = true;
-            isDead = true;
-            if (parms.onComplete != null) parms.onComplete();
-        }
-
-        public void Kill()
-        {
-            isDead = true;
-        }
-
-        public void Complete()
-        {
-            if (isDead) return;
-            try
-            {
-                if (!started) Begin();
-                // Last cycle of an even Yoyo count ends back at the start value.
-                backwards = parms.loopType == LoopType.Yoyo && parms.loops > 1 && parms.loops % 2 == 0;
-                Apply(1f);
-                Finish();
-            }
-            catch (Exception e)
-            {
-                isDead = true;
-                HOTween.Report(e);
-            }
-        }
     }
 
     public static class HOTween
@@ -293,16 +193,6 @@ namespace Holoville.HOTween
         private static readonly List<Tweener> tweens = new List<Tweener>();
 
         public static Tweener To(object target, float duration, TweenParms parms)
-        {
-            return Add(target, duration, parms, false);
-        }
-
-        public static Tweener From(object target, float duration, TweenParms parms)
-        {
-            return Add(target, duration, parms, true);
-        }
-
-        private static Tweener Add(object target, float duration, TweenParms parms, bool isFrom)
         {
             if (target == null || parms == null)
             {
@@ -314,7 +204,7 @@ namespace Holoville.HOTween
             EngineHost.onUpdate += Tick;
             EngineHost.onReset -= Clear;
             EngineHost.onReset += Clear;
-            Tweener tweener = new Tweener(target, duration, parms, isFrom);
+            Tweener tweener = new Tweener(target, duration, parms);
             tweens.Add(tweener);
             return tweener;
         }
@@ -324,26 +214,14 @@ namespace Holoville.HOTween
             tweens.Clear();
         }
 
-        internal static void Report(Exception e)
-        {
-            // A script callback's error, as the engine reports them.
-            if (e is TargetInvocationException && e.InnerException != null) e = e.InnerException;
-            EngineHost.Errors.Add(e);
-            Debug.LogException(e);
-        }
-
-        private static bool IsDestroyed(object target)
-        {
-            UnityEngine.Object o = target as UnityEngine.Object;
-            return !ReferenceEquals(o, null) && o == null;
-        }
-
         private static void Tick()
         {
             foreach (Tweener t in tweens.ToArray())
             {
                 if (t.isDead) continue;
-                if (IsDestroyed(t.target))
+                // a destroyed target ends its tweens
+                UnityEngine.Object o = t.target as UnityEngine.Object;
+                if (!ReferenceEquals(o, null) && o == null)
                 {
                     t.isDead = true;
                     continue;
@@ -357,7 +235,7 @@ namespace Holoville.HOTween
                 catch (Exception e)
                 {
                     t.isDead = true;
-                    Report(e);
+                    EngineHost.Report(e);
                 }
             }
             tweens.RemoveAll(t => t.isDead);
@@ -376,118 +254,40 @@ namespace Holoville.HOTween
             }
             return count;
         }
-
-        public static int Kill()
-        {
-            int count = 0;
-            foreach (Tweener t in tweens)
-            {
-                if (!t.isDead)
-                {
-                    t.isDead = true;
-                    count++;
-                }
-            }
-            return count;
-        }
-
-        public static int Complete(object target)
-        {
-            int count = 0;
-            foreach (Tweener t in tweens.ToArray())
-            {
-                if (!t.isDead && t.target == target)
-                {
-                    t.Complete();
-                    count++;
-                }
-            }
-            return count;
-        }
-
-        public static bool IsTweening(object target)
-        {
-            foreach (Tweener t in tweens)
-            {
-                if (!t.isDead && t.target == target) return true;
-            }
-            return false;
-        }
     }
 
-    // Ease curves on t in 0..1. Back, Elastic and Bounce have no overshoot here: Back/Elastic use the Cubic
-    // and Bounce the Quad curve of the same direction.
+    // Ease curves on t in 0..1: Linear, else the Quad curve of the ease's direction (In, Out or InOut).
     internal static class Easing
     {
         public static float Evaluate(EaseType ease, float t)
         {
-            switch (ease)
-            {
-                case EaseType.Linear: return t;
-                case EaseType.EaseInSine: return 1f - (float)Math.Cos(t * Math.PI / 2);
-                case EaseType.EaseOutSine: return (float)Math.Sin(t * Math.PI / 2);
-                case EaseType.EaseInOutSine: return (1f - (float)Math.Cos(t * Math.PI)) / 2f;
-                case EaseType.EaseInQuad:
-                case EaseType.EaseInBounce: return t * t;
-                case EaseType.EaseOutQuad:
-                case EaseType.EaseOutBounce: return 1f - (1f - t) * (1f - t);
-                case EaseType.EaseInOutQuad:
-                case EaseType.EaseInOutBounce: return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
-                case EaseType.EaseInCubic:
-                case EaseType.EaseInBack:
-                case EaseType.EaseInElastic: return t * t * t;
-                case EaseType.EaseOutCubic:
-                case EaseType.EaseOutBack:
-                case EaseType.EaseOutElastic: return 1f - (1f - t) * (1f - t) * (1f - t);
-                default: return t < 0.5f ? 4f * t * t * t : 1f - 4f * (1f - t) * (1f - t) * (1f - t);
-            }
+            string name = ease.ToString();
+            if (ease == EaseType.Linear) return t;
+            if (name.StartsWith("EaseInOut")) return t < 0.5f ? 2f * t * t : 1f - 2f * (1f - t) * (1f - t);
+            return name.StartsWith("EaseIn") ? t * t : 1f - (1f - t) * (1f - t);
         }
     }
 
-    // Arithmetic on the tweenable value types: float, int, Vector2, Vector3, Color, Quaternion.
+    // Arithmetic on the tweened value types the game uses: Vector3 and Quaternion.
     internal static class Values
     {
         public static object Lerp(object a, object b, float t)
         {
-            if (a is float fa) return fa + ((float)b - fa) * t;
-            if (a is int ia) return (int)Math.Round(ia + ((int)b - ia) * t);
-            if (a is Vector2 v2) return v2 + ((Vector2)b - v2) * t;
             if (a is Vector3 v3) return v3 + ((Vector3)b - v3) * t;
-            if (a is Color ca)
-            {
-                Color cb = (Color)b;
-                return new Color(ca.r + (cb.r - ca.r) * t, ca.g + (cb.g - ca.g) * t, ca.b + (cb.b - ca.b) * t, ca.a + (cb.a - ca.a) * t);
-            }
             if (a is Quaternion qa) return Quaternion.Slerp(qa, (Quaternion)b, t);
             throw new NotSupportedException("HOTween: cannot tween a " + (a == null ? "null" : a.GetType().Name));
         }
 
         public static object Add(object a, object b)
         {
-            if (a is float fa) return fa + (float)b;
-            if (a is int ia) return ia + (int)b;
-            if (a is Vector2 v2) return v2 + (Vector2)b;
             if (a is Vector3 v3) return v3 + (Vector3)b;
-            if (a is Color ca)
-            {
-                Color cb = (Color)b;
-                return new Color(ca.r + cb.r, ca.g + cb.g, ca.b + cb.b, ca.a + cb.a);
-            }
             if (a is Quaternion qa) return (Quaternion)b * qa;
             throw new NotSupportedException("HOTween: cannot add to a " + (a == null ? "null" : a.GetType().Name));
         }
 
         public static object Sub(object a, object b)
         {
-            if (a is float fa) return fa - (float)b;
-            if (a is int ia) return ia - (int)b;
-            if (a is Vector2 v2) return v2 - (Vector2)b;
             if (a is Vector3 v3) return v3 - (Vector3)b;
-            if (a is Color ca)
-            {
-                Color cb = (Color)b;
-                return new Color(ca.r - cb.r, ca.g - cb.g, ca.b - cb.b, ca.a - cb.a);
-            }
             if (a is Quaternion qa) return qa * Quaternion.Inverse((Quaternion)b);
             throw new NotSupportedException("HOTween: cannot subtract from a " + (a == null ? "null" : a.GetType().Name));
         }

@@ -8,28 +8,18 @@ public abstract class UIWidget : MonoBehaviour
     public Color color = Color.white;
     public int width = 100;
     public int height = 100;
-    public int depth;
 
     public float alpha
     {
         get { return color.a; }
         set { color.a = value; }
     }
-
-    public void MarkAsChanged()
-    {
-    }
 }
 
 public class UILabel : UIWidget
 {
     public int lineWidth;
-    public bool multiLine = true;
-    public int maxLineCount;
-    public UIFont font;
-    public bool supportEncoding = true;
     private string mText = "";
-    private int mLineCount = 10;
 
     public string text
     {
@@ -40,15 +30,13 @@ public class UILabel : UIWidget
     // How many lines fit in the label.
     public int lineCount
     {
-        get { return mLineCount; }
-        set { mLineCount = value; }
+        get { return 10; }
     }
 }
 
 public class UISprite : UIWidget
 {
     public string spriteName;
-    public UIAtlas atlas;
     private float mFill = 1f;
 
     public float fillAmount
@@ -71,10 +59,6 @@ public class UIPanel : MonoBehaviour
     {
         get { return mAlpha; }
         set { mAlpha = Mathf.Clamp01(value); }
-    }
-
-    public void Refresh()
-    {
     }
 }
 
@@ -99,7 +83,6 @@ internal static class ButtonState
 
 public class UIButton : MonoBehaviour
 {
-    public Color defaultColor = Color.white;
     private bool mEnabled = true;
 
     public bool isEnabled
@@ -166,7 +149,6 @@ public class UIImageButton : MonoBehaviour
 public class UISlider : MonoBehaviour
 {
     public Transform foreground;
-    public int numberOfSteps;
     private float mValue = 1f;
 
     public float sliderValue
@@ -180,14 +162,10 @@ public class UIEventListener : MonoBehaviour
 {
     public delegate void VoidDelegate(GameObject go);
     public delegate void BoolDelegate(GameObject go, bool state);
-    public delegate void FloatDelegate(GameObject go, float delta);
     public delegate void VectorDelegate(GameObject go, Vector2 delta);
 
     public VoidDelegate onClick;
-    public BoolDelegate onHover;
     public BoolDelegate onPress;
-    public BoolDelegate onSelect;
-    public FloatDelegate onScroll;
     public VectorDelegate onDrag;
 
     public static UIEventListener Get(GameObject go)
@@ -205,24 +183,9 @@ public class UIEventListener : MonoBehaviour
         if (onClick != null) onClick(gameObject);
     }
 
-    private void OnHover(bool isOver)
-    {
-        if (onHover != null) onHover(gameObject, isOver);
-    }
-
     private void OnPress(bool isPressed)
     {
         if (onPress != null) onPress(gameObject, isPressed);
-    }
-
-    private void OnSelect(bool selected)
-    {
-        if (onSelect != null) onSelect(gameObject, selected);
-    }
-
-    private void OnScroll(float delta)
-    {
-        if (onScroll != null) onScroll(gameObject, delta);
     }
 
     private void OnDrag(Vector2 delta)
@@ -390,32 +353,19 @@ public static class NGUITools
         return text == null ? null : Symbols.Replace(text, "");
     }
 
-    public static GameObject AddChild(GameObject parent)
-    {
-        GameObject go = new GameObject();
-        Attach(parent, go);
-        return go;
-    }
-
     public static GameObject AddChild(GameObject parent, GameObject prefab)
     {
         GameObject go = Object.Instantiate(prefab) as GameObject;
-        Attach(parent, go);
-        return go;
-    }
-
-    private static void Attach(GameObject parent, GameObject go)
-    {
-        if (go == null || parent == null)
+        if (go != null && parent != null)
         {
-            return;
+            Transform t = go.transform;
+            t.parent = parent.transform;
+            t.localPosition = Vector3.zero;
+            t.localRotation = Quaternion.identity;
+            t.localScale = Vector3.one;
+            go.layer = parent.layer;
         }
-        Transform t = go.transform;
-        t.parent = parent.transform;
-        t.localPosition = Vector3.zero;
-        t.localRotation = Quaternion.identity;
-        t.localScale = Vector3.one;
-        go.layer = parent.layer;
+        return go;
     }
 
     public static void SetActive(GameObject go, bool state)
@@ -447,7 +397,6 @@ public static class NGUITools
 public class UICamera : MonoBehaviour
 {
     public static Vector2 lastTouchPosition;
-    public static GameObject hoveredObject;
     public static GameObject selectedObject;
 
     public static void Notify(GameObject go, string funcName, object obj)
@@ -495,7 +444,6 @@ public class UICamera : MonoBehaviour
     public static bool Hover(GameObject go, bool isOver)
     {
         if (!Reachable(go)) return false;
-        hoveredObject = isOver ? go : null;
         Notify(go, "OnHover", isOver);
         return true;
     }

@@ -33,17 +33,7 @@ namespace CSObjectSerialization
 
         public static T Deserialize<T>(byte[] data)
         {
-            return (T)Deserialize(data, typeof(T));
-        }
-
-        public static object Deserialize(byte[] data)
-        {
-            return Deserialize(data, typeof(object));
-        }
-
-        private static object Deserialize(byte[] data, Type type)
-        {
-            return JsonConvert.DeserializeObject(Encoding.UTF8.GetString(data), type, Settings);
+            return (T)JsonConvert.DeserializeObject(Encoding.UTF8.GetString(data), typeof(T), Settings);
         }
     }
 

@@ -1,6 +1,5 @@
 // Stand-in of the Unity engine (stubs/): assets (text, textures, materials, audio), Camera, renderers, settings, attributes and enums.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -26,39 +25,16 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        readonly Color[] pixels;
+        public Texture2D(int width, int height) => (this.width, this.height) = (width, height);
 
-        public Texture2D(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-            pixels = new Color[width * height];
-        }
-
-        public void SetPixel(int x, int y, Color color)
-        {
-            if (x >= 0 && y >= 0 && x < width && y < height)
-            {
-                pixels[y * width + x] = color;
-            }
-        }
-
-        public Color GetPixel(int x, int y) => pixels[Mathf.Clamp(y, 0, height - 1) * width + Mathf.Clamp(x, 0, width - 1)];
-
-        public void Apply() { }
-
-        // RGBA 8-bit PNG; row 0 of the texture is the bottom row of the image (as Unity)
+        // RGBA 8-bit PNG; nothing draws into the texture, so every pixel is transparent black
         public byte[] EncodeToPNG()
         {
             var raw = new MemoryStream();
-            for (int y = height - 1; y >= 0; y--)
+            for (int y = 0; y < height; y++)
             {
                 raw.WriteByte(0);
-                for (int x = 0; x < width; x++)
-                {
-                    Color c = pixels[y * width + x];
-                    raw.Write(new[] { c.r, c.g, c.b, c.a }.Select(v => (byte)Math.Round(Mathf.Clamp01(v) * 255f)).ToArray());
-                }
+                raw.Write(new byte[width * 4]);
             }
             var packed = new MemoryStream();
             using (var z = new ZLibStream(packed, CompressionLevel.Optimal, true))
@@ -103,35 +79,24 @@ namespace UnityEngine
 
     public class Mesh : Object { }
 
-    public class AudioClip : Object
-    {
-        public float length { get; set; }
-    }
+    public class AudioClip : Object { }
 
     // There is no sound device: playing only records what was played.
     public class AudioSource : Behaviour
     {
-        double playEnd;
-        bool playing;
-
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
         public bool loop { get; set; }
-        public bool mute { get; set; }
         public AudioClip lastPlayedClip;
         public float lastPlayedVolume;
 
-        public bool isPlaying => playing && (loop || clip == null || clip.length <= 0f || Time.real < playEnd);
-
         public void Play()
         {
-            playing = true;
-            playEnd = Time.real + (clip ? clip.length : 0f);
             lastPlayedClip = clip;
             lastPlayedVolume = volume;
         }
 
-        public void Stop() => playing = false;
+        public void Stop() { }
 
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
         {
@@ -140,16 +105,7 @@ namespace UnityEngine
         }
     }
 
-    public class AudioListener : Behaviour
-    {
-        public static float volume { get; set; } = 1f;
-    }
-
-    public class GUITexture : Behaviour
-    {
-        public Texture texture { get; set; }
-        public Color color { get; set; } = Color.gray;
-    }
+    public class GUITexture : Behaviour { }
 
     public class Renderer : Component
     {
@@ -159,24 +115,15 @@ namespace UnityEngine
         public bool isVisible => enabled && gameObject.activeInHierarchy;
 
         public Material material { get => mat ?? (mat = new Material()); set => mat = value; }
-        public Material sharedMaterial { get => mat; set => mat = value; }
     }
 
     public class MeshRenderer : Renderer { }
-
-    public class ParticleSystem : Component
-    {
-        public bool isPlaying { get; private set; }
-        public void Play() => isPlaying = true;
-        public void Stop() => isPlaying = false;
-    }
 
     // A plain top-down camera: screen (x, y) is world (x, z) around the camera; orthographicSize is half the screen height.
     public class Camera : Behaviour
     {
         public float orthographicSize { get; set; } = 10f;
         public bool orthographic { get; set; }
-        public float fieldOfView { get; set; } = 60f;
 
         public static Camera main =>
             GameObject.FindGameObjectsWithTag("MainCamera").SelectMany(g => g.GetComponents<Camera>()).FirstOrDefault(c => c.enabled);
@@ -194,8 +141,6 @@ namespace UnityEngine
             Vector3 cam = transform.position;
             return new Vector3(cam.x + (s.x - Screen.width * 0.5f) / PixelsPerUnit, cam.y - s.z, cam.z + (s.y - Screen.height * 0.5f) / PixelsPerUnit);
         }
-
-        public Ray ScreenPointToRay(Vector3 s) => new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, 0f)), Vector3.down);
     }
 
     public static class QualitySettings
@@ -207,44 +152,18 @@ namespace UnityEngine
         public static void SetQualityLevel(int index, bool applyExpensiveChanges = true) => level = Mathf.Clamp(index, 0, names.Length - 1);
     }
 
-    public struct LayerMask
-    {
-        static readonly Dictionary<int, string> defaults = new Dictionary<int, string>
-        {
-            [0] = "Default", [1] = "TransparentFX", [2] = "Ignore Raycast", [4] = "Water", [5] = "UI",
-        };
-        internal static readonly Dictionary<int, string> names = new Dictionary<int, string>(defaults);
-
-        public static int NameToLayer(string layerName) => names.Where(p => p.Value == layerName).Select(p => p.Key).DefaultIfEmpty(-1).First();
-
-        public static string LayerToName(int layer) => names.TryGetValue(layer, out string n) ? n : "";
-
-        internal static void Reset()
-        {
-            names.Clear();
-            defaults.ToList().ForEach(p => names[p.Key] = p.Value);
-        }
-    }
-
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
     public sealed class RequireComponent : Attribute
     {
-        public Type m_Type0, m_Type1, m_Type2;
+        public Type m_Type0;
 
         public RequireComponent(Type requiredComponent) => m_Type0 = requiredComponent;
-        public RequireComponent(Type requiredComponent, Type requiredComponent2) : this(requiredComponent) => m_Type1 = requiredComponent2;
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-            : this(requiredComponent, requiredComponent2) => m_Type2 = requiredComponent3;
     }
 
     // attributes that only matter to Unity's editor
     public sealed class ExecuteInEditMode : Attribute { }
     public sealed class SerializeField : Attribute { }
-    public sealed class HideInInspector : Attribute { }
     public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
-    public sealed class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
-    public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
 
     public enum Space { World, Self }
     public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }

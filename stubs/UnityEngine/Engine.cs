@@ -19,7 +19,7 @@ namespace UnityEngine
         static readonly List<(MonoBehaviour mb, string method, double due)> invokes = new List<(MonoBehaviour, string, double)>();
         static readonly List<(int index, bool additive, AsyncOperation op)> loads = new List<(int, bool, AsyncOperation)>();
         static readonly Dictionary<(Type, string), MethodInfo[]> methodCache = new Dictionary<(Type, string), MethodInfo[]>();
-        static bool inFrame, inEndOfFrame;
+        static bool inFrame;
 
         public static bool IsLoading { get; private set; }
         public static List<Exception> Errors { get; } = new List<Exception>();
@@ -44,7 +44,6 @@ namespace UnityEngine
         public static GameObject CreatePrefab(string name) => new GameObject(name) { template = true };
 
         public static GameObject Find(string path) => Find(path, true);
-        public static void SetLayerName(int layer, string name) => LayerMask.names[layer] = name;
 
         public static string Path(GameObject go) => go.transform.parentT == null ? go.name : Path(go.transform.parentT.go) + "/" + go.name;
 
@@ -66,18 +65,14 @@ namespace UnityEngine
             while (Time.NextFixedStep())
             {
                 ForEachLive("FixedUpdate");
-                RunCoroutines(typeof(WaitForFixedUpdate));
             }
             Time.inFixed = false;
             ForEachLive("Start");
             ForEachLive("Update");
-            RunCoroutines(null);
+            RunCoroutines();
             RunInvokes();
             ForEachLive("LateUpdate");
             Guard(() => onUpdate?.Invoke());
-            inEndOfFrame = true;
-            RunCoroutines(typeof(WaitForEndOfFrame));
-            inEndOfFrame = false;
             while (destroyQueue.Count > 0)
             {
                 Object o = destroyQueue[0];
@@ -96,14 +91,13 @@ namespace UnityEngine
                 list.Clear();
             }
             prefabs.Clear();
-            IsLoading = inFrame = inEndOfFrame = false;
+            IsLoading = inFrame = false;
             QuitRequested = false;
             LastOpenedUrl = null;
             Time.Reset();
             Input.Reset();
             Screen.Reset();
             Application.Reset();
-            LayerMask.Reset();
             onReset?.Invoke();
         }
 
@@ -160,8 +154,7 @@ namespace UnityEngine
             return methodCache[(type, name)] = list.ToArray();
         }
 
-        // a method returning IEnumerator (e.g. Start) runs as a coroutine
-        static void Invoke(MonoBehaviour mb, MethodInfo m, object[] args) => Guard(() => StartCoroutine(mb, m.Invoke(mb, args) as IEnumerator));
+        static void Invoke(MonoBehaviour mb, MethodInfo m, object[] args) => Guard(() => m.Invoke(mb, args));
 
         // life-cycle calls and Invoke: a method without parameters
         internal static void Call(MonoBehaviour mb, string method)
@@ -221,7 +214,7 @@ namespace UnityEngine
                 c.live = false;
                 c.Message("OnDisable");
             }
-            StopCoroutines(c as MonoBehaviour, null);
+            StopCoroutines(c as MonoBehaviour);
         }
 
         internal static void ActivateTree(GameObject root) => root.transform.Subtree().SelectMany(g => g.components).ToList().ForEach(Activate);
@@ -334,69 +327,36 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + mb.name + "' is inactive!");
                 return null;
             }
-            var co = new Coroutine { owner = mb, root = routine };
-            co.stack.Push(routine);
+            var co = new Coroutine { owner = mb, routine = routine };
             coroutines.Add(co);
             Advance(co);
             return co;
         }
 
-        internal static void StopCoroutines(MonoBehaviour mb, IEnumerator routine)
-        {
-            foreach (Coroutine co in coroutines)
-            {
-                if (ReferenceEquals(co.owner, mb) && (routine == null || co.root == routine))
-                {
-                    co.done = true;
-                }
-            }
-        }
+        internal static void StopCoroutines(MonoBehaviour mb) => coroutines.Where(co => ReferenceEquals(co.owner, mb)).ToList().ForEach(co => co.done = true);
 
-        // Runs the coroutine until its next yield (or its end); a yielded IEnumerator runs nested.
+        // Runs the coroutine until its next yield (or its end).
         static void Advance(Coroutine co)
         {
-            while (!co.done)
+            bool more = false;
+            if (!Guard(() => more = co.routine.MoveNext()) || !more)
             {
-                IEnumerator top = co.stack.Peek();
-                bool more = false;
-                if (!Guard(() => more = top.MoveNext()))
-                {
-                    co.done = true;
-                }
-                else if (!more)
-                {
-                    co.stack.Pop();
-                    co.done = co.stack.Count == 0;
-                }
-                else if (top.Current is IEnumerator nested)
-                {
-                    co.stack.Push(nested);
-                }
-                else if (!co.done)
-                {
-                    (co.wait, co.yieldFrame, co.yieldFixed, co.yieldAtEnd) = (top.Current, Time.frameCount, Time.fixedSteps, inEndOfFrame);
-                    co.resumeAt = Time.now + (top.Current is WaitForSeconds w ? w.seconds : 0f);
-                    return;
-                }
+                co.done = true;
+            }
+            else if (!co.done)
+            {
+                co.yieldFrame = Time.frameCount;
+                co.resumeAt = Time.now + (co.routine.Current is WaitForSeconds w ? w.seconds : 0f);
             }
         }
 
-        // phase: typeof(WaitForFixedUpdate), typeof(WaitForEndOfFrame), or null for the pass after Update.
-        static void RunCoroutines(Type phase)
+        // the pass after Update: a coroutine goes on a frame after its yield, a WaitForSeconds once its time is up
+        static void RunCoroutines()
         {
             foreach (Coroutine co in coroutines.ToArray())
             {
                 co.done |= !co.owner || !co.owner.go.activeInHierarchy;
-                bool ready = !co.done && co.wait switch
-                {
-                    WaitForFixedUpdate _ => phase == typeof(WaitForFixedUpdate) && Time.fixedSteps > co.yieldFixed,
-                    WaitForEndOfFrame _ => phase == typeof(WaitForEndOfFrame) && (co.yieldFrame < Time.frameCount || !co.yieldAtEnd),
-                    WaitForSeconds _ => phase == null && co.yieldFrame < Time.frameCount && Time.now >= co.resumeAt - 1e-6,
-                    Coroutine other => phase == null && other.done,
-                    AsyncOperation op => phase == null && op.isDone,
-                    _ => phase == null && co.yieldFrame < Time.frameCount,
-                };
-                if (ready)
+                if (!co.done && co.yieldFrame < Time.frameCount && Time.now >= co.resumeAt - 1e-6)
                 {
                     Advance(co);
                 }
@@ -420,15 +380,13 @@ namespace UnityEngine
 
         // ---- scenes and resources ----
 
-        internal static AsyncOperation RequestLoad(string name, bool additive, AsyncOperation op) =>
-            RequestLoad(scenes.FindIndex(s => string.Equals(s.name, name, StringComparison.OrdinalIgnoreCase)), additive, op, "'" + name + "'");
-
         // loads at the end of the frame when asked during one, else at once (an async load always waits for a frame end)
-        internal static AsyncOperation RequestLoad(int index, bool additive, AsyncOperation op, string label = null)
+        internal static AsyncOperation RequestLoad(string name, bool additive, AsyncOperation op)
         {
-            if (index < 0 || index >= scenes.Count)
+            int index = scenes.FindIndex(s => string.Equals(s.name, name, StringComparison.OrdinalIgnoreCase));
+            if (index < 0)
             {
-                Debug.LogError("Level " + (label ?? index.ToString()) + " couldn't be loaded because it has not been added to the build settings.");
+                Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
                 return op;
             }
             loads.Add((index, additive, op));
@@ -444,18 +402,11 @@ namespace UnityEngine
             while (loads.Count > 0)
             {
                 var (index, additive, op) = loads[0];
-                if (op != null && !op.allowSceneActivation)
-                {
-                    op.progress = 0.9f;
-                    return;
-                }
                 loads.RemoveAt(0);
                 if (!additive)
                 {
                     Roots.Where(r => !r.keepOnLoad).ToList().ForEach(DestroyNow);
-                    Application.loadedLevel = index;
                     Application.loadedLevelName = scenes[index].name;
-                    Time.levelLoad = Time.now;
                 }
                 IsLoading = true;
                 Guard(scenes[index].setup);
@@ -492,12 +443,9 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal IEnumerator root;
-        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal object wait;
+        internal IEnumerator routine;
         internal int yieldFrame;
-        internal long yieldFixed;
-        internal bool yieldAtEnd, done;
+        internal bool done;
         internal double resumeAt;
     }
 
@@ -507,33 +455,25 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) => this.seconds = seconds;
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
-
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
-        public bool allowSceneActivation { get; set; } = true;
     }
 
     public static class Time
     {
-        internal static double now, fixedNow, real, unscaled, levelLoad;
+        internal static double now, fixedNow, real;
         internal static float scaledDelta, unscaledDelta, scale = 1f;
         internal static bool inFixed;
-        internal static long fixedSteps;
 
         // inside FixedUpdate, time and deltaTime are the fixed ones (as Unity)
         public static float time => (float)(inFixed ? fixedNow : now);
         public static float deltaTime => inFixed ? fixedDeltaTime : scaledDelta;
         public static float fixedDeltaTime { get; set; } = 0.02f;
-        public static float fixedTime => (float)fixedNow;
         public static float realtimeSinceStartup => (float)real;
         public static float unscaledDeltaTime => unscaledDelta;
-        public static float unscaledTime => (float)unscaled;
         public static int frameCount { get; private set; }
-        public static float timeSinceLevelLoad => (float)(now - levelLoad);
 
         public static float timeScale { get => scale; set => scale = Math.Max(0f, value); }
 
@@ -541,7 +481,6 @@ namespace UnityEngine
         {
             frameCount++;
             real += dt;
-            unscaled += dt;
             unscaledDelta = dt;
             scaledDelta = dt * scale;
             now += scaledDelta;
@@ -552,7 +491,6 @@ namespace UnityEngine
             if (scale > 0f && fixedDeltaTime > 0f && fixedNow + fixedDeltaTime <= now + 1e-6)
             {
                 fixedNow += fixedDeltaTime;
-                fixedSteps++;
                 inFixed = true;
                 return true;
             }
@@ -562,7 +500,7 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            now = fixedNow = real = unscaled = levelLoad = fixedSteps = frameCount = 0;
+            now = fixedNow = real = frameCount = 0;
             scaledDelta = unscaledDelta = 0f;
             scale = 1f;
             fixedDeltaTime = 0.02f;
@@ -585,56 +523,26 @@ namespace UnityEngine
 
     public static class Input
     {
-        // names that differ from the KeyCode names ("space", "a", "f10" parse as KeyCode; "1" is Alpha1)
-        static readonly Dictionary<string, KeyCode> keyNames = new Dictionary<string, KeyCode>(StringComparer.OrdinalIgnoreCase)
-        {
-            ["up"] = KeyCode.UpArrow, ["down"] = KeyCode.DownArrow, ["left"] = KeyCode.LeftArrow,
-            ["right"] = KeyCode.RightArrow, ["left shift"] = KeyCode.LeftShift, ["right shift"] = KeyCode.RightShift,
-            ["left ctrl"] = KeyCode.LeftControl, ["mouse 0"] = KeyCode.Mouse0, ["mouse 1"] = KeyCode.Mouse1, ["mouse 2"] = KeyCode.Mouse2,
-        };
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         static readonly HashSet<KeyCode> queued = new HashSet<KeyCode>();
-        static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-        static readonly bool[] mouseHeld = new bool[3], mouseSeen = new bool[3], mouseDown = new bool[3], mouseUp = new bool[3];
+        static HashSet<KeyCode> down = new HashSet<KeyCode>();
 
-        public static Vector3 mousePosition { get; private set; }
         public static IMECompositionMode imeCompositionMode { get; set; }
 
-        static KeyCode Key(string name) =>
-            keyNames.TryGetValue(name, out KeyCode k) || Enum.TryParse(name != "" && char.IsDigit(name[0]) ? "Alpha" + name : name, true, out k)
-                ? k : throw new ArgumentException("Input Key named: " + name + " is unknown");
-
-        static int MouseIndex(KeyCode k) => k >= KeyCode.Mouse0 && k <= KeyCode.Mouse2 ? k - KeyCode.Mouse0 : -1;
-
-        public static bool GetKeyDown(KeyCode key) => MouseIndex(key) >= 0 ? mouseDown[MouseIndex(key)] : down.Contains(key);
-        public static bool GetKey(KeyCode key) => MouseIndex(key) >= 0 ? mouseHeld[MouseIndex(key)] : down.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => MouseIndex(key) >= 0 ? mouseUp[MouseIndex(key)] : up.Contains(key);
-        public static bool GetKeyDown(string name) => GetKeyDown(Key(name));
-        public static bool GetKey(string name) => GetKey(Key(name));
-        public static bool GetKeyUp(string name) => GetKeyUp(Key(name));
+        // a key pressed by the host is down for the next frame
+        public static bool GetKeyDown(KeyCode key) => down.Contains(key);
+        public static bool GetKeyDown(string name) =>
+            GetKeyDown(Enum.TryParse(name, true, out KeyCode k) ? k : throw new ArgumentException("Input Key named: " + name + " is unknown"));
         public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out float v) ? v : 0f;
-        public static float GetAxisRaw(string axisName) => GetAxis(axisName);
-        public static bool GetMouseButton(int button) => mouseHeld[button];
-        public static bool GetMouseButtonDown(int button) => mouseDown[button];
-        public static bool GetMouseButtonUp(int button) => mouseUp[button];
 
         // host side
         public static void SetAxis(string axisName, float value) => axes[axisName] = value;
         public static void PressKey(KeyCode key) => queued.Add(key);
-        public static void SetMousePosition(Vector3 position) => mousePosition = position;
-        public static void SetMouseButton(int button, bool pressed) => mouseHeld[button] = pressed;
 
         internal static void BeginFrame()
         {
-            up = down;
             down = new HashSet<KeyCode>(queued);
             queued.Clear();
-            for (int i = 0; i < 3; i++)
-            {
-                mouseDown[i] = mouseHeld[i] && !mouseSeen[i];
-                mouseUp[i] = !mouseHeld[i] && mouseSeen[i];
-                mouseSeen[i] = mouseHeld[i];
-            }
         }
 
         internal static void Reset()
@@ -642,10 +550,6 @@ namespace UnityEngine
             axes.Clear();
             queued.Clear();
             down = new HashSet<KeyCode>();
-            up = new HashSet<KeyCode>();
-            Array.Clear(mouseHeld);
-            Array.Clear(mouseSeen);
-            mousePosition = Vector3.zero;
             imeCompositionMode = IMECompositionMode.Auto;
         }
     }
@@ -656,13 +560,8 @@ namespace UnityEngine
         public static int height { get; set; } = 768;
         public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
         public static bool lockCursor { get; set; }
-        public static bool showCursor { get; set; } = true;
 
-        internal static void Reset()
-        {
-            (width, height) = (1024, 768);
-            (lockCursor, showCursor) = (false, true);
-        }
+        internal static void Reset() => (width, height, lockCursor) = (1024, 768, false);
     }
 
     public enum LogType { Error, Assert, Warning, Log, Exception }
@@ -674,10 +573,7 @@ namespace UnityEngine
         internal static LogCallback logCallback;
         static string persistentPath;
 
-        public static int loadedLevel { get; internal set; }
         public static string loadedLevelName { get; internal set; } = "";
-        public static bool isPlaying => true;
-        public static string dataPath => AppContext.BaseDirectory.TrimEnd('/', '\\');
 
         public static string persistentDataPath
         {
@@ -686,12 +582,9 @@ namespace UnityEngine
         }
 
         public static void LoadLevel(string name) => EngineHost.RequestLoad(name, false, null);
-        public static void LoadLevel(int index) => EngineHost.RequestLoad(index, false, null);
         public static void LoadLevelAdditive(string name) => EngineHost.RequestLoad(name, true, null);
-        public static void LoadLevelAdditive(int index) => EngineHost.RequestLoad(index, true, null);
 
         public static AsyncOperation LoadLevelAsync(string name) => EngineHost.RequestLoad(name, false, new AsyncOperation());
-        public static AsyncOperation LoadLevelAsync(int index) => EngineHost.RequestLoad(index, false, new AsyncOperation());
 
         public static void Quit() => EngineHost.QuitRequested = true;
 
@@ -710,7 +603,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             logCallback = null;
-            (loadedLevel, loadedLevelName) = (0, "");
+            loadedLevelName = "";
         }
     }
 
@@ -727,8 +620,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static bool isDebugBuild => true;
-
         public static void Log(object message, Object context = null) => Write(LogType.Log, "", Text(message), "");
         public static void LogWarning(object message, Object context = null) => Write(LogType.Warning, "[Warning] ", Text(message), "");
         public static void LogError(object message, Object context = null) => Write(LogType.Error, "[Error] ", Text(message), "");

@@ -45,9 +45,7 @@ namespace UnityEngine
 
         public static Object Instantiate(Object original) => Cloner.Clone(original, null, null);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Clone(original, position, rotation);
-        public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Clone(original, null, null);
         public static void Destroy(Object obj) => EngineHost.DestroyLater(obj);
-        public static void DestroyImmediate(Object obj) => EngineHost.DestroyNow(obj);
 
         public static void DontDestroyOnLoad(Object obj)
         {
@@ -69,7 +67,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool selfActive = true, template, keepOnLoad;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, null) { }
 
         public GameObject(string name, params Type[] components)
@@ -119,7 +116,6 @@ namespace UnityEngine
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
         public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
-        public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
             transform.Subtree().Where(g => includeInactive || g.ActiveChain).SelectMany(g => g.components.OfType<T>()).ToArray();
@@ -135,12 +131,9 @@ namespace UnityEngine
             }
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type need in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                if (!req.m_Type0.IsAbstract && GetComponent(req.m_Type0) == null)
                 {
-                    if (need != null && !need.IsAbstract && GetComponent(need) == null)
-                    {
-                        AddComponent(need);
-                    }
+                    AddComponent(req.m_Type0);
                 }
             }
             Component c;
@@ -173,18 +166,9 @@ namespace UnityEngine
             }
         }
 
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
-            transform.Subtree().ForEach(g => g.SendMessage(methodName, value, options));
-
         public static GameObject Find(string name) => EngineHost.Find(name, false);
 
         public static GameObject[] FindGameObjectsWithTag(string tag) => EngineHost.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
-        public static GameObject FindWithTag(string tag) => FindGameObjectsWithTag(tag).FirstOrDefault();
-
-        public bool CompareTag(string tag) => this.tag == tag;
-        public AudioSource audio => GetComponent<AudioSource>();
-        public Collider collider => GetComponent<Collider>();
-        public Renderer renderer => GetComponent<Renderer>();
     }
 
     public class Component : Object
@@ -194,8 +178,6 @@ namespace UnityEngine
 
         public GameObject gameObject => go;
         public Transform transform => go?.transform;
-
-        public string tag { get => go.tag; set => go.tag = value; }
 
         // the name of a component is the name of its object
         internal override string NameCore { get => go != null ? go.name : base.NameCore; set => go.name = value; }
@@ -209,19 +191,13 @@ namespace UnityEngine
         public T GetComponent<T>() => go.GetComponent<T>();
         public Component GetComponent(Type type) => go.GetComponent(type);
         public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
 
         public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
             go.SendMessage(methodName, value, options);
-
-        public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) =>
-            go.BroadcastMessage(methodName, value, options);
-
-        public bool CompareTag(string tag) => go.tag == tag;
-        public AudioSource audio => go.audio;
-        public Collider collider => go.collider;
-        public Renderer renderer => go.renderer;
+        public AudioSource audio => GetComponent<AudioSource>();
+        public Collider collider => GetComponent<Collider>();
+        public Renderer renderer => GetComponent<Renderer>();
     }
 
     public class Behaviour : Component
@@ -249,11 +225,7 @@ namespace UnityEngine
         internal override void Message(string method) => EngineHost.Call(this, method);
 
         public Coroutine StartCoroutine(IEnumerator routine) => EngineHost.StartCoroutine(this, routine);
-        public void StopCoroutine(IEnumerator routine) => EngineHost.StopCoroutines(this, routine);
-        public void StopAllCoroutines() => EngineHost.StopCoroutines(this, null);
         public void Invoke(string methodName, float time) => EngineHost.AddInvoke(this, methodName, time);
-        public void CancelInvoke() => EngineHost.CancelInvokes(this);
-        public static void print(object message) => Debug.Log(message);
     }
 
     // Instantiate: copies a hierarchy and the serialized fields, remapping references inside it.

@@ -1,6 +1,5 @@
-// Stand-in of the Unity engine (stubs/): colliders, Physics queries, CharacterController and a flat Terrain.
+// Stand-in of the Unity engine (stubs/): colliders, Physics.OverlapSphere, CharacterController and a flat Terrain.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
@@ -8,13 +7,9 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
 
         // distance from a world point to the collider (0 inside)
         internal virtual float DistanceTo(Vector3 point) => Vector3.Distance(transform.position, point);
-
-        // distance along the ray to the first hit, or -1
-        internal virtual float RayHit(Ray ray) => -1f;
 
         internal Vector3 WorldScale => transform.lossyScale;
     }
@@ -39,33 +34,6 @@ namespace UnityEngine
             var closest = new Vector3(Mathf.Clamp(p.x, min.x, max.x), Mathf.Clamp(p.y, min.y, max.y), Mathf.Clamp(p.z, min.z, max.z));
             return Vector3.Distance(p, closest);
         }
-
-        internal override float RayHit(Ray ray)
-        {
-            Box(out Vector3 min, out Vector3 max);
-            float near = 0f, far = float.MaxValue;
-            float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-            float[] lo = { min.x, min.y, min.z }, hi = { max.x, max.y, max.z };
-            for (int i = 0; i < 3; i++)
-            {
-                if (Math.Abs(d[i]) < 1e-8f)
-                {
-                    if (o[i] < lo[i] || o[i] > hi[i])
-                    {
-                        return -1f;
-                    }
-                    continue;
-                }
-                float t1 = (lo[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
-                near = Math.Max(near, Math.Min(t1, t2));
-                far = Math.Min(far, Math.Max(t1, t2));
-                if (near > far)
-                {
-                    return -1f;
-                }
-            }
-            return near;
-        }
     }
 
     public class SphereCollider : Collider
@@ -84,46 +52,19 @@ namespace UnityEngine
 
         internal override float DistanceTo(Vector3 p) =>
             Math.Max(0f, Vector3.Distance(transform.TransformPoint(center), p) - WorldRadius);
-
-        internal override float RayHit(Ray ray)
-        {
-            Vector3 oc = ray.origin - transform.TransformPoint(center);
-            float r = WorldRadius, b = Vector3.Dot(oc, ray.direction), c = oc.sqrMagnitude - r * r;
-            if (c <= 0f)
-            {
-                return 0f;
-            }
-            float disc = b * b - c;
-            if (disc < 0f || b > 0f)
-            {
-                return -1f;
-            }
-            return -b - (float)Math.Sqrt(disc);
-        }
     }
-
-    public class CapsuleCollider : Collider
-    {
-        public Vector3 center { get; set; }
-        public float radius { get; set; } = 0.5f;
-        public float height { get; set; } = 2f;
-    }
-
-    public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
     public class CharacterController : Collider
     {
-        public float height { get; set; } = 2f;
-        public float radius { get; set; } = 0.5f;
         public bool isGrounded { get; private set; }
         public Vector3 velocity { get; private set; }
 
-        // moves, then keeps the object on the ground (the active terrain, else y = 0)
-        public CollisionFlags Move(Vector3 motion)
+        // moves, then keeps the object on the ground (the active terrain, which is flat, else y = 0)
+        public void Move(Vector3 motion)
         {
             Vector3 from = transform.position, to = from + motion;
             Terrain terrain = Terrain.activeTerrain;
-            float ground = terrain ? terrain.SampleHeight(to) + terrain.transform.position.y : 0f;
+            float ground = terrain ? terrain.transform.position.y : 0f;
             isGrounded = to.y <= ground;
             if (isGrounded)
             {
@@ -131,57 +72,14 @@ namespace UnityEngine
             }
             transform.position = to;
             velocity = Time.deltaTime > 0f ? (to - from) / Time.deltaTime : Vector3.zero;
-            return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
         }
-
-        public bool SimpleMove(Vector3 speed)
-        {
-            Move(new Vector3(speed.x, -9.81f, speed.z) * Time.deltaTime);
-            return isGrounded;
-        }
-    }
-
-    public struct Ray
-    {
-        public Vector3 origin, direction;
-
-        public Ray(Vector3 origin, Vector3 direction) => (this.origin, this.direction) = (origin, direction.normalized);
-
-        public Vector3 GetPoint(float distance) => origin + direction * distance;
-        public override string ToString() => "Origin: " + origin + ", Dir: " + direction;
-    }
-
-    public struct RaycastHit
-    {
-        public Vector3 point;
-        public float distance;
-        public Collider collider;
-        public Transform transform => collider ? collider.transform : null;
     }
 
     public static class Physics
     {
-        static List<Collider> Colliders(int layerMask) => EngineHost.objects.Where(g => (layerMask & (1 << g.layer)) != 0 && g.activeInHierarchy)
-            .SelectMany(g => g.components).OfType<Collider>().Where(c => c.enabled).ToList();
-
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1) =>
-            Colliders(layerMask).Where(c => c.DistanceTo(position) <= radius).ToArray();
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = -1)
-        {
-            hitInfo = default;
-            float best = maxDistance;
-            foreach (Collider c in Colliders(layerMask))
-            {
-                float d = c.RayHit(ray);
-                if (d >= 0f && d <= best)
-                {
-                    best = d;
-                    hitInfo = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d) };
-                }
-            }
-            return hitInfo.collider != null;
-        }
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = -1) => EngineHost.objects
+            .Where(g => (layerMask & (1 << g.layer)) != 0 && g.activeInHierarchy).SelectMany(g => g.components).OfType<Collider>()
+            .Where(c => c.enabled && c.DistanceTo(position) <= radius).ToArray();
     }
 
     public class Terrain : Behaviour
@@ -191,9 +89,6 @@ namespace UnityEngine
         // the last enabled terrain; null once it is destroyed
         public static Terrain activeTerrain => last ? last : null;
         public TerrainData terrainData { get; set; } = new TerrainData();
-
-        // the stand-in's terrain is flat
-        public float SampleHeight(Vector3 worldPosition) => 0f;
 
         internal override void Message(string method) => last = method == "OnEnable" ? this : last;
     }

@@ -64,15 +64,10 @@ namespace UnityEngine
 
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-
-        public Vector3 right => rotation * Vector3.right;
-        public Vector3 up => rotation * Vector3.up;
 
         public Transform root => parentT == null ? this : parentT.root;
 
         public int childCount => children.Count;
-        public Transform GetChild(int index) => children[index];
 
         public Transform Find(string name)
         {
@@ -89,18 +84,17 @@ namespace UnityEngine
         // pre-order list of this object and all of its descendants
         internal List<GameObject> Subtree() => children.SelectMany(c => c.Subtree()).Prepend(go).ToList();
 
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z), Space.Self);
-        public void Rotate(float x, float y, float z, Space relativeTo) => Rotate(new Vector3(x, y, z), relativeTo);
+        public void Rotate(float x, float y, float z) => Rotate(x, y, z, Space.Self);
 
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
+        public void Rotate(float x, float y, float z, Space relativeTo)
         {
             if (relativeTo == Space.Self)
             {
-                localRotation *= Quaternion.Euler(eulers);
+                localRotation *= Quaternion.Euler(x, y, z);
             }
             else
             {
-                rotation = Quaternion.Euler(eulers) * rotation;
+                rotation = Quaternion.Euler(x, y, z) * rotation;
             }
         }
 
@@ -111,19 +105,15 @@ namespace UnityEngine
             rotation = q * rotation;
         }
 
-        public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-        public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
-
-        public void LookAt(Vector3 worldPosition, Vector3 worldUp)
+        public void LookAt(Vector3 worldPosition)
         {
             Vector3 d = worldPosition - position;
             if (d.sqrMagnitude > 1e-10f)
             {
-                rotation = Quaternion.LookRotation(d, worldUp);
+                rotation = Quaternion.LookRotation(d, Vector3.up);
             }
         }
 
-        public void Translate(Vector3 translation) => position += TransformDirection(translation);
         public Vector3 TransformDirection(Vector3 direction) => rotation * direction;
 
         public Vector3 TransformPoint(Vector3 p)
@@ -137,7 +127,5 @@ namespace UnityEngine
             Vector3 local = parentT == null ? p : parentT.InverseTransformPoint(p);
             return Divide(Quaternion.Inverse(localRotation) * (local - localPosition), localScale);
         }
-
-        public void DetachChildren() => children.ToList().ForEach(c => c.parent = null);
     }
 }
