@@ -11,6 +11,8 @@ public static class Play
     public static void Load(string aScene)
     {
         EngineHost.Reset();
+        // The reset destroyed the prefabs the game keeps loaded
+        ResourcesManager.ClearAll();
         // A scene loaded alone has no tutorial actions: the intro loads them
         GameEventManager.gameActionsDictionary.Clear();
         GameEventManager.RegisterActionsByEvents();

@@ -121,7 +121,6 @@ public class LevelController : MonoBehaviour
 	private void Awake()
 	{
 		GlobalManager.currentLevelController = this;
-		ResourcesManager.ClearAll();
 		mobList = new LinkedList<Mob>();
 		towerList = new LinkedList<BaseTower>();
 		DifficultyTypes _difficulty = Profile.Current.difficulty;
