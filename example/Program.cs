@@ -63,6 +63,18 @@ public static class Program
             case "release": Input(aWords, go => UICamera.Press(go, false)); break;
             case "hover": Input(aWords, go => UICamera.Hover(go, aWords[2] == "on")); break;
             case "drag": Input(aWords, go => UICamera.Drag(go, new Vector2(Number(aWords[2]), Number(aWords[3])))); break;
+            case "select": Input(aWords, go =>
+            {
+                // A click on an item of the open popup list: it becomes the selection
+                UIPopupList list = go.GetComponent<UIPopupList>();
+                string item = string.Join(" ", aWords, 2, aWords.Length - 2);
+                if (list == null || !go.activeInHierarchy || !list.items.Contains(item))
+                {
+                    return false;
+                }
+                list.selection = item;
+                return true;
+            }); break;
             case "key": UnityEngine.Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), aWords[1], true)); EngineHost.Step(); break;
             case "axis": UnityEngine.Input.SetAxis(aWords[1], Number(aWords[2])); break;
             case "wait": EngineHost.Run(Number(aWords[1])); break;

@@ -20,14 +20,16 @@ public static class Screen2Text
 
     private static void Print(Transform aTransform)
     {
-        if (!aTransform.gameObject.activeInHierarchy)
+        UIPanel panel = aTransform.GetComponent<UIPanel>();
+        // A panel at alpha 0 shows nothing
+        if (!aTransform.gameObject.activeInHierarchy || (panel != null && panel.alpha == 0f))
         {
             return;
         }
         string path = EngineHost.Path(aTransform.gameObject);
         UILabel label = aTransform.GetComponent<UILabel>();
         UISprite sprite = aTransform.GetComponent<UISprite>();
-        if (aTransform.GetComponent<UIPanel>() != null)
+        if (panel != null)
         {
             Console.WriteLine("[" + path + "]");
         }

@@ -68,6 +68,7 @@ public class MenuScreensTests
     {
         Start();
         Click("panelWorldMap/TopBar/buttonShop");
+        Assert.Equal(1f, Find("panelShop").GetComponent<UIPanel>().alpha);
         Assert.True(Click("panelShop/buttonBuyAdFree"));
         Click("panelShop/buttonShopReset");
         Assert.False(MainSettings.AdFree);
@@ -82,6 +83,7 @@ public class MenuScreensTests
         MainSettings.AdFree = false;
         Click("panelShop/buttonBack");
         Assert.False(Find("panelShop").activeSelf);
+        Assert.True(Find("panelWorldMap").activeSelf);
     }
 
     [Fact]
@@ -124,12 +126,16 @@ public class MenuScreensTests
     [Fact]
     public void SettingsSurviveARestart()
     {
+        QualitySettings.SetQualityLevel(4);
         Start();
+        Assert.Equal(4, QualitySettings.GetQualityLevel());
         Click("panelWorldMap/TopBar/buttonOptions");
         Click("panelOptions/baseOptions/checkboxMusic");
         Find("panelOptions/advancedOptions/qualityPopupList").GetComponent<UIPopupList>().selection = "Simple";
 
+        QualitySettings.SetQualityLevel(4);
         Start(true);
+        Assert.Equal(2, QualitySettings.GetQualityLevel());
         Assert.False(Find("panelOptions/baseOptions/checkboxMusic").GetComponent<ImageCheckbox>().IsChecked);
         Assert.Equal("Simple", Text("panelOptions/advancedOptions/qualityPopupList/textLabel"));
         MainSettings.Music = true;

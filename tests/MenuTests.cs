@@ -49,6 +49,10 @@ public class MenuTests
         Assert.False(Find("UI/errorWindow").activeSelf);
         Assert.True(Find(SLOTS + "Slot1/emptyFrame").activeInHierarchy);
         Assert.False(Find(MAP).activeInHierarchy);
+
+        Click("UI/MainScreen/buttonShop");
+        Click("UI/MainScreen/panelShop/buttonBack");
+        Assert.True(Find(SLOTS + "Slot1").activeInHierarchy);
     }
 
     [Fact]
@@ -70,6 +74,8 @@ public class MenuTests
     public void RemovingASlotAsksAndRemovesOnYesOnly()
     {
         StartMenu(0);
+        Click(SLOTS + "Slot1");
+        Object.FindObjectOfType<MainScreenPanel>().ShowLevelSelectionScreen(false);
         Click(SLOTS + "Slot1/buttonRemove");
         Assert.True(Find("UI/Dialog").activeSelf);
         Click("UI/Dialog/buttonNo");
@@ -79,6 +85,7 @@ public class MenuTests
         Click(SLOTS + "Slot1/buttonRemove");
         Click("UI/Dialog/buttonYes");
         Assert.Null(Profile.Load(0));
+        Assert.Equal(1, Profile.Current.level);
         Assert.True(Find(SLOTS + "Slot1/emptyFrame").activeSelf);
     }
 

@@ -66,6 +66,7 @@ public class BottomScreenPanel : MonoBehaviour
 	private void OnHelp(GameObject aGameObject)
 	{
 		panelHelp.active = true;
+		panelHelp.GetComponent<UIPanel>().alpha = 1f;
 	}
 
 	/// <summary>

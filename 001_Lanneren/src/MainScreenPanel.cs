@@ -156,6 +156,14 @@ public class MainScreenPanel : Internationalized
 	}
 
 	/// <summary>
+	/// Обработчик кнопки Back панелей: вернуться к экрану, с которого панель открыта
+	/// </summary>
+	private void OnBack()
+	{
+		ShowLevelSelectionScreen(isLevelSelectionScreenShown);
+	}
+
+	/// <summary>
 	/// Обработчик нажатия кнопки выбора сложности
 	/// </summary>
 	/// <param name="aDifficultyType">тип сложности</param>
@@ -201,6 +209,12 @@ public class MainScreenPanel : Internationalized
 		foreach (SlotButton _slotButton in slotButtons)
 		{
 			_slotButton.onClick += OnSlot;
+		}
+		foreach (UIImageButton _button in new UIImageButton[] { panelShop.GetComponent<ShopScreenPanel>().buttonBack,
+			panelOptions.GetComponent<OptionScreenPanel>().buttonBack, panelUpgrade.GetComponent<UpgradeScreenPanel>().buttonBack,
+			panelHelp.GetComponent<HelpScreenPanel>().buttonBack })
+		{
+			UIEventListener.Get(_button.gameObject).onClick += aButton => OnBack();
 		}
 		buttonEasy.onClick += OnDifficulty;
 		buttonNormal.onClick += OnDifficulty;

@@ -61,7 +61,8 @@ public static class MainSettings
 		}
 		string path = FilePath;
 		settings = File.Exists(path) ? ObjectSerializer.Deserialize<Settings>(File.ReadAllBytes(path))
-			: new Settings { language = "English", hasMusic = true, hasSound = true };
+			: new Settings { language = "English", hasMusic = true, hasSound = true, qualityLevel = QualitySettings.GetQualityLevel() };
+		QualitySettings.SetQualityLevel(settings.qualityLevel);
 		isLoaded = true;
 	}
 	

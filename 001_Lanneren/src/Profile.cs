@@ -62,6 +62,11 @@ public class Profile
 	public static void Remove(int anIndex)
 	{
 		File.Delete(GetPath(anIndex));
+		// The removed slot is no longer played
+		if (current != null && current.index == anIndex)
+		{
+			current = null;
+		}
 	}
 
 	public void Save()

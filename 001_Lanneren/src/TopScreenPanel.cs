@@ -33,6 +33,7 @@ public class TopScreenPanel : MonoBehaviour
 	{
 		panelOptions.active = false;
 		panelShop.active = true;
+		panelShop.GetComponent<UIPanel>().alpha = 1f;
 	}
 
 
@@ -44,6 +45,7 @@ public class TopScreenPanel : MonoBehaviour
 	{
 		panelShop.active = false;
 		panelOptions.active = true;
+		panelOptions.GetComponent<UIPanel>().alpha = 1f;
 	}
 
 	#endregion OBJECT CALLBACKS
