@@ -16,6 +16,8 @@ public static partial class Scenes
         black.fadeSpeed = intro.fadeSpeed = 2f;
         black.GetComponent<UIPanel>().alpha = intro.GetComponent<UIPanel>().alpha = 0f;
         intro.blackScreenFadeDelay = 0.5f;
+        intro.playMenuMusicDelay = 1f;
+        new GameObject("Music").AddComponent<SoundManager>().audio.clip = new AudioClip { name = "MenuMusic" };
         intro.errorWindow.transform.parent = root.transform;
         intro.errorWindow.AddComponent<UILabel>().text = "Loading failed";
         intro.errorWindow.active = false;

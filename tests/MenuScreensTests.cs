@@ -131,6 +131,7 @@ public class MenuScreensTests
         Assert.Equal(4, QualitySettings.GetQualityLevel());
         Click("panelWorldMap/TopBar/buttonOptions");
         Click("panelOptions/baseOptions/checkboxMusic");
+        Assert.False(EngineHost.Find("Music").GetComponent<AudioSource>().isPlaying);
         Find("panelOptions/advancedOptions/qualityPopupList").GetComponent<UIPopupList>().selection = "Simple";
 
         QualitySettings.SetQualityLevel(4);

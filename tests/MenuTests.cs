@@ -49,6 +49,7 @@ public class MenuTests
         Assert.False(Find("UI/errorWindow").activeSelf);
         Assert.True(Find(SLOTS + "Slot1/emptyFrame").activeInHierarchy);
         Assert.False(Find(MAP).activeInHierarchy);
+        Assert.True(Find("Music").GetComponent<AudioSource>().isPlaying);
 
         Click("UI/MainScreen/buttonShop");
         Click("UI/MainScreen/panelShop/buttonBack");

@@ -112,6 +112,15 @@ public class IntroScreen : FadingPanel
 		isFadingEnded = true;
 		gameObject.SetActiveRecursively(false);
 		mainScreenPanel.gameObject.active = true;
+		Invoke("PlayMenuMusic", playMenuMusicDelay);
+	}
+
+	/// <summary>
+	/// Включить музыку главного меню, если она не выключена
+	/// </summary>
+	private void PlayMenuMusic()
+	{
+		SoundManager.Instance.IsMusicOff = !MainSettings.Music;
 	}
 
 	/// <summary>

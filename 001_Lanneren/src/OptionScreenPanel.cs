@@ -79,7 +79,7 @@ public class OptionScreenPanel : LocalizedPanel
 
 	private void OnMusic(GameObject aGameObject)
 	{
-		MainSettings.Music = !MainSettings.Music;
+		SoundManager.Instance.IsMusicOff = MainSettings.Music;
 		checkboxMusic.IsChecked = MainSettings.Music;
 	}
 

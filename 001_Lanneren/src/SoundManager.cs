@@ -33,15 +33,15 @@ public class SoundManager : MonoSingleton<SoundManager>
     }
 
     /// <summary>
-    /// Plays the level's music, unless music is off.
+    /// Plays the level's music, unless music is off; the menu's music is started by the intro.
     /// </summary>
     private void Start()
     {
         if (GlobalManager.currentLevelController != null)
         {
             audio.clip = GlobalManager.currentLevelController.musicClip;
+            IsMusicOff = !MainSettings.Music;
         }
         audio.loop = true;
-        IsMusicOff = !MainSettings.Music;
     }
 }

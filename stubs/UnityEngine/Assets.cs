@@ -89,14 +89,16 @@ namespace UnityEngine
         public bool loop { get; set; }
         public AudioClip lastPlayedClip;
         public float lastPlayedVolume;
+        public bool isPlaying { get; private set; }
 
         public void Play()
         {
             lastPlayedClip = clip;
             lastPlayedVolume = volume;
+            isPlaying = true;
         }
 
-        public void Stop() { }
+        public void Stop() => isPlaying = false;
 
         public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
         {
