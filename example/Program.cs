@@ -76,7 +76,7 @@ public static class Program
                 return true;
             }); break;
             case "key": UnityEngine.Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), aWords[1], true)); EngineHost.Step(); break;
-            case "axis": UnityEngine.Input.SetAxis(aWords[1], Number(aWords[2])); break;
+            case "axis": UnityEngine.Input.SetAxis(string.Join(" ", aWords, 1, aWords.Length - 2), Number(aWords[^1])); break;
             case "wait": EngineHost.Run(Number(aWords[1])); break;
             case "load": Application.LoadLevel(aWords[1]); EngineHost.Step(); break;
             case "show": break;
