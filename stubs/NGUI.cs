@@ -19,7 +19,7 @@ public abstract class UIWidget : MonoBehaviour
 public class UILabel : UIWidget
 {
     public int lineWidth;
-    private string mText = "";
+    [SerializeField] private string mText = "";
 
     public string text
     {
