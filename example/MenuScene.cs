@@ -74,6 +74,7 @@ public static partial class Scenes
         // The screens of the menu.
         Ui.Fill(main.panelShop.gameObject.AddComponent<ShopScreenPanel>());
         Ui.Fill(main.panelOptions.gameObject.AddComponent<OptionScreenPanel>());
+        Ui.Add<LocalizedTexture>(main.panelOptions, "OptionsTitle");
         Ui.Fill(main.panelUpgrade.gameObject.AddComponent<UpgradeScreenPanel>());
         Ui.Fill(main.panelHelp.gameObject.AddComponent<HelpScreenPanel>());
         BuildMenuScreens(main);

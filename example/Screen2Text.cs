@@ -1,5 +1,5 @@
-// Part of the example host: prints what a player would see, as text: the active panels, labels and
-// sprites of the UI, with the paths that the commands name.
+// Part of the example host: prints what a player would see, as text: the active panels, labels,
+// sprites and textures of the UI, with the paths that the commands name.
 using System;
 using UnityEngine;
 
@@ -40,6 +40,11 @@ public static class Screen2Text
         if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
         {
             Console.WriteLine("  " + path + " <" + sprite.spriteName + ">");
+        }
+        Texture image = aTransform.GetComponent<UITexture>()?.mainTexture;
+        if (image != null)
+        {
+            Console.WriteLine("  " + path + " <" + image.name + " " + image.width + "x" + image.height + ">");
         }
         Collider collider = aTransform.GetComponent<Collider>();
         if (collider != null && collider.enabled && label == null)

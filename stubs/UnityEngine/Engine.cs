@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine (stubs/): EngineHost (frame loop, life cycle, coroutines, scenes), Time, Input, Screen, Application, Resources, Debug.
 using System;
+using System.Buffers.Binary;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
@@ -434,7 +435,14 @@ namespace UnityEngine
                 return null;
             }
             string found = Directory.GetFiles(dir, file + ".*").Where(f => !f.EndsWith(".meta")).OrderBy(f => f).Append(full).FirstOrDefault(File.Exists);
-            return found == null ? null : new TextAsset(File.ReadAllBytes(found)) { name = file };
+            if (found == null)
+            {
+                return null;
+            }
+            byte[] data = File.ReadAllBytes(found);
+            // an image is a texture; a PNG holds its width and height at bytes 16 and 20
+            return found.EndsWith(".png") ? new Texture2D(BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(16)), BinaryPrimitives.ReadInt32BigEndian(data.AsSpan(20))) { name = file }
+                : new TextAsset(data) { name = file };
         }
     }
 
