@@ -58,6 +58,10 @@ public class SkillTests
         Assert.False(Button(SkillTypes.FlameStrike).spriteRecovery.enabled);
         Cast(SkillTypes.FlameStrike, 20f);
         Assert.True(near.Health < health);
+        near.DoDamage(1e4f, DamageTypes.Magic);
+        Mob reused = Mob(30f);
+        EngineHost.Run(1f);
+        Assert.Equal(reused.maxHealth, reused.Health);
         Assert.Empty(EngineHost.Errors);
     }
 

@@ -23,6 +23,10 @@ public class Mob : MonoBehaviour
 
     [System.NonSerialized] public bool isAir;
     [System.NonSerialized] public int waveIndex;
+    /// <summary>
+    /// Times the mob went back to the pool (died, reached the goal).
+    /// </summary>
+    [System.NonSerialized] public int despawnCount;
 
     private float health;
     private Track track;
@@ -89,6 +93,11 @@ public class Mob : MonoBehaviour
     {
         isAir = GetComponent<Flying>() != null;
         canSwim = GetComponent<Swimming>() != null;
+    }
+
+    private void OnDisable()
+    {
+        ++despawnCount;
     }
 
     private void FixedUpdate()

@@ -36,10 +36,14 @@ namespace Lanneren.Mobarena
 		}
 		
 		private IEnumerator Burn(List<Mob> aMobs) {
+			// A mob despawned since the strike (dead, or reused by a new spawn) burns no more
+			List<int> _despawns = aMobs.ConvertAll(_mob => _mob.despawnCount);
 			for (float _time = 0f; _time < flameStrikeAttributes.additionalDamageDuration; _time += Time.deltaTime) {
 				yield return null;
-				foreach (Mob _mob in aMobs) {
-					_mob.DoDamage(flameStrikeAttributes.additionalDamagePerSecond * Time.deltaTime, DamageTypes.Magic);
+				for (int i = 0; i < aMobs.Count; ++i) {
+					if (aMobs[i].despawnCount == _despawns[i]) {
+						aMobs[i].DoDamage(flameStrikeAttributes.additionalDamagePerSecond * Time.deltaTime, DamageTypes.Magic);
+					}
 				}
 			}
 		}
