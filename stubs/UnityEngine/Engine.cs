@@ -44,7 +44,8 @@ namespace UnityEngine
 
         public static GameObject CreatePrefab(string name) => new GameObject(name) { template = true };
 
-        public static GameObject Find(string path) => Find(path, true);
+        // an active object on the path where there is one (siblings may share a name), else the first
+        public static GameObject Find(string path) => objects.FirstOrDefault(g => g.activeInHierarchy && Path(g) == path) ?? Find(path, true);
 
         public static string Path(GameObject go) => go.transform.parentT == null ? go.name : Path(go.transform.parentT.go) + "/" + go.name;
 
