@@ -42,6 +42,8 @@ public class BuildingMenuTests
         UICamera.Hover(GameObject.Find(BUTTONS + "ArrowTower1"), true);
         Assert.Equal("Arrow Tower", Text(MENU + "info/labelTitle"));
         Assert.NotNull(GameObject.Find("Helpers/TowerRange(Clone)"));
+        UICamera.Hover(GameObject.Find(BUTTONS + "CannonTower1"), true);
+        Assert.Equal("Slow but heavy cannon balls.", Text(MENU + "info/paragrafParent/Paragraf(Clone)/labelCentralColumn"));
         Assert.True(Choose("ArrowTower1"));
         Assert.Equal(250 - 70, level.gold);
         Assert.False(site.gameObject.activeSelf);

@@ -34,6 +34,8 @@ public class ObjectInfoPanel : CachedMonoBehaviour
     /// </summary>
     protected void Clear()
     {
+        // Pushed last first, so the pool gives them back in the order shown
+        paragrafList.Reverse();
         foreach (var _paragraf in paragrafList)
         {
             paragrafPool.Push(_paragraf);
