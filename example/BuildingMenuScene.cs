@@ -11,6 +11,8 @@ public static partial class Scenes
         menu.overlayBackground.AddComponent<UISprite>().spriteName = "menu_circle";
         menu.touchMarker.AddComponent<UISprite>().spriteName = "touch_marker";
         menu.buttonsCircleStartAngle = 90f;
+        menu.minZoomSize = 7f;
+        menu.zoomingTime = 0.5f;
         menu.info.paragrafPrefabName = "Prefabs/UI/Paragraf";
         menu.onBuildSound = menu.onUpgradeSound = menu.onSellSound = menu.onSealSound = menu.onOccupySound = new AudioClip();
         menu.overlay.SetActive(false);

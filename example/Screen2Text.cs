@@ -12,7 +12,8 @@ public static class Screen2Text
         {
             if (root.GetComponent<UIRoot>() == null && root.activeInHierarchy)
             {
-                Console.WriteLine(root.name + " at " + root.transform.position);
+                Camera camera = root.GetComponent<Camera>();
+                Console.WriteLine(root.name + " at " + root.transform.position + (camera != null ? ", size " + camera.orthographicSize : ""));
             }
             Print(root.transform);
         }

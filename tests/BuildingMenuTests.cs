@@ -38,6 +38,8 @@ public class BuildingMenuTests
         LevelController level = Level();
         ConstructionSite site = GlobalManager.currentLocation.constructionSiteList[0];
         Open(site);
+        EngineHost.Run(1f);
+        Assert.Equal(7f, Camera.main.orthographicSize);
         Assert.Equal("70", Text(BUTTONS + "ArrowTower1/labelCost"));
         UICamera.Hover(GameObject.Find(BUTTONS + "ArrowTower1"), true);
         Assert.Equal("Arrow Tower", Text(MENU + "info/labelTitle"));
@@ -45,6 +47,8 @@ public class BuildingMenuTests
         UICamera.Hover(GameObject.Find(BUTTONS + "CannonTower1"), true);
         Assert.Equal("Slow but heavy cannon balls.", Text(MENU + "info/paragrafParent/Paragraf(Clone)/labelCentralColumn"));
         Assert.True(Choose("ArrowTower1"));
+        EngineHost.Run(1f);
+        Assert.Equal(15f, Camera.main.orthographicSize);
         Assert.Equal(250 - 70, level.gold);
         Assert.False(site.gameObject.activeSelf);
         Assert.Single(level.towerList);

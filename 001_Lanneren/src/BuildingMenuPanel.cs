@@ -59,6 +59,7 @@ public class BuildingMenuPanel : MonoBehaviour
     private bool isZoomed;
     private bool isZoomingIn;
     private bool isZoomingOut;
+    private float maxZoomSize;
     private BaseTower lastBuiltTower;
     private bool isDelayBegin;
     private float startDelayTime;
@@ -93,6 +94,8 @@ public class BuildingMenuPanel : MonoBehaviour
         startDelayTime = Time.realtimeSinceStartup;
         UpdateTouchMarkerPosition();
         touchMarker.active = true;
+        isZoomingIn = true;
+        isZoomingOut = false;
     }
 
     public void Hide()
@@ -105,6 +108,11 @@ public class BuildingMenuPanel : MonoBehaviour
         HideCurrentRadius();
         HideExtendedRadius();
         currentInteractiveObject = null;
+        if (isZoomed || isZoomingIn)
+        {
+            isZoomed = isZoomingIn = false;
+            isZoomingOut = true;
+        }
         if (isShown)
         {
             isShown = false;
@@ -267,12 +275,20 @@ public class BuildingMenuPanel : MonoBehaviour
         aButton.transform.localPosition = new Vector3(Mathf.Cos(angle * Mathf.Deg2Rad), Mathf.Sin(angle * Mathf.Deg2Rad), 0f) * buttonsCircleRadius;
     }
 
+    // The camera's size goes evenly to minZoomSize and back over zoomingTime, in real time as the delay.
     private void ZoomingIn()
     {
+        Camera _camera = Camera.main;
+        _camera.orthographicSize = Mathf.Clamp(_camera.orthographicSize - (maxZoomSize - minZoomSize) * Time.unscaledDeltaTime / zoomingTime, minZoomSize, maxZoomSize);
+        isZoomed = _camera.orthographicSize == minZoomSize;
+        isZoomingIn = !isZoomed;
     }
 
     private void ZoomingOut()
     {
+        Camera _camera = Camera.main;
+        _camera.orthographicSize = Mathf.Clamp(_camera.orthographicSize + (maxZoomSize - minZoomSize) * Time.unscaledDeltaTime / zoomingTime, minZoomSize, maxZoomSize);
+        isZoomingOut = _camera.orthographicSize != maxZoomSize;
     }
 
     private void DelayBegin()
@@ -308,6 +324,7 @@ public class BuildingMenuPanel : MonoBehaviour
     private void Start()
     {
         buttonsCircleRadius = overlayBackground.transform.localScale.x * 0.5f;
+        maxZoomSize = Camera.main.orthographicSize;
     }
 
     private void Update()
@@ -315,6 +332,14 @@ public class BuildingMenuPanel : MonoBehaviour
         if (isDelayBegin)
         {
             DelayBegin();
+        }
+        if (isZoomingIn)
+        {
+            ZoomingIn();
+        }
+        else if (isZoomingOut)
+        {
+            ZoomingOut();
         }
     }
 
