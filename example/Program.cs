@@ -15,7 +15,7 @@ public static class Program
         {
             // The game's data loads at the intro of the menu scene, as on every start of the game.
             Application.LoadLevel(Scenes.MENU);
-            while (RegionManager.regionsDictionary == null && EngineHost.Errors.Count == 0)
+            while (EngineHost.Find("UI/Intro").activeSelf && !EngineHost.Find("UI/errorWindow").activeSelf && EngineHost.Errors.Count == 0)
             {
                 EngineHost.Step();
             }
