@@ -34,9 +34,15 @@ public class TutorialTests
     public void Level1StartsWithADialogThenAHintAndAPointerUntilATowerIsBuilt()
     {
         Level1();
+        TowerManager.Load();
+        TowerTree.Load();
         GameEventManager.LoadActions();
-        Application.LoadLevel(Scenes.GAME);
+        // The level starts under the loading screen, whose UIRoot comes first
+        GameEventManager.AddAction(new ShowUIElementAction { key = "mine", elementType = UIElementTypes.SkillButton,
+            skillType = SkillTypes.Mine, gameEvent = new GameStateEvent(GameStateEvent.StateTypes.Begin) });
+        LoadingScreen.LoadLevel(1);
         EngineHost.Run(1f);
+        Assert.False(EngineHost.Find("UI/LevelScreen/skillsPanel/buttonMine").activeSelf);
         const string DIALOG = "UI/TutorialScreen/TutorialDialog(Clone)";
         Assert.StartsWith("Welcome", EngineHost.Find(DIALOG + "/descriptionLabel").GetComponent<UILabel>().text);
         Assert.True(GlobalManager.currentLevelController.waveController.paused);
@@ -46,10 +52,22 @@ public class TutorialTests
         Assert.False(GlobalManager.currentLevelController.waveController.paused);
         Assert.StartsWith("Press the marked", Hint());
         TowerPointer pointer = Object.FindObjectOfType<TowerPointer>();
-        GameEventManager.Notify(new TowerEvent(TowerEvent.ActionTypes.Build, TowerTypes.ArrowTower1));
+        CountAction press = Count("press", new GUIElementEvent(EventListener.Types.BuildButton, EventListener.Events.OnPressDown));
+        UICamera.Press(EngineHost.Find("Level1/Constructions/ConstructionSite1"), true);
+        EngineHost.Step();
+        Assert.Equal("MageTower1", ShowUIElementAction.FindElement(UIElementTypes.BuildButton, 0, TowerTypes.MageTower1).name);
+        GameObject button = EngineHost.Find("UI/LevelScreen/buildinMenuPanel/overlay/buttonsParent/ArrowTower1");
+        UICamera.Hover(button, true);
+        UICamera.Press(button, true);
+        UICamera.Press(button, false);
+        Assert.Equal(1, press.count);
         EngineHost.Run(1f);
         Assert.Empty(Object.FindObjectsOfType<TutorialHint>());
         Assert.False(pointer.gameObject.activeSelf);
+        for (int i = 0; i < 9; i++)
+        {
+            new WaveAction { actionType = WaveAction.ActionTypes.SummonNextWave }.Perform();
+        }
         Assert.Empty(EngineHost.Errors);
     }
 

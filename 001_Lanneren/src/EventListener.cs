@@ -48,7 +48,7 @@ public class EventListener : MonoBehaviour
 
     public Types Type { get { return type; } set { type = value; } }
 
-    private Types type;
+    [SerializeField] private Types type;
 
     void Notify(Events anEventType)
     {

@@ -21,20 +21,24 @@ public class ShowUIElementAction : GameAction
 	
 	protected override void Action()
 	{
-		NGUITools.SetActive(FindElement(elementType, skillType).gameObject, show);
+		NGUITools.SetActive(FindElement(elementType, skillType, towerType).gameObject, show);
 	}
 	
 	/// <summary>
-	/// The UI object whose EventListener type is named after the element (a skill button: after its skill).
+	/// The UI object whose EventListener type is named after the element (a skill button: after its skill),
+	/// under any loaded UI root; a build button is named after its tower type.
 	/// </summary>
-	public static Transform FindElement(UIElementTypes anElementType, SkillTypes aSkillType)
+	public static Transform FindElement(UIElementTypes anElementType, SkillTypes aSkillType, TowerTypes aTowerType)
 	{
 		string _name = anElementType == UIElementTypes.SkillButton ? aSkillType + "Button" : anElementType.ToString();
-		foreach (EventListener _listener in Object.FindObjectOfType<UIRoot>().GetComponentsInChildren<EventListener>(true))
+		foreach (UIRoot _root in Object.FindObjectsOfType<UIRoot>())
 		{
-			if (_listener.Type.ToString() == _name)
+			foreach (EventListener _listener in _root.GetComponentsInChildren<EventListener>(true))
 			{
-				return _listener.transform;
+				if (_listener.Type.ToString() == _name && (anElementType != UIElementTypes.BuildButton || _listener.name == aTowerType.ToString()))
+				{
+					return _listener.transform;
+				}
 			}
 		}
 		return null;

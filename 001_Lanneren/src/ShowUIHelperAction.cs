@@ -34,7 +34,7 @@ public class ShowUIHelperAction : GameAction
 	// The helper is put under the element it points at
 	protected override void Action()
 	{
-		highlightParent = ShowUIElementAction.FindElement(elementType, skillType);
+		highlightParent = ShowUIElementAction.FindElement(elementType, skillType, towerType);
 		UIHelper _helper = TutorialScreen.GetHelper(helperType);
 		_helper.transform.parent = highlightParent;
 		_helper.Init(this);

@@ -22,7 +22,11 @@ public class WaveAction : GameAction
 		WaveController _waveController = GlobalManager.currentLevelController.waveController;
 		if (actionType == ActionTypes.SummonNextWave)
 		{
-			_waveController.PickNextWave();
+			// As in SpawnManager.Spawn: no next wave, nothing to do
+			if (_waveController.HasNextWave)
+			{
+				_waveController.PickNextWave();
+			}
 		}
 		else
 		{
