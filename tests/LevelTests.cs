@@ -89,6 +89,12 @@ public class LevelTests
             Assert.True(level.isFinished);
             Assert.True(GameObject.Find("UI/LevelScreen/winPanel").activeInHierarchy);
         }
+        // Level 2 is the last: Continue goes back to the menu
+        RegionManager.Load();
+        UICamera.Click(GameObject.Find("UI/LevelScreen/winPanel/buttonNextLevel"));
+        UICamera.Click(GameObject.Find("UI/LevelScreen/winPanel/upgradeScreenPanel/buttonContinue"));
+        EngineHost.Run(1f);
+        Assert.Equal(Scenes.MENU, Application.loadedLevelName);
     }
 
     [Fact]

@@ -131,7 +131,13 @@ public class UpgradeScreenPanel : MonoBehaviour
 		// After a won level the game goes on with the next one.
 		if (GlobalManager.currentLevelController != null && GlobalManager.currentLevelController.isFinished)
 		{
-			LoadingScreen.LoadLevel(Constants.levelIdx + 1);
+			// После последнего уровня списков регионов - в меню
+			int _levelsCount = 0;
+			foreach (List<string> _levelNames in RegionManager.regionsDictionary.Values)
+			{
+				_levelsCount += _levelNames.Count;
+			}
+			LoadingScreen.LoadLevel(Constants.levelIdx < _levelsCount ? Constants.levelIdx + 1 : LoadingScreen.MENU_SCREEN);
 		}
 	}
 		
