@@ -11,7 +11,6 @@ public class BuildingMenuTests
         Profile.Current = new Profile();
         Constants.levelIdx = aLevel;
         TowerManager.Load();
-        TowerTree.Load();
         Play.Load(Scenes.GAME);
         return GlobalManager.currentLevelController;
     }
@@ -58,6 +57,12 @@ public class BuildingMenuTests
     [Fact]
     public void ShortGoldOrALockedTowerBuildsNothing()
     {
+        Level(2);
+        Open(GlobalManager.currentLocation.constructionSiteList[0]);
+        Choose("ArrowTower1");
+        Open(GlobalManager.currentLevelController.towerList.First.Value);
+        Assert.True(Choose("ArrowTower2"));
+        Assert.Equal(250 - 70 - 110, GlobalManager.currentLevelController.gold);
         LevelController level = Level();
         ConstructionSite site = GlobalManager.currentLocation.constructionSiteList[0];
         level.gold = 50;

@@ -126,6 +126,8 @@ public class LevelController : MonoBehaviour
 		DifficultyTypes _difficulty = Profile.Current.difficulty;
 		gold = _difficulty == DifficultyTypes.Easy ? goldEasy : (_difficulty == DifficultyTypes.Normal ? goldNormal : goldHard);
 		health = initialHealth;
+		// Tower locks of this level, read afresh
+		TowerTree.Load();
 	}
 	
 	private void Destroy()

@@ -134,6 +134,8 @@ public class MainScreenPanel : Internationalized
 			_profile.index = aButton.profileIndex;
 		}
 		Profile.Current = _profile;
+		// Блокировки башен по уровню профиля
+		TowerTree.Default.UpdateNodes(_profile.level);
 		ShowLevelSelectionScreen(true);
 		// Shows the profile's difficulty and saves it, so an empty slot becomes used
 		OnDifficulty(_profile.difficulty);

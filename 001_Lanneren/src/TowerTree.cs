@@ -78,7 +78,7 @@ public class TowerTree : IXmlSerializable
 
     /// <summary>
     /// Unlocks every node whose depth is at most the level number, e.g. level 2 unlocks depths 1
-    /// and 2; it never locks anything.
+    /// and 2, and locks the deeper ones.
     /// </summary>
     public void UpdateNodes(int aLevelNumber)
     {
@@ -116,8 +116,7 @@ public class TowerTree : IXmlSerializable
 
     private void UpdateNode(TowerNode aRoot, int aLevelNumber)
     {
-        if (aLevelNumber >= aRoot.towerLevel)
-            aRoot.isLocked = false;
+        aRoot.isLocked = aLevelNumber < aRoot.towerLevel;
         for (int i = 0; i < aRoot.branchList.Count; ++i)
         {
             UpdateNode(aRoot.branchList[i], aLevelNumber);
