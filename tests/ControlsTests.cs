@@ -53,6 +53,10 @@ public class ControlsTests
         Assert.Single(level.waveController.spawnedWaveList);
         Assert.Equal(NumberFormatter.Format(level.gold), hud.labelGold.text);
         Assert.False(hud.buttonWave.gameObject.activeSelf);
+        EngineHost.Run(5f);
+        Click("UI/LevelScreen/hudPanel/buttonWave");
+        Assert.Equal(gold + 2 * level.waveBonus, level.gold);
+        Assert.Equal(2, level.waveController.spawnedWaveList.Count);
     }
 
     [Fact]

@@ -77,6 +77,8 @@ public class WaveController
 		if (!paused && HasNextWave)
 		{
 			waveTimer -= Time.fixedDeltaTime;
+			// The wave button's cooldown fills as the delay goes by
+			TimeController.Instance.hudPanel.spriteWaveCooldown.fillAmount = 1f - waveTimer / waveList[nextWaveIndex].delay;
 			if (waveTimer <= 0f)
 			{
 				PickNextWave();
@@ -89,6 +91,11 @@ public class WaveController
 			if (_node.Value.Update(Time.fixedDeltaTime))
 			{
 				spawnQueueList.Remove(_node);
+				// All spawned: the wave button may call the next wave again
+				if (spawnQueueList.Count == 0 && HasNextWave)
+				{
+					TimeController.Instance.hudPanel.IsWaveButtonHidden = false;
+				}
 			}
 			_node = _next;
 		}
