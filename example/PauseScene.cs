@@ -6,8 +6,7 @@ public static partial class Scenes
     public static void BuildPause()
     {
         UIRoot root = Ui.Add<UIRoot>((Transform)null, "PauseUI");
-        // The HUD of the game scene under it.
-        OptionsPanel options = AddWith<OptionsPanel>(root, "OptionsPanel", o => o.hudPanel = Object.FindObjectOfType<HudPanel>());
+        OptionsPanel options = Ui.Add<OptionsPanel>(root, "OptionsPanel");
         BuildHelp(options.helpPanel);
         options.helpPanel.gameObject.active = false;
         options.checkboxSound.spriteOn.spriteName = options.checkboxMusic.spriteOn.spriteName = "checked";

@@ -63,7 +63,7 @@ public class ControlsTests
     public void OptionsSwitchesAreKeptInTheSettingsAndResumeClosesThem()
     {
         MainSettings.Sound = MainSettings.Music = true;
-        Hud();
+        HudPanel hud = Hud();
         Click("UI/LevelScreen/hudPanel/buttonOptions");
         Assert.Equal(0f, Time.timeScale);
         Click("PauseUI/OptionsPanel/checkboxSound");
@@ -77,5 +77,6 @@ public class ControlsTests
         Click("PauseUI/OptionsPanel/buttonResume");
         Assert.Null(GameObject.Find("PauseUI"));
         Assert.Equal(1f, Time.timeScale);
+        Assert.True(hud.buttonPause.gameObject.activeSelf);
     }
 }

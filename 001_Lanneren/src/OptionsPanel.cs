@@ -11,7 +11,7 @@ public class OptionsPanel : MonoBehaviour
     public ImageCheckbox checkboxSound;
     public ImageCheckbox checkboxMusic;
     public UIImageButton buttonHelp;
-    public HudPanel hudPanel;
+    private HudPanel hudPanel;
     public HelpScreenPanel helpPanel;
 
     #region Private methods
@@ -57,6 +57,8 @@ public class OptionsPanel : MonoBehaviour
 
     void Awake()
     {
+        // The level's HUD lies in the scene under this one
+        hudPanel = FindObjectOfType<HudPanel>();
         checkboxSound.IsChecked = MainSettings.Sound;
         checkboxMusic.IsChecked = MainSettings.Music;
 
