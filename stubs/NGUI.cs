@@ -348,6 +348,9 @@ public static class NGUITools
     private static readonly Regex Symbols = new Regex(@"\[(?:[0-9A-Fa-f]{6}|-|/?(?:b|i|u|s|sub|sup))\]");
     private static GameObject mSoundObject;
 
+    // Volume that every PlaySound is scaled by (0 mutes the interface sounds).
+    public static float soundVolume = 1f;
+
     public static string StripSymbols(string text)
     {
         return text == null ? null : Symbols.Replace(text, "");
@@ -388,7 +391,7 @@ public static class NGUITools
             Object.DontDestroyOnLoad(mSoundObject);
         }
         AudioSource source = mSoundObject.GetComponent<AudioSource>();
-        source.PlayOneShot(clip, volume);
+        source.PlayOneShot(clip, volume * soundVolume);
         return source;
     }
 }

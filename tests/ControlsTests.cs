@@ -71,6 +71,7 @@ public class ControlsTests
         Assert.False(MainSettings.Sound);
         Assert.False(MainSettings.Music);
         Assert.Equal(0f, SoundManager.TowerSoundVolume);
+        Assert.Equal(0f, NGUITools.soundVolume);
         Click("PauseUI/OptionsPanel/checkboxSound");
         Click("PauseUI/OptionsPanel/checkboxMusic");
         Assert.True(MainSettings.Sound && MainSettings.Music);

@@ -35,7 +35,7 @@ public static class MainSettings
 	public static bool Sound
 	{
 		get { return Current.hasSound; }
-		set { Change(ref Current.hasSound, value); }
+		set { Change(ref Current.hasSound, value); NGUITools.soundVolume = value ? 1f : 0f; }
 	}
 	
 	/// <summary>
@@ -63,6 +63,8 @@ public static class MainSettings
 		settings = File.Exists(path) ? ObjectSerializer.Deserialize<Settings>(File.ReadAllBytes(path))
 			: new Settings { language = "English", hasMusic = true, hasSound = true, qualityLevel = QualitySettings.GetQualityLevel() };
 		QualitySettings.SetQualityLevel(settings.qualityLevel);
+		// Interface sounds follow the sound setting
+		NGUITools.soundVolume = settings.hasSound ? 1f : 0f;
 		isLoaded = true;
 	}
 	
