@@ -78,7 +78,7 @@ public class LevelTests
             level => { level.winController.sealing = true; GlobalManager.currentLocation.sealingList[0].isSealed = true; },
             level => { level.winController.boss = true; level.winController.bossHasDied = true; },
             level => { level.winController.survival = true; level.winController.timeLeft = 0.01f; },
-            level => { level.winController.resources = true; },
+            level => { level.winController.resources = true; GlobalManager.currentLocation.resourceFieldList[0].isOccupied = true; },
         };
         foreach (System.Action<LevelController> rule in rules)
         {
@@ -107,5 +107,9 @@ public class LevelTests
         EngineHost.Run(8f);
         Assert.True(lizard.transform.position.z < 8f);
         Assert.True(goblin.transform.position.z > 12f);
+        GlobalManager.currentLocation.sealingList[0].isSealed = true;
+        lizard = level.SpawnMob(MobTypes.Lizard, spawn, 0);
+        EngineHost.Run(8f);
+        Assert.True(lizard.transform.position.z > 12f);
     }
 }
