@@ -13,7 +13,9 @@ public static class Screen2Text
             if (root.GetComponent<UIRoot>() == null && root.activeInHierarchy)
             {
                 Camera camera = root.GetComponent<Camera>();
-                Console.WriteLine(root.name + " at " + root.transform.position + (camera != null ? ", size " + camera.orthographicSize : ""));
+                float heading = root.transform.eulerAngles.y;
+                Console.WriteLine(root.name + " at " + root.transform.position + (camera != null ? ", size " + camera.orthographicSize : "")
+                    + (heading != 0f ? ", heading " + heading.ToString("F0") : ""));
             }
             Print(root.transform);
         }
