@@ -22,6 +22,9 @@ public static partial class Scenes
         intro.errorWindow.AddComponent<UILabel>().text = "Loading failed";
         intro.errorWindow.active = false;
         intro.progressBarSlider.transform.parent = intro.progressBarLabel.transform.parent = intro.progressBar.transform;
+        // The progress bar draws by its own panel, shown by LoadingBundles
+        intro.progressBar.AddComponent<UIPanel>();
+        intro.progressBar.active = false;
 
         // Slots with the remove dialog.
         DialogPanel dialog = Ui.Add<DialogPanel>(root, "Dialog");

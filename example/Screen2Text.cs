@@ -17,16 +17,25 @@ public static class Screen2Text
                 Console.WriteLine(root.name + " at " + root.transform.position + (camera != null ? ", size " + camera.orthographicSize : "")
                     + (heading != 0f ? ", heading " + heading.ToString("F0") : ""));
             }
-            Print(root.transform);
+            Print(root.transform, false);
         }
     }
 
-    private static void Print(Transform aTransform)
+    // aHidden: the nearest panel above is at alpha 0, so what it draws is not shown
+    private static void Print(Transform aTransform, bool aHidden)
     {
         UIPanel panel = aTransform.GetComponent<UIPanel>();
-        // A panel at alpha 0 shows nothing
-        if (!aTransform.gameObject.activeInHierarchy || (panel != null && panel.alpha == 0f))
+        if (!aTransform.gameObject.activeInHierarchy)
         {
+            return;
+        }
+        // A panel at alpha 0 shows nothing of its own; a panel below it draws by its own alpha
+        if (panel != null ? panel.alpha == 0f : aHidden)
+        {
+            foreach (Transform child in aTransform)
+            {
+                Print(child, true);
+            }
             return;
         }
         string path = EngineHost.Path(aTransform.gameObject);
@@ -62,7 +71,7 @@ public static class Screen2Text
         }
         foreach (Transform child in aTransform)
         {
-            Print(child);
+            Print(child, false);
         }
     }
 }
