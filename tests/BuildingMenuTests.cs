@@ -107,15 +107,39 @@ public class BuildingMenuTests
     }
 
     [Fact]
-    public void AHoverThatEndsClearsTheButtonsTower()
+    public void LeavingAButtonHidesItsInfoAndAHoverAgainStillActs()
     {
-        LevelController level = Level();
-        Open(GlobalManager.currentLocation.constructionSiteList[0]);
-        UICamera.Hover(GameObject.Find(BUTTONS + "ArrowTower1"), true);
-        UICamera.Hover(GameObject.Find(BUTTONS + "ArrowTower1"), false);
-        Assert.Null(GameObject.Find(MENU + "info"));
+        LevelController level = Level(2);
+        Location location = GlobalManager.currentLocation;
+        Open(location.constructionSiteList[0]);
+        Assert.True(Leave("ArrowTower1"));
         Choose("ArrowTower1");
+        Assert.Single(level.towerList);
+
+        Open(level.towerList.First.Value);
+        Assert.True(Leave("SellButton(Clone)"));
+        Choose("SellButton(Clone)");
         Assert.Empty(level.towerList);
+
+        Open(location.sealingList[0]);
+        Assert.True(Leave("SealButton(Clone)"));
+        Choose("SealButton(Clone)");
+        Assert.True(location.sealingList[0].isSealed);
+
+        Open(location.resourceFieldList[0]);
+        Leave("ResourceButton(Clone)");
+        Choose("ResourceButton(Clone)");
+        Assert.True(location.resourceFieldList[0].isOccupied);
         Assert.Empty(EngineHost.Errors);
+    }
+
+    // Hovers the button and leaves it; whether its info was shown and is hidden again.
+    private static bool Leave(string aButton)
+    {
+        GameObject button = GameObject.Find(BUTTONS + aButton);
+        UICamera.Hover(button, true);
+        bool isShown = GameObject.Find(MENU + "info") != null;
+        UICamera.Hover(button, false);
+        return isShown && GameObject.Find(MENU + "info") == null;
     }
 }

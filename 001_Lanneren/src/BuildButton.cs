@@ -32,17 +32,10 @@ public class BuildButton : BuildingMenuButton
 
     protected override void OnTouchHover(bool isOver)
     {
-        if (!isOver)
-        {
-            // towerType is reset to None when the hover ends, so a release after leaving builds
-            // TowerTypes.None, and a new hover shows no info.
-            towerType = TowerTypes.None;
-        }
-
         if (!IsLocked)
         {
             BuildingMenuPanel _buildingMenu = BuildingMenuPanel.Instance;
-            if (isOver && towerType != TowerTypes.None)
+            if (isOver)
             {
                 _buildingMenu.ShowInfo(towerType);
                 // Shows the tower's reach before it is built.

@@ -28,11 +28,6 @@ public class ResourceButton : BuildingMenuButton
 
     protected override void OnTouchHover(bool isOver)
     {
-        // Ending a hover clears the field, so a release after leaving does nothing.
-        if (!isOver)
-        {
-            resourceField = null;
-        }
     }
 
     protected override void OnTouchRelease()

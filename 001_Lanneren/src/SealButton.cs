@@ -34,15 +34,9 @@ public class SealButton : BuildingMenuButton
 
     protected override void OnTouchHover(bool isOver)
     {
-        // Ending a hover clears sealing, so a release after leaving does nothing.
-        if (!isOver)
-        {
-            sealing = null;
-        }
-        else if (sealing != null)
+        if (sealing != null)
         {
             BuildingMenuPanel _buildingMenu = BuildingMenuPanel.Instance;
-            // Always true in this branch, so the else part never runs.
             if (isOver)
             {
                 _buildingMenu.ShowInfo(DescriptionDictionaryManager.Instance.GetDescription(

@@ -32,12 +32,7 @@ public class SellButton : BuildingMenuButton
 
     protected override void OnTouchHover(bool isOver)
     {
-        if (!isOver)
-        {
-            // Ending a hover clears the tower, so a release after leaving does nothing.
-            tower = null;
-        }
-        else if (tower != null)
+        if (tower != null)
         {
             BuildingMenuPanel _buildingMenu = BuildingMenuPanel.Instance;
             if (isOver)
