@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,8 +14,10 @@ public class MenuTests
     // Menu scene with fresh saves (the given slots used), run past the intro.
     private static void StartMenu(params int[] aUsedSlots)
     {
-        Play.Load(Scenes.MENU);
+        // A start reads the settings again, from these saves
         Application.persistentDataPath = SAVES;
+        typeof(MainSettings).GetField("isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        Play.Load(Scenes.MENU);
         for (int i = 0; i < 3; i++)
         {
             Profile.Remove(i);
@@ -46,6 +49,7 @@ public class MenuTests
         Assert.NotNull(RegionManager.regionsDictionary);
         Assert.True(Chartboost.isInitialized);
         Assert.False(Find("UI/Intro").activeSelf);
+        Assert.Equal(1f, Find("UI/Intro").GetComponent<UIPanel>().alpha, 3);
         Assert.False(Find("UI/errorWindow").activeSelf);
         Assert.True(Find(SLOTS + "Slot1/emptyFrame").activeInHierarchy);
         Assert.False(Find(MAP).activeInHierarchy);

@@ -29,7 +29,8 @@ public partial class FadingPanel : LocalizedPanel
     }
 
     /// <summary>
-    /// Waits aDelay, then starts the fade by setting its flag and start time.
+    /// Waits aDelay, then starts the fade by setting its flag and start time; a fade-in begins
+    /// through OnFading, from alpha 0.
     /// </summary>
     private System.Collections.IEnumerator Fade(float aDelay, bool isOut)
     {
@@ -40,6 +41,10 @@ public partial class FadingPanel : LocalizedPanel
         isFadingOut = isOut;
         isFadingIn = !isOut;
         fadeStartTime = Time.time;
+        if (isFadingIn)
+        {
+            OnFading();
+        }
     }
 
     protected override void Update()
@@ -55,16 +60,15 @@ public partial class FadingPanel : LocalizedPanel
 
             if (Mathf.Approximately(panel.alpha, 1f))
             {
-                // OnFading runs while isFadingIn is still true, which hides the children and sets
-                // alpha back to 0; the loop after it then turns the children on again.
+                // The flag is cleared first, so OnFading fires the end of the fade-in.
+                isFadingIn = false;
+
                 OnFading();
 
                 foreach (Transform child in transform)
                 {
                     child.gameObject.SetActiveRecursively(true);
                 }
-
-                isFadingIn = false;
             }
         }
         else if (isFadingOut)
