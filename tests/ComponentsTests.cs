@@ -21,7 +21,10 @@ public class ComponentsTests
         Assert.True(UICamera.Click(console.button.gameObject));
         EngineHost.Run(0.5f);
         Assert.Equal(console.offset.localPosition, console.transform.localPosition);
+        UICamera.Press(console.background.gameObject, true);
         UICamera.Drag(console.background.gameObject, new Vector2(10f, 5f));
+        UICamera.Press(console.background.gameObject, false);
+        EngineHost.Run(0.5f);
         Assert.Equal(new Vector3(10f, -10f, 0f), console.transform.localPosition);
 
         UICamera.Click(console.button.gameObject);
@@ -34,7 +37,7 @@ public class ComponentsTests
     {
         Play.Load(Scenes.MENU);
         EngineHost.Run(1.5f);
-        Assert.True(float.TryParse(EngineHost.Find("UI/FrameRate/label").GetComponent<UILabel>().text, out _));
+        Assert.Equal("50.00", EngineHost.Find("UI/FrameRate/label").GetComponent<UILabel>().text);
         Assert.Equal("50.00 FPS", EngineHost.Find("UI/FPS").GetComponent<UILabel>().text);
     }
 

@@ -99,7 +99,7 @@ public class TowerTests
         Vector3 site = Site();
         Tower(TowerTypes.MageTower1, site);
         Mob goblin = Mob(MobTypes.Goblin, site, 6f);
-        EngineHost.Step();
+        EngineHost.Run(0.1f);
         MagicProjectile projectile = Object.FindObjectOfType<MagicProjectile>();
         Assert.Single(Object.FindObjectsOfType<MagicProjectile>());
         goblin.transform.position += new Vector3(20f, 0f, 0f);

@@ -83,9 +83,15 @@ public class ConsolePanel : MonoBehaviour
 		Open();
 	}
 
+	/// <summary>
+	/// A press on the closed panel opens it; the open panel's background is for dragging.
+	/// </summary>
 	void OnBackgroundPress (bool isPressed)
 	{
-		Open();
+		if (isPressed && !isOpened)
+		{
+			Open();
+		}
 	}
 	
 	/// <summary>

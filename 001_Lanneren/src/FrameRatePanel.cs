@@ -23,12 +23,11 @@ public class FrameRatePanel : MonoBehaviour
 
 	void Update()
 	{	
-		// timeleft is overwritten each frame with the real time since the last frame.
+		// timeleft is overwritten each frame with the real time since the interval began.
 		timeleft = Time.realtimeSinceStartup - lastUpdateTime;
-		lastUpdateTime = Time.realtimeSinceStartup;
 
 		// Interval ended - update GUI text and start new interval
-		if (lastUpdateTime > updateInterval) 
+		if (timeleft > updateInterval) 
 		{
 			// display two fractional digits (f2 format)
 			float fps = 0.0f;
