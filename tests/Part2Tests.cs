@@ -40,9 +40,23 @@ public class Part2Tests
         Assert.DoesNotContain(log, l => l.StartsWith("A = "));
 
         Input.SetAxis("Horizontal", 0f);
+        Input.SetAxis("Vertical", 0f);
+        float x = player.position.x;
         EngineHost.Step();
         Assert.Contains(log, l => l.StartsWith("A = "));
         Assert.Contains(log, l => l.StartsWith("C = "));
+        Assert.Equal(Mathf.Round(x) + 1f, player.position.x, 3);
+
+        // Off the terrain the weights are read at its edge
+        player.position = new Vector3(-50f, 0f, 600f);
+        EngineHost.Step();
+        Assert.Contains("C = 0.5", log);
+
+        // The view stops pitching up at 90 degrees
+        Input.SetAxis("Mouse Y", 1f);
+        EngineHost.Run(1f);
+        Assert.Equal(1f, player.TransformDirection(Vector3.forward).y, 3);
+        Assert.Empty(EngineHost.Errors);
     }
 
     [Fact]

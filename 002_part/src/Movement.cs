@@ -8,6 +8,9 @@ public class Movement : MonoBehaviour
 
 	public Texture2D texture;
 
+	// Pitch turned so far, in degrees
+	private float pitch;
+
 	public void Start()
 	{
 		controller = (CharacterController)GetComponent(typeof(CharacterController));
@@ -30,13 +33,13 @@ public class Movement : MonoBehaviour
 			// across a 500-unit terrain gives 0.5.
 			float num3 = (transform.position.x - activeTerrain.transform.position.x) / terrainData.size.x;
 			float num4 = (transform.position.z - activeTerrain.transform.position.z) / terrainData.size.z;
-			// Scales the normalized position to an alphamap cell and reads one 1x1 sample; the
-			// index order is [y, x, layer], so layer 2 needs at least three terrain layers.
-			float[,,] alphamaps = terrainData.GetAlphamaps((int)(num3 * alphamapWidth), (int)(num4 * alphamapHeight), 1, 1);
+			// Scales the normalized position to an alphamap cell, kept inside the map, and reads one
+			// 1x1 sample; the index order is [y, x, layer], so layer 2 needs at least three terrain layers.
+			float[,,] alphamaps = terrainData.GetAlphamaps(Mathf.Clamp((int)(num3 * alphamapWidth), 0, alphamapWidth - 1), Mathf.Clamp((int)(num4 * alphamapHeight), 0, alphamapHeight - 1), 1, 1);
 			Debug.Log("A = " + alphamaps[0, 0, 0]);
 			Debug.Log("B = " + alphamaps[0, 0, 1]);
 			Debug.Log("C = " + alphamaps[0, 0, 2]);
-			transform.position += new Vector3(1f + Mathf.Round(transform.position.x), 0f, 0f);
+			transform.position = new Vector3(1f + Mathf.Round(transform.position.x), transform.position.y, transform.position.z);
 		}
 		// The fixed -10 on y pulls the controller down every frame so isGrounded stays meaningful.
 		Vector3 forward = new Vector3(axis, -10f, axis2);
@@ -65,8 +68,9 @@ public class Movement : MonoBehaviour
 		}
 		controller.Move(forward * Time.deltaTime);
 		transform.Rotate(0f, num, 0f, Space.World);
-		// Mouse Y is clamped to -10..90 before pitching, so one frame tilts at most 90 degrees up.
-		num2 = Mathf.Clamp(num2, -10f, 90f);
+		// The total pitch is clamped to -10..90, so the view tilts at most 90 degrees up.
+		num2 = Mathf.Clamp(pitch + num2, -10f, 90f) - pitch;
+		pitch += num2;
 		transform.Rotate(-num2, 0f, 0f);
 	}
 

@@ -115,15 +115,19 @@ namespace UnityEngine
 
         public float[,,] GetAlphamaps(int x, int y, int width, int height)
         {
+            // as in the engine, a region outside the map throws
+            if (x < 0 || y < 0 || x + width > alphamapResolution || y + height > alphamapResolution)
+            {
+                throw new ArgumentException("alphamap region out of range");
+            }
             float[,,] src = Maps(), result = new float[height, width, alphamapLayers];
-            int last = alphamapResolution - 1;
-            for (int j = 0; j < height && last >= 0; j++)
+            for (int j = 0; j < height; j++)
             {
                 for (int i = 0; i < width; i++)
                 {
                     for (int l = 0; l < alphamapLayers; l++)
                     {
-                        result[j, i, l] = src[Mathf.Clamp(y + j, 0, last), Mathf.Clamp(x + i, 0, last), l];
+                        result[j, i, l] = src[y + j, x + i, l];
                     }
                 }
             }
