@@ -30,48 +30,44 @@ public static class Screen2Text
             return;
         }
         // A panel at alpha 0 shows nothing of its own; a panel below it draws by its own alpha
-        if (panel != null ? panel.alpha == 0f : aHidden)
+        bool isHidden = panel != null ? panel.alpha == 0f : aHidden;
+        if (!isHidden)
         {
-            foreach (Transform child in aTransform)
+            string path = EngineHost.Path(aTransform.gameObject);
+            UILabel label = aTransform.GetComponent<UILabel>();
+            UISprite sprite = aTransform.GetComponent<UISprite>();
+            if (panel != null)
             {
-                Print(child, true);
+                Console.WriteLine("[" + path + "]");
             }
-            return;
-        }
-        string path = EngineHost.Path(aTransform.gameObject);
-        UILabel label = aTransform.GetComponent<UILabel>();
-        UISprite sprite = aTransform.GetComponent<UISprite>();
-        if (panel != null)
-        {
-            Console.WriteLine("[" + path + "]");
-        }
-        if (label != null && label.enabled && label.text.Length > 0)
-        {
-            Console.WriteLine("  " + path + ": " + label.text.Replace("\n", " / "));
-        }
-        if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
-        {
-            Console.WriteLine("  " + path + " <" + sprite.spriteName + ">");
-        }
-        Texture image = aTransform.GetComponent<UITexture>()?.mainTexture;
-        if (image != null)
-        {
-            Console.WriteLine("  " + path + " <" + image.name + " " + image.width + "x" + image.height + ">");
-        }
-        Collider collider = aTransform.GetComponent<Collider>();
-        if (collider != null && collider.enabled && label == null)
-        {
-            // What takes input: click, press, hover or drag it by this path.
-            Console.WriteLine("  " + path + " (input)");
-        }
-        GUITexture texture = aTransform.GetComponent<GUITexture>();
-        if (texture != null && texture.enabled)
-        {
-            Console.WriteLine("  " + path + " (shown)");
+            if (label != null && label.enabled && label.text.Length > 0)
+            {
+                Console.WriteLine("  " + path + ": " + label.text.Replace("\n", " / "));
+            }
+            if (sprite != null && sprite.enabled && !string.IsNullOrEmpty(sprite.spriteName))
+            {
+                Console.WriteLine("  " + path + " <" + sprite.spriteName + ">");
+            }
+            Texture image = aTransform.GetComponent<UITexture>()?.mainTexture;
+            if (image != null)
+            {
+                Console.WriteLine("  " + path + " <" + image.name + " " + image.width + "x" + image.height + ">");
+            }
+            Collider collider = aTransform.GetComponent<Collider>();
+            if (collider != null && collider.enabled && label == null)
+            {
+                // What takes input: click, press, hover or drag it by this path.
+                Console.WriteLine("  " + path + " (input)");
+            }
+            GUITexture texture = aTransform.GetComponent<GUITexture>();
+            if (texture != null && texture.enabled)
+            {
+                Console.WriteLine("  " + path + " (shown)");
+            }
         }
         foreach (Transform child in aTransform)
         {
-            Print(child, false);
+            Print(child, isHidden);
         }
     }
 }
