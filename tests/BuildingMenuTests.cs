@@ -29,6 +29,16 @@ public class BuildingMenuTests
         return isTaken;
     }
 
+    // Hovers the button and leaves it; whether its info was shown and is hidden again.
+    private static bool Leave(string aButton)
+    {
+        GameObject button = GameObject.Find(BUTTONS + aButton);
+        UICamera.Hover(button, true);
+        bool isShown = GameObject.Find(MENU + "info") != null;
+        UICamera.Hover(button, false);
+        return isShown && GameObject.Find(MENU + "info") == null;
+    }
+
     private static string Text(string aPath) => GameObject.Find(aPath).GetComponent<UILabel>().text;
 
     [Fact]
@@ -131,15 +141,5 @@ public class BuildingMenuTests
         Choose("ResourceButton(Clone)");
         Assert.True(location.resourceFieldList[0].isOccupied);
         Assert.Empty(EngineHost.Errors);
-    }
-
-    // Hovers the button and leaves it; whether its info was shown and is hidden again.
-    private static bool Leave(string aButton)
-    {
-        GameObject button = GameObject.Find(BUTTONS + aButton);
-        UICamera.Hover(button, true);
-        bool isShown = GameObject.Find(MENU + "info") != null;
-        UICamera.Hover(button, false);
-        return isShown && GameObject.Find(MENU + "info") == null;
     }
 }
