@@ -8,7 +8,7 @@ public class MenuScreensTests
 {
     private static readonly string SAVES = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 
-    // A start (settings read again, fresh unless kept), slot 1 with 12 experience and a met goblin chosen.
+    // A start (settings and data read again, settings fresh unless kept), slot 1 with 12 experience and a met goblin chosen.
     private static void Start(bool aKeepSettings = false)
     {
         Application.persistentDataPath = SAVES;
@@ -17,6 +17,7 @@ public class MenuScreensTests
             File.Delete(Path.Combine(Application.persistentDataPath, "Settings.ser"));
         }
         typeof(MainSettings).GetField("isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        RegionManager.regionsDictionary = null;
         Play.Load(Scenes.MENU);
         Profile profile = new Profile { experience = 12 };
         profile.metMobs.Add(MobTypes.Goblin);

@@ -14,9 +14,10 @@ public class MenuTests
     // Menu scene with fresh saves (the given slots used), run past the intro.
     private static void StartMenu(params int[] aUsedSlots)
     {
-        // A start reads the settings again, from these saves
+        // A start reads the settings again, from these saves, and the data
         Application.persistentDataPath = SAVES;
         typeof(MainSettings).GetField("isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        RegionManager.regionsDictionary = null;
         Play.Load(Scenes.MENU);
         for (int i = 0; i < 3; i++)
         {
