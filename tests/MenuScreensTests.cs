@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -16,9 +15,7 @@ public class MenuScreensTests
         {
             File.Delete(Path.Combine(Application.persistentDataPath, "Settings.ser"));
         }
-        typeof(MainSettings).GetField("isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        RegionManager.regionsDictionary = null;
-        Play.Load(Scenes.MENU);
+        Play.Start();
         Profile profile = new Profile { experience = 12 };
         profile.metMobs.Add(MobTypes.Goblin);
         profile.Save();

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -14,11 +13,9 @@ public class MenuTests
     // Menu scene with fresh saves (the given slots used), run past the intro.
     private static void StartMenu(params int[] aUsedSlots)
     {
-        // A start reads the settings again, from these saves, and the data
+        // A start reads the settings from these saves
         Application.persistentDataPath = SAVES;
-        typeof(MainSettings).GetField("isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
-        RegionManager.regionsDictionary = null;
-        Play.Load(Scenes.MENU);
+        Play.Start();
         for (int i = 0; i < 3; i++)
         {
             Profile.Remove(i);

@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -19,6 +20,14 @@ public static class Play
         Scenes.RegisterAll();
         Application.LoadLevel(aScene);
         EngineHost.Step();
+    }
+
+    // The game started afresh on the menu: the settings and the data are read again
+    public static void Start()
+    {
+        typeof(MainSettings).GetField("isLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+        RegionManager.regionsDictionary = null;
+        Load(Scenes.MENU);
     }
 
     public static void Key(KeyCode aKey)
