@@ -13,17 +13,17 @@ public class Movement : MonoBehaviour
 
 	public void Start()
 	{
-		controller = (CharacterController)GetComponent(typeof(CharacterController));
+		controller = GetComponent<CharacterController>();
 		Screen.lockCursor = true;
 	}
 
 	public void Update()
 	{
-		float axis = Input.GetAxis("Horizontal");
-		float axis2 = Input.GetAxis("Vertical");
-		float num = (0f - Input.GetAxis("Mouse X")) * 10f;
-		float num2 = Input.GetAxis("Mouse Y") * 10f;
-		if (axis == 0f)
+		float horizontal = Input.GetAxis("Horizontal");
+		float vertical = Input.GetAxis("Vertical");
+		float yawStep = -Input.GetAxis("Mouse X") * 10f;
+		float pitchStep = Input.GetAxis("Mouse Y") * 10f;
+		if (horizontal == 0f)
 		{
 			Terrain activeTerrain = Terrain.activeTerrain;
 			TerrainData terrainData = activeTerrain.terrainData;
@@ -31,47 +31,47 @@ public class Movement : MonoBehaviour
 			int alphamapHeight = terrainData.alphamapHeight;
 			// Normalized position of the character on the terrain, 0 to 1 inside it; halfway
 			// across a 500-unit terrain gives 0.5.
-			float num3 = (transform.position.x - activeTerrain.transform.position.x) / terrainData.size.x;
-			float num4 = (transform.position.z - activeTerrain.transform.position.z) / terrainData.size.z;
+			float relativeX = (transform.position.x - activeTerrain.transform.position.x) / terrainData.size.x;
+			float relativeZ = (transform.position.z - activeTerrain.transform.position.z) / terrainData.size.z;
 			// Scales the normalized position to an alphamap cell, kept inside the map, and reads one
 			// 1x1 sample; the index order is [y, x, layer], so layer 2 needs at least three terrain layers.
-			float[,,] alphamaps = terrainData.GetAlphamaps(Mathf.Clamp((int)(num3 * alphamapWidth), 0, alphamapWidth - 1), Mathf.Clamp((int)(num4 * alphamapHeight), 0, alphamapHeight - 1), 1, 1);
+			float[,,] alphamaps = terrainData.GetAlphamaps(Mathf.Clamp((int)(relativeX * alphamapWidth), 0, alphamapWidth - 1), Mathf.Clamp((int)(relativeZ * alphamapHeight), 0, alphamapHeight - 1), 1, 1);
 			Debug.Log("A = " + alphamaps[0, 0, 0]);
 			Debug.Log("B = " + alphamaps[0, 0, 1]);
 			Debug.Log("C = " + alphamaps[0, 0, 2]);
 			transform.position = new Vector3(1f + Mathf.Round(transform.position.x), transform.position.y, transform.position.z);
 		}
 		// The fixed -10 on y pulls the controller down every frame so isGrounded stays meaningful.
-		Vector3 forward = new Vector3(axis, -10f, axis2);
-		forward = transform.TransformDirection(forward);
+		Vector3 movement = new Vector3(horizontal, -10f, vertical);
+		movement = transform.TransformDirection(movement);
 		if (controller.isGrounded)
 		{
 			// Only grounded movement gets the full speed factor; airborne input is damped by the
 			// current velocity instead.
-			forward *= 10f;
+			movement *= 10f;
 		}
-		else if (forward.x < 0f)
+		else if (movement.x < 0f)
 		{
-			forward.x += Mathf.Abs(controller.velocity.x);
+			movement.x += Mathf.Abs(controller.velocity.x);
 		}
-		else if (forward.x > 0f)
+		else if (movement.x > 0f)
 		{
-			forward.x -= Mathf.Abs(controller.velocity.x);
+			movement.x -= Mathf.Abs(controller.velocity.x);
 		}
-		if (forward.z < 0f && axis2 < 0f)
+		if (movement.z < 0f && vertical < 0f)
 		{
-			forward.z += Mathf.Abs(controller.velocity.z);
+			movement.z += Mathf.Abs(controller.velocity.z);
 		}
-		else if (forward.z > 0f && axis2 > 0f)
+		else if (movement.z > 0f && vertical > 0f)
 		{
-			forward.z -= Mathf.Abs(controller.velocity.z);
+			movement.z -= Mathf.Abs(controller.velocity.z);
 		}
-		controller.Move(forward * Time.deltaTime);
-		transform.Rotate(0f, num, 0f, Space.World);
+		controller.Move(movement * Time.deltaTime);
+		transform.Rotate(0f, yawStep, 0f, Space.World);
 		// The total pitch is clamped to -10..90, so the view tilts at most 90 degrees up.
-		num2 = Mathf.Clamp(pitch + num2, -10f, 90f) - pitch;
-		pitch += num2;
-		transform.Rotate(-num2, 0f, 0f);
+		pitchStep = Mathf.Clamp(pitch + pitchStep, -10f, 90f) - pitch;
+		pitch += pitchStep;
+		transform.Rotate(-pitchStep, 0f, 0f);
 	}
 
 	public void Main()

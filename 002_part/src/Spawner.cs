@@ -27,26 +27,23 @@ public class Spawner : MonoBehaviour
 		if (Input.GetKeyDown("space") && numberSpawned < 10)
 		{
 			numberSpawned++;
-			GameObject gameObject = (GameObject)Instantiate(prefab, transform.position, transform.rotation);
+			GameObject spawned = (GameObject)Instantiate(prefab, transform.position, transform.rotation);
 			// Names run Sphere1 to Sphere10 from the shared counter.
-			gameObject.name = "Sphere" + numberSpawned;
+			spawned.name = "Sphere" + numberSpawned;
 		}
 		// Clearing is accepted only once ten are spawned; it removes objects tagged NewObject, not
 		// only this spawner's.
 		if (numberSpawned >= 10 && Input.GetKeyDown("backspace"))
 		{
 			numberSpawned = 0;
-			GameObject[] array = GameObject.FindGameObjectsWithTag("NewObject");
-			foreach (GameObject gameObject2 in array)
+			foreach (GameObject newObject in GameObject.FindGameObjectsWithTag("NewObject"))
 			{
-				Destroy(gameObject2);
+				Destroy(newObject);
 			}
 		}
-		int num = testArrayItems.Length;
-		for (int j = 0; j < num; j++)
+		for (int j = 0; j < testArrayItems.Length; j++)
 		{
-			string text = testArrayItems[j];
-			Debug.Log(j + ": " + text);
+			Debug.Log(j + ": " + testArrayItems[j]);
 		}
 	}
 
