@@ -53,10 +53,9 @@ public partial class FadingPanel : LocalizedPanel
         {
             float totalTime = Time.time - fadeStartTime;
 
-            float alpha = panel.alpha;
             // The lerp factor grows with elapsed time, so the fade speeds up and reaches 1 once
             // fadeSpeed × elapsed reaches 1, e.g. after 0.5 s at speed 2.
-            panel.alpha = Mathf.Lerp(alpha, 1f, fadeSpeed * totalTime);
+            panel.alpha = Mathf.Lerp(panel.alpha, 1f, fadeSpeed * totalTime);
 
             if (Mathf.Approximately(panel.alpha, 1f))
             {
@@ -75,8 +74,7 @@ public partial class FadingPanel : LocalizedPanel
         {
             float totalTime = Time.time - fadeStartTime;
 
-            float alpha = panel.alpha;
-            panel.alpha = Mathf.Lerp(alpha, 0f, fadeSpeed * totalTime);
+            panel.alpha = Mathf.Lerp(panel.alpha, 0f, fadeSpeed * totalTime);
 
             // OnFading runs before the flag is cleared, so it takes the fade-out branch and
             // deactivates this object.
@@ -93,9 +91,8 @@ public partial class FadingPanel : LocalizedPanel
     {
         OnFading();
 
-        float alpha = panel.alpha;
         // A factor of 1 sets alpha straight to 0.
-        panel.alpha = Mathf.Lerp(alpha, 0f, 1f);
+        panel.alpha = Mathf.Lerp(panel.alpha, 0f, 1f);
     }
 
     void OnFading()

@@ -2,7 +2,7 @@ using Holoville.HOTween;
 using UnityEngine;
 
 /// <summary>
-/// Abstract; MobTipButton is the concrete type shown here.
+/// Abstract; MobTipButton is its concrete type.
 /// </summary>
 public abstract class TooltipButton : CachedMonoBehaviour
 {

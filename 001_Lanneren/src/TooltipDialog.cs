@@ -2,7 +2,7 @@ using Holoville.HOTween;
 using UnityEngine;
 
 /// <summary>
-/// Abstract; MobTipDialog is the concrete type shown here.
+/// Abstract; MobTipDialog is its concrete type.
 /// </summary>
 public abstract class TooltipDialog : CachedMonoBehaviour
 {

@@ -137,7 +137,7 @@ public class WaveController
 			}
 		}
 		spawnedWaveList.Add(new SpawnedWave(_mobsCount, _wave.bounty));
-		if (!_wave.repeatInfinitely && ++nextWaveRepeat >= Mathf.Max(1, (int)_wave.count))
+		if (!_wave.repeatInfinitely && ++nextWaveRepeat >= Mathf.Max(1, _wave.count))
 		{
 			++nextWaveIndex;
 			nextWaveRepeat = 0;
