@@ -83,7 +83,7 @@ public static partial class Scenes
         Mob(MobTypes.Bat, 20f, 3f, ArmorTypes.Unarmored, 4).AddComponent<Flying>();
         Mob(MobTypes.GoblinChieftain, 300f, 1f, ArmorTypes.Boss, 50).GetComponent<Mob>().isBoss = true;
         Construction<ConstructionSite>(ConstructionTypes.ConstructionSite);
-        Construction<Sealing>(ConstructionTypes.Sealing).GetComponent<Sealing>().pricePerADivisor = 50;
+        Construction<Sealing>(ConstructionTypes.Sealing).GetComponent<Sealing>().price = 50;
         Construction<ResourceField>(ConstructionTypes.ResourceField).GetComponent<ResourceField>().production = 1f;
     }
 

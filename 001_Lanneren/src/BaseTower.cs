@@ -223,14 +223,11 @@ public class BaseTower : InteractiveObject
                     // Заполняем наш вспомогательный список
                     for (int j = 0; j < targetsList.Count; ++j)
                     {
-                        // The pair holds the squared distance from the tower, even though the
-                        // field is named sqrDistToFinish.
-                        MobSearchPair tempPair = new MobSearchPair((targetsList[j].transform.position - transform.position).sqrMagnitude, targetsList[j]);
-                        mobsInRadius.Add(tempPair);
+                        mobsInRadius.Add(new MobSearchPair((targetsList[j].transform.position - transform.position).sqrMagnitude, targetsList[j]));
                     }
 
                     // Проверяем на непревышение радиуса атаки
-                    if (mobsInRadius[0].sqrDistToFinish <= attributes.SqrAttackRange)
+                    if (mobsInRadius[0].sqrDistToTower <= attributes.SqrAttackRange)
                     {
                         MobSearchPair worstMob = mobsInRadius[0];
                         for (int k = 0; k < mobsInRadius.Count; ++k)
@@ -242,7 +239,7 @@ public class BaseTower : InteractiveObject
                             }
                         }
                         // Если в колизиях есть мобы дальше чем в нашей таблице, заменяем на тех, кто ближе
-                        if (worstMob.sqrDistToFinish > (tempMob.transform.position - transform.position).sqrMagnitude)
+                        if (worstMob.sqrDistToTower > (tempMob.transform.position - transform.position).sqrMagnitude)
                         {
                             // И удаляем худшего моба из таблицы
                             for (int j = 0; j < mobsInRadius.Count; ++j)

@@ -158,9 +158,9 @@ public class ConsolePanel : MonoBehaviour
     void OnApplicationQuit()
 	{
         isOpened = false;
-        Vector3 v = offset.localPosition;
-        v.y -= 500f;
-        transform.localPosition = v;
+        Vector3 closedPosition = offset.localPosition;
+        closedPosition.y -= 500f;
+        transform.localPosition = closedPosition;
     }
 
 	void OnSelect (bool selected)
@@ -198,33 +198,33 @@ public class ConsolePanel : MonoBehaviour
         {
             isTweening = true;
 
-            float speed = 0.2f;
+            float duration = 0.2f;
             if (isOpened)
             {
                 // The closed position is 500 units below the offset and matches the one in
                 // OnApplicationQuit.
-                Vector3 v = offset.localPosition;
-                v.y -= 500f;
-                HOTween.To(transform, speed, new TweenParms().Prop("localPosition", v).Ease(easeType).OnComplete(OnTweenFinish));
+                Vector3 closedPosition = offset.localPosition;
+                closedPosition.y -= 500f;
+                HOTween.To(transform, duration, new TweenParms().Prop("localPosition", closedPosition).Ease(easeType).OnComplete(OnTweenFinish));
 
                 // The state is flipped when the tween starts, not when it ends.
                 isOpened = false;
             }
             else
             {
-                HOTween.To(transform, speed, new TweenParms().Prop("localPosition", offset.localPosition).Ease(easeType).OnComplete(OnTweenFinish));
+                HOTween.To(transform, duration, new TweenParms().Prop("localPosition", offset.localPosition).Ease(easeType).OnComplete(OnTweenFinish));
                 
                 isOpened = true;
             }
         }
     }
 
-    void OnScroll(float val)
+    void OnScroll(float aDelta)
     {
         // Scrolls only when there are more lines than the label shows; each wheel unit moves 30.
         if (mTotalLines > textLabel.lineCount)
         {
-            mScroll -= val * 30f;
+            mScroll -= aDelta * 30f;
             UpdateVisibleText();
         }
     }

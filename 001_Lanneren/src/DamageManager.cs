@@ -89,19 +89,19 @@ public static class DamageManager
     private static void ReadDamageAttributes(XmlNode aDamageNode)
     {
         // Считываем тип урона
-        int stringDamageType = 0;
+        int intDamageType = 0;
         // If "type" is missing, the value stays 0 and is then checked like any other number.
-        Common.ReadData(aDamageNode, "type", ref stringDamageType);
+        Common.ReadData(aDamageNode, "type", ref intDamageType);
         // Проверяем тип урона на совпадение с перечислениями
-        if (!Enum.IsDefined(typeof(DamageTypes), stringDamageType))
+        if (!Enum.IsDefined(typeof(DamageTypes), intDamageType))
         {
             return;
         }
         // Добавляем его в таблицу урона
-        damageDictionary.Add((DamageTypes)stringDamageType, new Dictionary<ArmorTypes, float>());
+        damageDictionary.Add((DamageTypes)intDamageType, new Dictionary<ArmorTypes, float>());
 
         // Получаем словарь, соответствующий типу брони для конкретного типа урона
-        Dictionary<ArmorTypes, float> dictionary = damageDictionary[(DamageTypes)stringDamageType];
+        Dictionary<ArmorTypes, float> damageAttributes = damageDictionary[(DamageTypes)intDamageType];
 
         // Получаем список дочерних элементов узла с данными о коэффицентах урона от типа брони
         XmlNodeList multipliersList = aDamageNode.SelectNodes("Multiplier");
@@ -125,7 +125,7 @@ public static class DamageManager
                 continue;
             }
             // A repeated armour type under the same damage type makes Add throw.
-            dictionary.Add((ArmorTypes)intArmorType, coef);
+            damageAttributes.Add((ArmorTypes)intArmorType, coef);
         }
     }
 

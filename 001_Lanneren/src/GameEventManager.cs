@@ -82,8 +82,8 @@ public static class GameEventManager
 		foreach (XmlNode _child in aNode.SelectNodes("*"))
 		{
 			FieldInfo _field = aType.GetField(_child.Name);
-			XmlAttribute _type = _child.Attributes["type"];
-			_field.SetValue(_object, Read(_child, _type == null ? _field.FieldType : Type.GetType(_type.Value)));
+			XmlAttribute _typeAttribute = _child.Attributes["type"];
+			_field.SetValue(_object, Read(_child, _typeAttribute == null ? _field.FieldType : Type.GetType(_typeAttribute.Value)));
 		}
 		return _object;
 	}

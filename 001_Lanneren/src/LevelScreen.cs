@@ -14,10 +14,10 @@ public class LevelScreen : MonoBehaviour
         LevelScreen.instance.losePanel.gameObject.active = true;
     }
 
-    public static void ShowWinPanel(int aLifePoints, int aStartNumber)
+    public static void ShowWinPanel(int aLifePoints, int aStarNumber)
     {
         LevelScreen.instance.winPanel.gameObject.active = true;
-        LevelScreen.instance.winPanel.Show(aLifePoints, aStartNumber);
+        LevelScreen.instance.winPanel.Show(aLifePoints, aStarNumber);
     }
 
 #region Public vars

@@ -2,22 +2,21 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Pairs a mob with a squared distance; both the constructor and BaseTower fill it with the squared
-/// distance from the tower.
+/// Pairs a mob with its squared distance from the tower.
 /// </summary>
 public struct MobSearchPair : IComparable
 {
-    public float sqrDistToFinish;
+    public float sqrDistToTower;
     public Mob mob;
 
-    public MobSearchPair(float aSqrDistToFinish, Mob aMob)
+    public MobSearchPair(float aSqrDistToTower, Mob aMob)
     {
-        sqrDistToFinish = aSqrDistToFinish;
+        sqrDistToTower = aSqrDistToTower;
         mob = aMob;
     }
 
     public int CompareTo(object anObject)
     {
-        return sqrDistToFinish.CompareTo(((MobSearchPair)anObject).sqrDistToFinish);
+        return sqrDistToTower.CompareTo(((MobSearchPair)anObject).sqrDistToTower);
     }
 }

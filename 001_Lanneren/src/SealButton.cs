@@ -22,14 +22,14 @@ public class SealButton : BuildingMenuButton
     {
         // Zero price shows FREE; otherwise the price is shown in brackets with K, e.g. 3 shows
         // [3K].
-        labelCost.text = (sealing.pricePerADivisor == 0) ? "FREE" : String.Format("[{0}K]", sealing.pricePerADivisor);
+        labelCost.text = (sealing.price == 0) ? "FREE" : String.Format("[{0}K]", sealing.price);
     }
 
     public void Init(Sealing aSealing)
     {
         sealing = aSealing;
 
-        labelCost.text = (sealing.pricePerADivisor == 0) ? "FREE" : String.Format("[{0}K]", sealing.pricePerADivisor);
+        labelCost.text = (sealing.price == 0) ? "FREE" : String.Format("[{0}K]", sealing.price);
     }
 
     protected override void OnTouchHover(bool isOver)

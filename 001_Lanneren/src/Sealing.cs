@@ -3,7 +3,7 @@
 /// </summary>
 public class Sealing : InteractiveObject
 {
-    public int pricePerADivisor;
+    public int price;
 
     [System.NonSerialized] public bool isSealed;
     [System.NonSerialized] public Waypoint waypoint;

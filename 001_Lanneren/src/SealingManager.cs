@@ -6,10 +6,10 @@ public class SealingManager : MonoSingleton<SealingManager>
     public void Seal(Sealing aSealing)
     {
         LevelController _level = GlobalManager.currentLevelController;
-        if (aSealing.pricePerADivisor <= _level.gold)
+        if (aSealing.price <= _level.gold)
         {
             BuildingMenuPanel _buildingMenu = BuildingMenuPanel.Instance;
-            _level.gold -= aSealing.pricePerADivisor;
+            _level.gold -= aSealing.price;
             aSealing.isSealed = true;
             NGUITools.PlaySound(_buildingMenu.onSealSound, _buildingMenu.onSealSoundVolume);
             _buildingMenu.Hide();

@@ -145,9 +145,9 @@ public class SkillButton : MonoBehaviour
 	/// </summary>
 	private void Lighting()
 	{
-		float _time = (Time.time - lightingStartTime) / lightingTime;
-		spriteLight.alpha = 1f - _time;
-		isLighting = _time < 1f;
+		float _progress = (Time.time - lightingStartTime) / lightingTime;
+		spriteLight.alpha = 1f - _progress;
+		isLighting = _progress < 1f;
 	}
 
 	#endregion STATES

@@ -226,22 +226,21 @@ public class TowerAttributes
     /// </summary>
     private void UpgradeAttributes(TowerUpgradeAttribute aTowerUpgradeAttribute)
     {
-        // The multiplier is added to the value, not multiplied by it.
-        float multiplier = aTowerUpgradeAttribute.Multiplier;
+        float signedValue = aTowerUpgradeAttribute.SignedValue;
 
         // Апгрейд урона и скорострельности (одновременно)
         if (aTowerUpgradeAttribute.isDamageChanged)
         {
-            // Each damage upgrade lowers rateOfFire by a fixed 0.01, e.g. 1.00 becomes 0.99; the
-            // shown code has no lower limit.
-            damageValue += multiplier;
+            // Each damage upgrade lowers rateOfFire by a fixed 0.01, e.g. 1.00 becomes 0.99, with
+            // no lower limit.
+            damageValue += signedValue;
             rateOfFire -= 0.01f;
         }
 
         // Апгрейд радиуса
         if (aTowerUpgradeAttribute.isRadiusChanged)
         {
-            attackRange += multiplier;
+            attackRange += signedValue;
         }
 
         // Апгрейд урона и скорострельности (одновременно)

@@ -23,7 +23,7 @@ public class TowerTree : IXmlSerializable
     {
     }
 
-    private const string PROPERTIES_FILE_NAME = "tree";
+    private const string TREE_FILE_NAME = "tree";
 
     private Dictionary<TowerTypes, TowerNode> towerNodeDictionary;
     private static TowerTree defaultTowerTree;
@@ -37,8 +37,8 @@ public class TowerTree : IXmlSerializable
         XmlNode _listNode = Common.ForceCreateNode(anXmlNode, "roots");
         for (int i = 0; i < rootList.Count; ++i)
         {
-            XmlNode _towerNode = Common.CreateNode(_listNode, "root");
-            rootList[i].SerializeTo(_towerNode);
+            XmlNode _rootNode = Common.CreateNode(_listNode, "root");
+            rootList[i].SerializeTo(_rootNode);
         }
     }
 
@@ -103,7 +103,7 @@ public class TowerTree : IXmlSerializable
     {
         defaultTowerTree = new TowerTree();
 
-        string path = Common.FormPath(Constants.TEXT_FOLDER, PROPERTIES_FILE_NAME);
+        string path = Common.FormPath(Constants.TEXT_FOLDER, TREE_FILE_NAME);
         XmlNode treeNode = Common.LoadXMLNode(path);
         defaultTowerTree.LoadFrom(treeNode);
 
@@ -143,11 +143,10 @@ public class TowerTree : IXmlSerializable
         rootList = new List<TowerNode>();
         XmlNode _listNode = aRootNode.SelectSingleNode("roots");
         // The roots node is required; without it _listNode is null and the call throws.
-        XmlNodeList _rootList = _listNode.SelectNodes("root");
-        for (int i = 0; i < _rootList.Count; ++i)
+        XmlNodeList _rootNodes = _listNode.SelectNodes("root");
+        for (int i = 0; i < _rootNodes.Count; ++i)
         {
-            TowerNode _towerNode = DeserializationHelper.XmlToTowerNode(_rootList[i]);
-            rootList.Add(_towerNode);
+            rootList.Add(DeserializationHelper.XmlToTowerNode(_rootNodes[i]));
         }
     }
 

@@ -26,11 +26,11 @@ public class TowerUpgrade {
             {
                 if (attribute.type == TowerUpgradeAttributeTypes.Damage)
                 {
-                    sum.AddingDamageValue += attribute.Multiplier;
+                    sum.AddingDamageValue += attribute.SignedValue;
                 }
                 else if (attribute.type == TowerUpgradeAttributeTypes.Range)
                 {
-                    sum.AddingAttackRange += attribute.Multiplier;
+                    sum.AddingAttackRange += attribute.SignedValue;
                 }
             }
             return sum;

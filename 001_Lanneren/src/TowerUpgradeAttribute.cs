@@ -15,7 +15,7 @@ public class TowerUpgradeAttribute : UpgradeAttribute {
     /// <summary>
     /// Signed change: Reduce gives the value negated.
     /// </summary>
-    public float Multiplier {
+    public float SignedValue {
         get { return action == UpgradeActionTypes.Reduce ? -value : value; }
     }
 

@@ -59,8 +59,7 @@ public static class UpgradeManager {
     /// KeyNotFoundException. A level that already exists throws ArgumentException from Add.
     /// </summary>
     public static void AddTowerUpgrade(TowerUpgradeTypes aTowerUpgradeType, int aTowerUpgradeLevel, TowerUpgrade aTowerUpgrade) {
-        Dictionary<int, TowerUpgrade> upgradesDictionary = towerUpgradesDictionary[aTowerUpgradeType];
-        upgradesDictionary.Add(aTowerUpgradeLevel, aTowerUpgrade);
+        towerUpgradesDictionary[aTowerUpgradeType].Add(aTowerUpgradeLevel, aTowerUpgrade);
     }
 
     /// <summary>
@@ -68,8 +67,7 @@ public static class UpgradeManager {
     /// duplicate level throws.
     /// </summary>
     public static void AddSkillUpgrade(SkillTypes aSkillType, int aSkillUpgradeLevel, SkillUpgrade aSkillUpgrade) {
-        Dictionary<int, SkillUpgrade> upgradesDictionary = skillUpgradesDictionary[aSkillType];
-        upgradesDictionary.Add(aSkillUpgradeLevel, aSkillUpgrade);
+        skillUpgradesDictionary[aSkillType].Add(aSkillUpgradeLevel, aSkillUpgrade);
     }
 
     /// <summary>
@@ -80,10 +78,10 @@ public static class UpgradeManager {
         foreach (XmlNode towerNode in aTowersNode) {
             // Enum.Parse is case sensitive here, and an unknown name throws ArgumentException,
             // which aborts the whole load.
-            TowerUpgradeTypes towerType = (TowerUpgradeTypes)System.Enum.Parse(typeof(TowerUpgradeTypes), towerNode.Attributes.GetNamedItem("type").InnerText);
-            Dictionary<int, TowerUpgrade> towerUpgradesDictionary2 = new Dictionary<int, TowerUpgrade>();
+            TowerUpgradeTypes towerUpgradeType = (TowerUpgradeTypes)System.Enum.Parse(typeof(TowerUpgradeTypes), towerNode.Attributes.GetNamedItem("type").InnerText);
+            Dictionary<int, TowerUpgrade> towerUpgrades = new Dictionary<int, TowerUpgrade>();
             // A tower type listed twice in the file throws on Add.
-            towerUpgradesDictionary.Add(towerType, towerUpgradesDictionary2);
+            towerUpgradesDictionary.Add(towerUpgradeType, towerUpgrades);
             foreach (XmlNode towerUpgradeNode in towerNode) {
                 TowerUpgrade towerUpgrade = new TowerUpgrade();
                 // Parsed with the invariant culture, so the file must use plain digits whatever
@@ -109,7 +107,7 @@ public static class UpgradeManager {
                 }
                 // The level attribute becomes the key, so two upgrades with the same level under
                 // one tower throw on Add.
-                towerUpgradesDictionary2.Add(towerUpgrade.level, towerUpgrade);
+                towerUpgrades.Add(towerUpgrade.level, towerUpgrade);
             }
         }
     }
@@ -123,8 +121,7 @@ public static class UpgradeManager {
             XmlNode node = aTowersNode.AddChildNodeWithAttribute("tower", "type", towerUpgradeType.ToString());
             Dictionary<int, TowerUpgrade> towerUpgrades = towerUpgradesDictionary[towerUpgradeType];
             foreach (int towerUpgradeLevel in towerUpgrades.Keys) {
-                TowerUpgrade towerUpgrade = towerUpgrades[towerUpgradeLevel];
-                WriteTowerUpgrade(node, towerUpgrade);
+                WriteTowerUpgrade(node, towerUpgrades[towerUpgradeLevel]);
             }
         }
     }
@@ -161,9 +158,9 @@ public static class UpgradeManager {
     private static void ReadSkillUpgrades(XmlNode aSkillsNode) {
         foreach (XmlNode skillNode in aSkillsNode) {
             SkillTypes skillType = (SkillTypes)System.Enum.Parse(typeof(SkillTypes), skillNode.Attributes.GetNamedItem("type").InnerText);
-            Dictionary<int, SkillUpgrade> skillUpgradesDictionary2 = new Dictionary<int, SkillUpgrade>();
+            Dictionary<int, SkillUpgrade> skillUpgrades = new Dictionary<int, SkillUpgrade>();
             // A skill type listed twice throws on Add.
-            skillUpgradesDictionary.Add(skillType, skillUpgradesDictionary2);
+            skillUpgradesDictionary.Add(skillType, skillUpgrades);
             foreach (XmlNode skillUpgradeNode in skillNode) {
                 SkillUpgrade skillUpgrade = new SkillUpgrade();
                 skillUpgrade.level = int.Parse(skillUpgradeNode.Attributes.GetNamedItem("level").InnerText, CultureInfo.InvariantCulture);
@@ -177,7 +174,7 @@ public static class UpgradeManager {
                     skillUpgrade.attributes.Add(skillUpgradeAttribute);
                 }
                 // Duplicate levels under one skill throw on Add.
-                skillUpgradesDictionary2.Add(skillUpgrade.level, skillUpgrade);
+                skillUpgrades.Add(skillUpgrade.level, skillUpgrade);
             }
         }
     }
@@ -190,8 +187,7 @@ public static class UpgradeManager {
             XmlNode node = aSkillsNode.AddChildNodeWithAttribute("skill", "type", skillType.ToString());
             Dictionary<int, SkillUpgrade> skillUpgrades = skillUpgradesDictionary[skillType];
             foreach (int skillUpgradeLevel in skillUpgrades.Keys) {
-                SkillUpgrade skillUpgrade = skillUpgrades[skillUpgradeLevel];
-                WriteSkillUpgrade(node, skillUpgrade);
+                WriteSkillUpgrade(node, skillUpgrades[skillUpgradeLevel]);
             }
         }
     }

@@ -108,16 +108,16 @@ public static class XTDDebug
 	/// <summary>
 	/// Adds a line and drops the oldest one once over the limit.
 	/// </summary>
-	private static void AddLine(string text)
+	private static void AddLine(string aText)
 	{
-		linesList.Add(text);
+		linesList.Add(aText);
 		if (linesList.Count > MAX_LINES)
 		{
 			linesList.RemoveAt(0);
 		}
 		if (onLog != null)
 		{
-			onLog(text);
+			onLog(aText);
 		}
 	}
 }
