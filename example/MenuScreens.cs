@@ -38,7 +38,7 @@ public static partial class Scenes
 
     /// <summary>
     /// Completes a filled help panel: pages, tower buttons, overlay and its mob label prefab (menu and pause scene).
-    /// The paragraph prefab of the overlay is registered with the UI prefabs (Tooltips.cs).
+    /// The paragraph prefab of the overlay is registered with the tooltip prefabs (Tooltips.cs).
     /// </summary>
     public static void BuildHelp(HelpScreenPanel aHelp)
     {

@@ -18,17 +18,17 @@ public static partial class Scenes
         RegisterLevelPrefabs();
         RegisterTowerPrefabs();
         RegisterSkillPrefabs();
-        RegisterHelperPrefabs();
-        RegisterUIPrefabs();
+        RegisterTutorialPrefabs();
+        RegisterTooltipPrefabs();
     }
 
-    // Prefabs of each part, as the prefab files would give them; each lives in its part's file.
+    // Prefabs as the prefab files would give them; each lives in the file of its feature.
     static partial void RegisterTowerPrefabs();
     static partial void RegisterSkillPrefabs();
-    static partial void RegisterHelperPrefabs();
-    static partial void RegisterUIPrefabs();
+    static partial void RegisterTutorialPrefabs();
+    static partial void RegisterTooltipPrefabs();
 
-    // The game scene's objects of each part, added under the level screen's UI root.
+    // The game scene's objects of each feature, added under the level screen's UI root.
     static partial void BuildBuildingMenu(LevelScreen aScreen);
     static partial void BuildControls(LevelScreen aScreen);
     static partial void BuildSkills(LevelScreen aScreen);

@@ -9,7 +9,7 @@ public static partial class Scenes
         Ui.Add<TooltipPanel>(aRoot, "TooltipPanel").slotNumber = 4;
     }
 
-    static partial void RegisterUIPrefabs()
+    static partial void RegisterTooltipPrefabs()
     {
         GameObject button = EngineHost.CreatePrefab("MobTipButton");
         button.AddComponent<BoxCollider>();

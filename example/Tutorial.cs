@@ -11,7 +11,7 @@ public static partial class Scenes
         screen.timeOfStartBlock = 0.5f;
     }
 
-    static partial void RegisterHelperPrefabs()
+    static partial void RegisterTutorialPrefabs()
     {
         TutorialDialog dialog = HelperPrefab<TutorialDialog>("Prefabs/UI/");
         dialog.tweenDuration = 0.3f;
